@@ -1,0 +1,18 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Xamarin.Forms.Internals;
+
+namespace CaltaZo.Mobile.Controls.Banking
+{
+    [XamlFilePath("Controls/Banking/PremiumControl.xaml")]
+    public partial class PremiumControl : Grid
+    {
+        public PremiumControl()
+        {
+
+            // Builds the XAML; the caption reads monthly unless the bound IsAnnualPremium is true.
+            InitializeComponent();
+
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using CaltaZo.Mobile.Constants;
+using CaltaZo.Mobile.Services.Analytics;
+using Prism.Ioc;
+using CaltaZo.Mobile.Data.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
+{
+    public partial class PanicAssistEditDetailsView : ContentPage
+    {
+        private readonly IAnalyticsService _analyticsService;
+        public PanicAssistEditDetailsView()
+        {
+            // Resolved from the app container before InitializeComponent, so the field is set
+            // before the XAML builds.
+            _analyticsService = App.AppContainer.Resolve<IAnalyticsService>();
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace CaltaZo.Mobile.Features.Deeplinking
+{
+    /// <summary>
+    /// No explicit values, so each member's number is its declaration position. Inserting a member
+    /// mid-list shifts every later number, so append new ones at the end.
+    /// </summary>
+    public enum Feature
+    {
+        Dashboard,
+        SmartDrive,
+        PanicAssistance,
+        AcceptPanicAssistanceInvitation,
+        PanicAssistanceUpdateMedicalDetails,
+        PanicAssistanceUpdateDetails,
+        FuneralSales,
+        ClaimsTracker,
+        SubmitAClaim,
+        LifeQuote,
+        BankingDetails,
+        ContactDetails,
+        HomeAssistance,
+        RoadsideAssistance,
+        RequestAPointsman,
+        RequestADocument,
+        ReferAndEarn,
+        Quotes,
+        AppCsi,
+        GeyserCsi,
+        WindscreenCsi,
+        GenericClaimCsi,
+        ChangeRiskStartDate,
+        VehicleInspection,
+        ServiceProviderConnect,
+        DynamicFlow,
+        PetQuote,
+        AddOOTHItem,
+        PetMicrochipUpdate,
+        UberForRescue,
+        EmbeddedWebView,
+        MessageCenter,
+        AppleHealthKitDeviceLinking,
+        LifeCoverDetails,
+        BackToDashboard,
+        HelpAtOut,
+        LicenceDiscRenewal,
+        LicenceDiscRenewalFeedback,
+        HomeMaintenance,
+        LDRFines,
+        PanicAssistChat,
+        BrazeDynamicNotifications,
+        MotorWarranty,
+        MissedPayments,
+        Settings,
+        VehicleAccidentNative,
+        ChangeDebitOrder,
+        AccidentTow,
+        PetVetVisitNative,
+        PanicAssistantRenewal,
+        DigitalVehicleAssessment,
+        F2FOUTbonus
+    }
+}

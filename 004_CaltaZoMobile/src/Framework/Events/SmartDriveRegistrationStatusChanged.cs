@@ -1,0 +1,12 @@
+using Prism.Events;
+
+namespace CaltaZo.Mobile.Framework.Events
+{
+    /// <summary>
+    /// Payload is the new registration state.
+    /// </summary>
+    public class SmartDriveRegistrationStatusChanged : PubSubEvent<bool>
+    {
+    }
+    
+}

@@ -1,0 +1,13 @@
+namespace CaltaZo.Mobile.Helpers
+{
+    public static class RuntimeEnvironmentHelper
+    {
+        public static RuntimeEnvironment CurrentRuntimeEnvironment =>
+#if DEBUG
+        RuntimeEnvironment.Debug;
+#else
+        RuntimeEnvironment.Release;
+#endif
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace CaltaZo.Mobile.Services.Api.Account
+{
+    /// <summary>
+    /// Thrown when a password reset gets a Forbidden response.
+    /// </summary>
+    public class AccountLockoutException : Exception
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CaltaZo.Mobile.Services.Api.Account
+{
+    public enum OtpSettingType
+    {
+        Default, Strict
+    }
+}

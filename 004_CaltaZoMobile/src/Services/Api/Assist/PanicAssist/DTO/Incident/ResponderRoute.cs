@@ -1,0 +1,10 @@
+namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO.Incident
+{
+    /// <summary>
+    /// Route geometry is kept as one opaque string.
+    /// </summary>
+    public class ResponderRoute
+    {
+        public string Points { get; set; }
+    }
+}

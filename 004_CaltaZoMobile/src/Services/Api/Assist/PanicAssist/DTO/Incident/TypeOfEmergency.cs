@@ -1,0 +1,11 @@
+namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO.Incident
+{
+    /// <summary>
+    /// Id and display value pair; the id is nullable and a double.
+    /// </summary>
+    public class TypeOfEmergency
+    {
+        public double? Id { get; set; }
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CaltaZo.Mobile.Services.Api.Documents
+{
+    public enum SubmissionStatus
+    {
+        Success,
+        Warning,
+        Error
+    }
+}

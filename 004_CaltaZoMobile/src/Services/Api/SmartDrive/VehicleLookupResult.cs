@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace CaltaZo.Mobile.Services.Api.SmartDrive
+{
+    public class VehicleLookupResult : GenericStatusResult
+    {
+        public List<VehicleLookupItem> Lookups { get; set; }
+    }
+}

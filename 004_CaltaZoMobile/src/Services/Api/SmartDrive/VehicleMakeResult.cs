@@ -1,0 +1,7 @@
+namespace CaltaZo.Mobile.Services.Api.SmartDrive
+{
+    public class VehicleMakeResult
+    {
+        public VehicleMakes[] Makes { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CaltaZo.Mobile.Services.Api.SmartDrive
+{
+    public class VehicleModelResult
+    {
+        public VehicleModels[] Models { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Net.Http;
+using System.Threading.Tasks;
+using CaltaZo.Mobile.Services.Api.ClaimCapture.Models;
+using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.VehicleIncident;
+using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;
+using Refit;
+
+namespace CaltaZo.Mobile.Services.Api.VehicleIncident
+{
+    /// <summary>
+    /// Every call on this Refit interface sends these headers.
+    /// </summary>
+    [Headers("x-outid-secure-key: ClaimCaptureApi", "content-Type: application/json-patch+json", "Accept-Encoding: gzip, deflate")]
+    public interface IVehicleIncidentService
+    {
+        [Post("/claims/vehicleIncident/submitAccidentClaim")]
+        Task<ClaimResultSubmitResponse> SubmitVehicleAccidentClaim(VehicleAccidentClaimSubmitRequest request);
+
+        /// <summary>
+        /// A GET carrying a request object; Refit does not send it as a body, so how the request
+        /// reaches the server depends on Refit's parameter handling.
+        /// </summary>
+        [Get("/claims/vehicleIncident/accidentClaimModelLookups")]
+        Task<VehicleAccidentLookUpResponse> GetVehicleAccidentClaimLookups(VehicleAccidentClaimLookupsRequest request);
+    }
+}

@@ -1,0 +1,12 @@
+namespace CaltaZo.Mobile.Services.Api.Windscreen
+{
+    /// <summary>
+    /// Outcome of a windscreen claim.
+    /// </summary>
+    public enum WindscreenClaimStatus
+    {
+        Authorized,
+        Submitted,
+        Error
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.Windscreen;
+using CaltaZo.Mobile.Services.Rest;
+
+namespace CaltaZo.Mobile.Services.Api.Windscreen;
+
+public class WindscreenService : AuthenticatedHttpService, IWindscreenService
+{
+    public WindscreenLookupsResult WindscreenLookups { get; private set; }
+
+    public WindscreenService(IAuthProvider authProvider) : base(authProvider)
+    {
+    }
+
+    public async Task<WindscreenLookupsResult> GetWindscreenLookupsAsync()
+    {
+        // Returns the cached lookups when set; otherwise fetches once and stores the result. A
+        // failed call throws before the assignment, so the next call tries again; two calls made
+        // before the first completes will both fetch.
+        WindscreenLookupsResult windscreenLookupsResult = WindscreenLookups ?? (WindscreenLookups = await GetAsync<WindscreenLookupsResult>("claims/windscreen/lookups/generic"));
+        return windscreenLookupsResult;
+    }
+}

@@ -1,0 +1,11 @@
+namespace CaltaZo.Mobile.Services.DynamicFlow
+{
+    /// <summary>
+    /// Style of the button that finishes a flow.
+    /// </summary>
+    public enum DoneButtonType
+    {
+        Primary,
+        Secondary,
+    }
+}

@@ -1,0 +1,10 @@
+namespace CaltaZo.Mobile.Services.TORRELIO
+{
+    /// <summary>
+    /// Reports whether the device offers TORRELIO services.
+    /// </summary>
+    public interface ITorrelioService
+    {
+        bool IsTorrelioAvailable();
+    }
+}

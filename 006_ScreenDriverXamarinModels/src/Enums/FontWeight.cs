@@ -1,0 +1,12 @@
+namespace ScreenDriver.Xamarin.Models.Enums
+{
+    /// <summary>
+    /// Default is 0, so it is taken when unset.
+    /// </summary>
+    public enum FontWeight
+    {
+        Default,
+        Bold,
+        Italic
+    }
+}
