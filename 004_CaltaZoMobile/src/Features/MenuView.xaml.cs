@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 
-using CaltaZo.Mobile.ViewModels;
 
 namespace CaltaZo.Mobile.Features
 {

@@ -2,7 +2,6 @@ using XF.Material.Forms.UI;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using Xamarin.CommunityToolkit.Markup;
 using CaltaZo.Mobile.Features;
 
 namespace CaltaZo.Mobile.Controls.Banking

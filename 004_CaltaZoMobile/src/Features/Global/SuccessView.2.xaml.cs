@@ -7,7 +7,6 @@ using iOSPage = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page;
 
 namespace CaltaZo.Mobile.Features.Global
 {
-    [ExcludeFromCodeCoverage]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SuccessView : ContentPage
     {
@@ -26,10 +25,10 @@ namespace CaltaZo.Mobile.Features.Global
         /// </summary>
         private void InitializeComponent()
         {
-            SetBinding(TitleProperty, "PageTitle");
+            this.SetBinding(TitleProperty, "PageTitle");
             SetValue(iOSPage.UseSafeAreaProperty, true);
             BackgroundColor = FindResource<Color>("PageBackground");
-            SetBinding(NavigationPage.HasNavigationBarProperty, "HasNavigationBar");
+            this.SetBinding(NavigationPage.HasNavigationBarProperty, "HasNavigationBar");
 
             var rootLayout = new StackLayout
             {
@@ -319,14 +318,7 @@ namespace CaltaZo.Mobile.Features.Global
             workingHoursLayout.Children.Add(workingHoursTitle);
             var workingHoursList = new StackLayout();
             workingHoursList.SetBinding(BindableLayout.ItemsSourceProperty, "WorkingHours");
-            var workingHoursTemplate = new DataTemplate();
-            var workingHoursTemplateLoader = new wz
-            {
-                parentValues = new object[] { workingHoursTemplate, workingHoursList, workingHoursLayout, contentLayout, rootLayout, this },
-                root = this
-            };
-            ((Xamarin.Forms.Internals.IDataTemplate)workingHoursTemplate).LoadTemplate = workingHoursTemplateLoader.LoadDataTemplate;
-            BindableLayout.SetItemTemplate(workingHoursList, workingHoursTemplate);
+            BindableLayout.SetItemTemplate(workingHoursList, CreateItemTemplate());
             workingHoursLayout.Children.Add(workingHoursList);
             contentLayout.Children.Add(workingHoursLayout);
 

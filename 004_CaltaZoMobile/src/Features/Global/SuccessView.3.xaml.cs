@@ -4,8 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Global
 {
-    [ExcludeFromCodeCoverage]
-    [XamlFilePath("Features/Global/SuccessView.xaml")]
     public partial class SuccessView : ContentPage
     {
         private const string SecondaryTextStyleKey = "RegularSecondaryDarker";

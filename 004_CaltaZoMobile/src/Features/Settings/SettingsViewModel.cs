@@ -34,7 +34,6 @@ using Refit;
 using Rg.Plugins.Popup.Contracts;
 using Serilog;
 using Xamarin.Essentials;
-using Xamarin.Essentials.Interfaces;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Features.Settings

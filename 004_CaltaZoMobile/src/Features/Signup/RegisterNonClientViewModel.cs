@@ -224,7 +224,7 @@ namespace CaltaZo.Mobile.Features.Signup
                 // The biometric offer is shown only when it is not already enabled and the device
                 // reports it can authenticate. In every other case the user goes straight to the
                 // success screen.
-                if (_localAppSettings.BiometricAuthenticationEnabled == false && _biometricAccountStore.CanAuthenticate() == Plugin.Fingerprint.Abstractions.FingerprintAuthenticationResult.Success)
+                if (_localAppSettings.BiometricAuthenticationEnabled == false && _biometricAccountStore.CanAuthenticate(false) == BiometricAvailabilityStatus.Available)
                 {
                     await _navigationService.NavigateAsync<BiometricPromptView>();
                 }

@@ -51,7 +51,7 @@ namespace CaltaZo.Mobile.Framework.Logging
         private Exception CreateExceptionDetails(string message)
         {
             var exception = new Exception(message);
-            exception.Source = EnhancedStackTrace.Current().ToString();
+            exception.Source = System.Diagnostics.EnhancedStackTrace.Current().ToString();
             return exception;
         }
 

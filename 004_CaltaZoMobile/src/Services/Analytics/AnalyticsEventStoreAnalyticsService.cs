@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Features.Analytics;
 using CaltaZo.Mobile.Helpers;
 using System;
 using System.Collections.Generic;

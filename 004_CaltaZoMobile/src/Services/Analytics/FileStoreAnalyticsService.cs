@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using Newtonsoft.Json;
 using CaltaZo.Mobile.Helpers;
-using CaltaZo.Mobile.Interfaces.Services;
 
 namespace CaltaZo.Mobile.Services.Analytics
 {

@@ -64,7 +64,7 @@ namespace CaltaZo.Mobile.Services.Analytics
         public void TrackContentViewEvent(string contentName, string contentType,
             IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Content View",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Content View",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Name", contentName},
@@ -74,12 +74,12 @@ namespace CaltaZo.Mobile.Services.Analytics
 
         public void TrackEvent(string eventName, IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent(eventName, MergeDictionaries(new Dictionary<string, object>(), properties));
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent(eventName, MergeDictionaries(new Dictionary<string, object>(), properties));
         }
 
         public void TrackInviteEvent(string method, IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Invite",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Invite",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Method", method}
@@ -88,7 +88,7 @@ namespace CaltaZo.Mobile.Services.Analytics
 
         public void TrackLoginEvent(string method, bool success, IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Login",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Login",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Method", method},
@@ -102,7 +102,7 @@ namespace CaltaZo.Mobile.Services.Analytics
         public void TrackPurchase(decimal price, bool success, string itemName, string itemType, string itemId = null,
             IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Purchase",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Purchase",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Price", price.ToString(CultureInfo.InvariantCulture)},
@@ -120,7 +120,7 @@ namespace CaltaZo.Mobile.Services.Analytics
 
         public void TrackSearchEvent(string query, IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Search",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Search",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Query", query}
@@ -129,7 +129,7 @@ namespace CaltaZo.Mobile.Services.Analytics
 
         public void TrackSignUpEvent(string method, bool success, IDictionary<string, object> properties = null)
         {
-            Analytics.TrackEvent("Signup",
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Signup",
                 MergeDictionaries(new Dictionary<string, object>
                 {
                     {"Method", method},

@@ -54,12 +54,12 @@ namespace CaltaZo.Mobile.Services.Contacts
 
         public async Task<bool> HasPermissionsAsync()
         {
-            return await Permissions.CheckStatusAsync<Permissions.ContactsRead>() == PermissionStatus.Granted;
+            return await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.ContactsRead>() == PermissionStatus.Granted;
         }
 
         public async Task<bool> RequestPermissionsAsync()
         {
-            return await Permissions.RequestAsync<Permissions.ContactsRead>() == PermissionStatus.Granted;
+            return await Xamarin.Essentials.Permissions.RequestAsync<Xamarin.Essentials.Permissions.ContactsRead>() == PermissionStatus.Granted;
         }
     }
 }

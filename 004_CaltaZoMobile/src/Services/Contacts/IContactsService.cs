@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using CaltaZo.Mobile.Controls.PhoneNumberEntry;
 
 namespace CaltaZo.Mobile.Services.Contacts
 {

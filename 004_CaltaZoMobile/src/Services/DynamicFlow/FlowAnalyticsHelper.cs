@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CaltaZo.Mobile.Features.BaseHotspots;
 using CaltaZo.Mobile.Controls;
 using ScreenDriver.Xamarin.Models.Enums;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;

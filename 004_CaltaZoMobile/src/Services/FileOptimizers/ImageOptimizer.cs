@@ -6,7 +6,7 @@ namespace CaltaZo.Mobile.Services.FileOptimizers
 {
     public abstract class ImageOptimizer
     {
-        public abstract Task<Stream> OptimizeAsync(Stream imageStream, int compressionQuality, int maxWidth, int maxHeight);
+        public abstract Task<Stream> OptimizeAsync(Stream imageStream, int compressionQuality = 60, int maxWidth = 1500, int maxHeight = 1500);
         /// <summary>
         /// Scales down proportionally to fit both limits; never scales up. E.g. 4000x3000 into
         /// 1000x1000 uses ratio 0.25, giving 1000x750.

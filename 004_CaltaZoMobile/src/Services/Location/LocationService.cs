@@ -9,7 +9,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Debug = System.Diagnostics.Debug;
 using Position = CaltaZo.Mobile.Services.Location.Position;
-using CaltaZo.Mobile.Analytics.Logging;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Settings;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Prism.Navigation;
 using Prism.Services;
 using Xamarin.Essentials;
-using CaltaZo.Mobile.Analytics.Logging;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Helpers;

@@ -1,6 +1,4 @@
-using CaltaZo.Mobile.Controls.SectionCardControls;
 using CaltaZo.Mobile.Features.Client.Dashboard.Widgets;
-using CaltaZo.Mobile.Services.DataAdapter;
 
 namespace CaltaZo.Mobile.Services.ProductRules
 {

@@ -1,5 +1,3 @@
-using CaltaZo.Mobile.Services.Consent;
-using Xamarin.CommunityToolkit.Helpers;
 
 namespace CaltaZo.Mobile.Services.Settings
 {

@@ -4,13 +4,10 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.ClientFinincialSummary
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MissedPaymentsView : ContentPage
     {
-        public MissedPaymentsView()
-        {
-            InitializeComponent();
-        }
+        // The page's own reference, set once it is built.
+        private MissedPaymentsView MissedPaymentPage;
 
         /// <summary>
         /// Builds the whole page in code. The list's ItemsSource and the back button bind to
@@ -28,7 +25,7 @@ namespace CaltaZo.Mobile.Features.Client.ClientFinincialSummary
                 Margin = new Thickness(0, 0, 0, 10),
                 VerticalScrollBarVisibility = ScrollBarVisibility.Never,
                 Header = CreateHeader(),
-                ItemTemplate = new DataTemplate(CreateMissedPaymentItem),
+                ItemTemplate = new DataTemplate(CreateMissedPaymentView),
                 Footer = CreateFooter()
             };
             missedPaymentsList.SetBinding(ItemsView.ItemsSourceProperty, "MissedPayments");

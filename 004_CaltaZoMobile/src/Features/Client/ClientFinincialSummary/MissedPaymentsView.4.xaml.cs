@@ -5,13 +5,8 @@ using XF.Material.Forms.UI;
 
 namespace CaltaZo.Mobile.Features.Client.ClientFinincialSummary
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MissedPaymentsView : ContentPage
     {
-        public MissedPaymentsView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Page resources win over application resources, so a page can override a shared style or

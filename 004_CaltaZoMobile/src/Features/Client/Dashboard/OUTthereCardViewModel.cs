@@ -5,7 +5,6 @@ using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Resources;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Services.ScreenDriver;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using System;

@@ -10,26 +10,13 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
 {
     public partial class PetDetailsView : ContentPage
     {
+        // The page's own reference, set once it is built.
+        private PetDetailsView PetDetails;
+
         /// <summary>
-        /// Builds the page in code unless a resource loader or XAML file provider supplies the
-        /// XAML, which then loads at runtime.
+        /// Builds the page in code.
         /// </summary>
         private void InitializeComponent() {
-            if (global::Xamarin.Forms.Internals.ResourceLoader.IsEnabled) {
-                global::Xamarin.Forms.Internals.ResourceLoader.ResourceLoadingQuery query = new global::Xamarin.Forms.Internals.ResourceLoader.ResourceLoadingQuery();
-                query.AssemblyName = typeof(global::CaltaZo.Mobile.Features.Client.Dashboard.PetDetailsView).GetTypeInfo().Assembly.GetName();
-                query.ResourcePath = "Features/Client/Dashboard/Details/PetDetailsView.xaml";
-                query.Instance = this;
-                if (global::Xamarin.Forms.Internals.ResourceLoader.CanProvideContentFor(query)) {
-                    __InitComponentRuntime();
-                    return;
-                }
-            }
-            if (XamlLoader.XamlFileProvider != null && XamlLoader.XamlFileProvider(GetType()) != null) {
-                __InitComponentRuntime();
-                return;
-            }
-
             var nameScope = NameScope.GetNameScope(this) ?? new NameScope();
             NameScope.SetNameScope(this, nameScope);
             nameScope.RegisterName("PetDetails", this);
@@ -455,12 +442,6 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
             benefitsList.SetBinding(BindableLayout.ItemsSourceProperty, "Benefits");
-            var benefitTemplate = new DataTemplate();
-            var benefitTemplateLoader = new BenefitItemTemplate
-            {
-                parentValues = new object[] { benefitTemplate, benefitsList, benefitsContainer, contentStack, null, null, this },
-                root = this
-            };
             benefitsContainer.Children.Add(benefitsList);
 
             // Additional benefits
@@ -489,7 +470,6 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
             additionalBenefitsList.SetBinding(BindableLayout.ItemsSourceProperty, "AdditionalBenefits");
-            var additionalBenefitTemplate = new DataTemplate();
             additionalBenefitsContainer.Children.Add(additionalBenefitsList);
             additionalBenefitsSection.Children.Add(additionalBenefitsContainer);
 
@@ -511,18 +491,10 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                 }
             };
 
-            benefitTemplateLoader.parentValues = new object[] { benefitTemplate, benefitsList, benefitsContainer, contentStack, scrollView, rootGrid, this };
-            ((IDataTemplate)benefitTemplate).LoadTemplate = benefitTemplateLoader.LoadDataTemplate;
-            BindableLayout.SetItemTemplate(benefitsList, benefitTemplate);
+            BindableLayout.SetItemTemplate(benefitsList, CreateBenefitTemplate());
             contentStack.Children.Add(benefitsContainer);
 
-            var additionalBenefitTemplateLoader = new AdditionalBenefitItemTemplate
-            {
-                parentValues = new object[] { additionalBenefitTemplate, additionalBenefitsList, additionalBenefitsContainer, additionalBenefitsSection, contentStack, scrollView, rootGrid, this },
-                root = this
-            };
-            ((IDataTemplate)additionalBenefitTemplate).LoadTemplate = additionalBenefitTemplateLoader.LoadDataTemplate;
-            BindableLayout.SetItemTemplate(additionalBenefitsList, additionalBenefitTemplate);
+            BindableLayout.SetItemTemplate(additionalBenefitsList, new DataTemplate(new BenefitLimitTemplate(this).LoadDataTemplate));
             contentStack.Children.Add(additionalBenefitsSection);
 
             scrollView.Content = contentStack;

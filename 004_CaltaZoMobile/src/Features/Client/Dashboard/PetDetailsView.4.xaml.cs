@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [ExcludeFromCodeCoverage]
     public partial class PetDetailsView : ContentPage
     {
-        public PetDetailsView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// This looks in the page's own resources first and then falls back to the application

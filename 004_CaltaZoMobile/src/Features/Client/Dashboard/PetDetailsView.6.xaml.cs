@@ -6,29 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard;
 
-[ExcludeFromCodeCoverage]
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class PetDetailsView : ContentPage
 {
-    public PetDetailsView()
-    {
-        InitializeComponent();
-        // An empty title leaves only the arrow on the back button.
-        NavigationPage.SetBackButtonTitle(this, string.Empty);
-
-        // Shell uses its own back button behaviour, so the command and icon are set here as well
-        // as the NavigationPage title.
-        Shell.SetBackButtonBehavior(this, new BackButtonBehavior
-        {
-            Command = new Command(async () => await OnBackPressed()),
-            IconOverride = "BackButtonNavigationBar",
-        });
-    }
-
-    /// <summary>
-    /// Builds in code the view for one benefit row; styles and converters are resolved from the
-    /// page's resource chain through the given root element.
-    /// </summary>
     private sealed class BenefitLimitTemplate
     {
         private readonly VisualElement _root;

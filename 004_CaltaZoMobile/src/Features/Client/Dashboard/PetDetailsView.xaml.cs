@@ -1,6 +1,8 @@
 using Xamarin.Forms.Xaml;
 using CaltaZo.Mobile.Services.Analytics;
 using System.Diagnostics.CodeAnalysis;
+using System.Threading.Tasks;
+using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard
 {
@@ -14,6 +16,18 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
         {
             InitializeComponent();
             _analyticsService = analyticsService;
+            NavigationPage.SetBackButtonTitle(this, string.Empty);
+
+            Shell.SetBackButtonBehavior(this, new BackButtonBehavior
+            {
+                Command = new Command(async () => await OnBackPressed()),
+                IconOverride = "BackButtonNavigationBar",
+            });
+        }
+
+        private Task OnBackPressed()
+        {
+            return Navigation.PopAsync();
         }
 
         protected override void OnAppearing()

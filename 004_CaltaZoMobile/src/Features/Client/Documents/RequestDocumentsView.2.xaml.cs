@@ -374,21 +374,7 @@ namespace CaltaZo.Mobile.Features.Client.Documents
                         bindableStackLayout.SetBinding(global::Xamarin.Forms.BindableLayout.ItemsSourceProperty, new global::Xamarin.Forms.Binding("Recipients"));
                         ((global::Xamarin.Forms.BindableObject)bindableStackLayout).SetValue(global::Xamarin.Forms.View.HorizontalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
                         ((global::Xamarin.Forms.BindableObject)bindableStackLayout).SetValue(global::Xamarin.Forms.View.VerticalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
-                        var dataTemplate = new global::Xamarin.Forms.DataTemplate();
-                        {
-                            var recipientTemplate = new RecipientTemplate();
-                            recipientTemplate.parentValues = new object[]
-                            {
-                                dataTemplate,
-                                bindableStackLayout,
-                                stackLayout,
-                                scrollView,
-                                this
-                            };
-                            recipientTemplate.root = this;
-                            ((global::Xamarin.Forms.Internals.IDataTemplate)dataTemplate).LoadTemplate = recipientTemplate.LoadDataTemplate;
-                            ((global::Xamarin.Forms.BindableObject)bindableStackLayout).SetValue(global::Xamarin.Forms.BindableLayout.ItemTemplateProperty, dataTemplate);
-                        }
+                        ((global::Xamarin.Forms.BindableObject)bindableStackLayout).SetValue(global::Xamarin.Forms.BindableLayout.ItemTemplateProperty, new global::Xamarin.Forms.DataTemplate(LoadRecipientTemplate));
                     }
                     stackLayout.Children.Add(bindableStackLayout);
                     var stackLayout3 = new global::Xamarin.Forms.StackLayout();

@@ -5,18 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.Documents
 {
-    [ExcludeFromCodeCoverage]
-    [XamlFilePath("Features/Client/Documents/RequestDocumentsView.xaml")]
     public partial class RequestDocumentsView : ContentPage
     {
-        /// <summary>
-        /// Loads the XAML at runtime.
-        /// </summary>
-        void __InitComponentRuntime()
-        {
-            this.LoadFromXaml(typeof(RequestDocumentsView));
-        }
-
         /// <summary>
         /// Builds the view for one recipient. Every path is relative to its binding context, which
         /// must provide Heading, Business, Name, EmailAddress, Errors and DoNotSendToCompany.

@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Behaviours;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

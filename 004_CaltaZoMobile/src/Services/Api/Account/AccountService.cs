@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using CaltaZo.Mobile.Helpers;
-using CaltaZo.Mobile.Models;
 using CaltaZo.Mobile.Services.Api.Leads;
 using CaltaZo.Mobile.Services.Api.Registration;
 using CaltaZo.Mobile.Services.Settings;
@@ -42,7 +41,7 @@ namespace CaltaZo.Mobile.Services.Api.Account
         {
             get
             {
-                return Policy
+                return Polly.Policy
                 .HandleResult<HttpResponseMessage>(x => x == null)
                 .Or<HttpRequestException>()
                 .RetryAsync();
@@ -55,7 +54,7 @@ namespace CaltaZo.Mobile.Services.Api.Account
             {
                 // Login and token-refresh calls are excluded. Otherwise a 401 from refresh would
                 // try to refresh again from inside the refresh.
-                return Policy.HandleResult<HttpResponseMessage>(r => r.StatusCode == HttpStatusCode.Unauthorized
+                return Polly.Policy.HandleResult<HttpResponseMessage>(r => r.StatusCode == HttpStatusCode.Unauthorized
                         && !r.RequestMessage.RequestUri.AbsolutePath.Contains("account/login") && !r.RequestMessage.RequestUri.AbsolutePath.Contains("account/token/refresh"))
                     .RetryAsync(retryCount: 1, onRetryAsync: HandleUnauthorizedResponse);
             }
@@ -67,7 +66,7 @@ namespace CaltaZo.Mobile.Services.Api.Account
             {
                 // The failure retry wraps the auth retry, so a null response or network error on
                 // the resent request can still be retried once.
-                return Policy.WrapAsync(this._failureRetry, this._authRetry).WithPolicyKey(nameof(this.RetryPolicy));
+                return Polly.Policy.WrapAsync(this._failureRetry, this._authRetry).WithPolicyKey(nameof(this.RetryPolicy));
             }
         }
 

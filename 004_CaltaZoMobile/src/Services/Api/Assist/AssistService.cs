@@ -1,4 +1,4 @@
-using CaltaZo.Mobile.Models;
+using CaltaZo.Mobile.Services.Api.Assist.Requests;
 using CaltaZo.Mobile.Services.Api.Policy;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -25,6 +25,21 @@ namespace CaltaZo.Mobile.Services.Api.Assist
         {
             // Location may be unknown, so all coordinates can be null.
             return PostAsync<RescueRequestResult>("rescue/request", new {rescueType, latitude, longitude, accuracy});
+        }
+
+        public Task<PointsmanRequestResult> RequestPointsmanAsync(PointsmanRequest pointsmanRequest)
+        {
+            return PostAsync<PointsmanRequestResult>("pointsman/request", pointsmanRequest);
+        }
+
+        public Task<RescueRequestResult> SubmitRescueRequestAsync(RescueRequest request)
+        {
+            return PostAsync<RescueRequestResult>("rescue/request", request);
+        }
+
+        public Task<GetAssistTilesResponse> GetAssistTiles()
+        {
+            return GetAsync<GetAssistTilesResponse>("helpatout/tiles");
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Refit;
-using CaltaZo.Mobile.Features.Client.Leads.Forms;
 
 namespace CaltaZo.Mobile.Services.Api.Leads
 {

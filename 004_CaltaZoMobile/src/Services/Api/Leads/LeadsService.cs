@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using CaltaZo.Mobile.Models;
-using CaltaZo.Mobile.Services.Api.Consent;
 using CaltaZo.Mobile.Services.Api.Documents;
 using CaltaZo.Mobile.Services.Api.Policy;
 using System.Net.Http;
 using System.Threading.Tasks;
 using static CaltaZo.Mobile.Services.Api.Windscreen.WindscreenService;
-using DocumentDetails = CaltaZo.Mobile.Services.Api.Policy.DocumentDetails;
 using System.Net;
 
 namespace CaltaZo.Mobile.Services.Api.Leads

@@ -4,8 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Refit;
-using CaltaZo.Mobile.Features.Client.Home.Models;
-using CaltaZo.Mobile.Features.Client.NewHome;
 using System.Linq;
 
 namespace CaltaZo.Mobile.Services.Api.Lookup

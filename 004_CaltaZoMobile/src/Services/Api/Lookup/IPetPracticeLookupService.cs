@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Refit;
 using System.Collections.Generic;
-using CaltaZo.Mobile.Features.Client.Home.Models;
-using CaltaZo.Mobile.Features.Client.NewHome;
 using System.Linq;
 
 namespace CaltaZo.Mobile.Services.Api.Lookup

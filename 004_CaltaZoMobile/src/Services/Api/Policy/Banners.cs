@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Services.Api.Shared;
 
 namespace CaltaZo.Mobile.Services.Api.Policy
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CaltaZo.Mobile.Services.Api.Shared;
 
 namespace CaltaZo.Mobile.Services.Api.Policy
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Prism.Events;
-using CaltaZo.Mobile.Services.Api.Shared;
 
 namespace CaltaZo.Mobile.Services.Api.Policy
 {

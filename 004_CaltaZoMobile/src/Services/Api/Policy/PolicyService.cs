@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Caltazo.ScreenDriver.Xamarin.Models.ApplicationInsights;
 using Prism.Events;
 using CaltaZo.Mobile.Features.Client.Claims;
 using CaltaZo.Mobile.Features.Client.Dashboard;

@@ -6,7 +6,6 @@ using Plugin.DeviceInfo;
 
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Registration;
-using CaltaZo.Mobile.Services.Api.Shared;
 
 namespace CaltaZo.Mobile.Services.Api.Registration
 {

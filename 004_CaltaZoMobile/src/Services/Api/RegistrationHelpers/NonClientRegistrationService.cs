@@ -3,7 +3,6 @@ using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Registration;
-using CaltaZo.Mobile.Services.Api.Registration.Extensions;
 using CaltaZo.Mobile.Services.Settings;
 using CaltaZo.Mobile.Services.User;
 using CaltaZo.Mobile.Services.AccountStore;

@@ -7,7 +7,6 @@ using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
-using CaltaZo.Mobile.Services.Api.Features;
 using CaltaZo.Mobile.Services.Api.Registration;
 using CaltaZo.Mobile.Services.AccountStore;
 using CaltaZo.Mobile.Services.Location;

@@ -1,8 +1,4 @@
-using CaltaZo.Mobile.Features.Client.Claims.Windscreen.Flow;
-using CaltaZo.Mobile.Features.Claims.Vehicle.Incident.Collision.Models.Third_Party;
-using CaltaZo.Mobile.Services.Api.Claim;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models;
-using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.HomeClaims;
 using CaltaZo.Mobile.Services.Api.Vehicle.Inspection;
 using CaltaZo.Mobile.Services.Api.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;

@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models;
-using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.HomeClaims;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;
 using Refit;

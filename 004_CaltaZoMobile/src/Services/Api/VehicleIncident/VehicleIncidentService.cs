@@ -5,7 +5,6 @@ using CaltaZo.Mobile.Services.Api.ClaimCapture.Models;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Model;
-using CaltaZo.Mobile.Services.Rest;
 
 namespace CaltaZo.Mobile.Services.Api.VehicleIncident
 {

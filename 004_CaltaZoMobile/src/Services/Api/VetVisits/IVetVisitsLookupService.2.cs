@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using CaltaZo.Mobile.Features.Client.Claims.Windscreen.Flow;
-using CaltaZo.Mobile.Services.Api.Claim;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.PetClaims;
 using CaltaZo.Mobile.Services.Database;
 using CaltaZo.Mobile.Services.Telematics;

@@ -1,4 +1,3 @@
-using Caltazo.ScreenDriver.Xamarin.Models;
 
 namespace CaltaZo.Mobile.Services.Api.Windscreen
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.Windscreen;
-using CaltaZo.Mobile.Services.Rest;
 
 namespace CaltaZo.Mobile.Services.Api.Windscreen;
 

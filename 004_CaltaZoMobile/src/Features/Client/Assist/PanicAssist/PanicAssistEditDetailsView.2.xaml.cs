@@ -8,10 +8,12 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PanicAssistEditDetailsView : ContentPage
     {
-        public PanicAssistEditDetailsView()
-        {
-            InitializeComponent();
-        }
+        // The named fields the bindings and caching events of PanicAssistEditDetailsView.3 use,
+        // assigned as the page is built below.
+        private TransparentEntry txtName, txtSurname, txtVehicleMake, txtVehicleModel, txtVehicleRegistration,
+            txtMedicalOtherSchemeName, txtMedicalAidNumber, txtMedicalConditions, txtMedications, txtAllergies,
+            txtFamilyDoctorPhoneNumber, txtNextOfKinName, txtNextOfKinNumber;
+        private ExtendedPicker ddlVehicleColour, ddlMedicalBloodType;
 
         /// <summary>
         /// Builds the whole page in code; every binding path below is a string resolved at runtime
@@ -71,12 +73,12 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             personal.Children.Add(CreateSectionHeader("PERSONAL DETAILS"));
 
             var personalFields = new StackLayout { BackgroundColor = Color.White };
-            var nameField = CreateFormField("Name", new Thickness(20, 2), true, CreateEntry("e.g. John", "Name", Keyboard.Default));
+            var nameField = CreateFormField("Name", new Thickness(20, 2), true, txtName = CreateEntry("e.g. John", "Name", Keyboard.Default));
             // The indexer path needs Errors to expose a string indexer. The message only refreshes
             // when the view model raises a change for Errors or its indexer.
             nameField.SetBinding(SimpleFormField.ErrorTextProperty, "Errors[Name]");
             personalFields.Children.Add(nameField);
-            var surnameField = CreateFormField("Surname", new Thickness(20, 2), true, CreateEntry("e.g. Doe", "Surname", Keyboard.Default));
+            var surnameField = CreateFormField("Surname", new Thickness(20, 2), true, txtSurname = CreateEntry("e.g. Doe", "Surname", Keyboard.Default));
             surnameField.SetBinding(SimpleFormField.ErrorTextProperty, "Errors[Surname]");
             personalFields.Children.Add(surnameField);
             personal.Children.Add(personalFields);
@@ -99,8 +101,8 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             vehicle.Children.Add(CreateSectionHeader("VEHICLE DETAILS"));
 
             var vehicleFields = new StackLayout { BackgroundColor = Color.White };
-            vehicleFields.Children.Add(CreateFormField("Vehicle make", new Thickness(20, 2), true, CreateEntry("e.g. BMW", "VehicleMake", null)));
-            vehicleFields.Children.Add(CreateFormField("Vehicle model", new Thickness(20, 2), true, CreateEntry("e.g. 320i", "VehicleModel", null)));
+            vehicleFields.Children.Add(CreateFormField("Vehicle make", new Thickness(20, 2), true, txtVehicleMake = CreateEntry("e.g. BMW", "VehicleMake", null)));
+            vehicleFields.Children.Add(CreateFormField("Vehicle model", new Thickness(20, 2), true, txtVehicleModel = CreateEntry("e.g. 320i", "VehicleModel", null)));
 
             var colourPicker = new ExtendedPicker { HorizontalOptions = LayoutOptions.FillAndExpand };
             colourPicker.StyleId = "ddlVehicleColour";
@@ -116,7 +118,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             ddlVehicleColour = colourPicker;
             vehicleFields.Children.Add(CreateFormField("Vehicle colour", new Thickness(20, 2), true, colourPicker));
 
-            vehicleFields.Children.Add(CreateFormField("Registration number", new Thickness(20, 2), true, CreateEntry("e.g. AB12CDGP", "VehicleRegistration", null)));
+            vehicleFields.Children.Add(CreateFormField("Registration number", new Thickness(20, 2), true, txtVehicleRegistration = CreateEntry("e.g. AB12CDGP", "VehicleRegistration", null)));
             vehicle.Children.Add(vehicleFields);
 
             section.Children.Add(vehicle);
@@ -143,19 +145,19 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             providerRow.Children.Add(CreateFormField("Medical aid provider", new Thickness(20, 2), true, providerLabel));
             medicalAidFields.Children.Add(providerRow);
 
-            var otherSchemeField = CreateFormField("If other, please specify", new Thickness(20, 2), true, CreateEntry("Please provide", "OtherSchemeName", Keyboard.Default));
+            var otherSchemeField = CreateFormField("If other, please specify", new Thickness(20, 2), true, txtMedicalOtherSchemeName = CreateEntry("Please provide", "OtherSchemeName", Keyboard.Default));
             otherSchemeField.SetBinding(SimpleFormField.ErrorTextProperty, "Errors[OtherSchemeName]");
             medicalAidFields.Children.Add(otherSchemeField);
 
-            medicalAidFields.Children.Add(CreateFormField("Medical aid number", new Thickness(20, 2), true, CreateEntry("Please provide", "MedicalAidNumber", Keyboard.Default)));
+            medicalAidFields.Children.Add(CreateFormField("Medical aid number", new Thickness(20, 2), true, txtMedicalAidNumber = CreateEntry("Please provide", "MedicalAidNumber", Keyboard.Default)));
             section.Children.Add(medicalAidFields);
 
             section.Children.Add(CreateSectionHeader("MEDICAL AID DETAILS (OPTIONAL)"));
 
             var medicalFields = new StackLayout { BackgroundColor = Color.White };
-            medicalFields.Children.Add(CreateFormField("Medical conditions", new Thickness(20, 2), true, CreateEntry("Please provide", "MedicalConditions", Keyboard.Default)));
-            medicalFields.Children.Add(CreateFormField("Chronic medication", new Thickness(20, 2), true, CreateEntry("Please provide", "Medications", Keyboard.Default)));
-            medicalFields.Children.Add(CreateFormField("Allergies", new Thickness(20, 2), true, CreateEntry("Please provide", "Allergies", Keyboard.Default)));
+            medicalFields.Children.Add(CreateFormField("Medical conditions", new Thickness(20, 2), true, txtMedicalConditions = CreateEntry("Please provide", "MedicalConditions", Keyboard.Default)));
+            medicalFields.Children.Add(CreateFormField("Chronic medication", new Thickness(20, 2), true, txtMedications = CreateEntry("Please provide", "Medications", Keyboard.Default)));
+            medicalFields.Children.Add(CreateFormField("Allergies", new Thickness(20, 2), true, txtAllergies = CreateEntry("Please provide", "Allergies", Keyboard.Default)));
 
             var bloodTypePicker = new ExtendedPicker { HorizontalOptions = LayoutOptions.FillAndExpand };
             bloodTypePicker.SetValue(ExtendedPicker.ArrowImageSourceProperty, "icon_arrow_down");
@@ -163,6 +165,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             bloodTypePicker.SetBinding(Picker.ItemsSourceProperty, "BloodTypes");
             bloodTypePicker.SetBinding(Picker.SelectedItemProperty, "SelectedBloodType");
             bloodTypePicker.Title = "Please select";
+            ddlMedicalBloodType = bloodTypePicker;
             medicalFields.Children.Add(CreateFormField("Blood type", new Thickness(20, 2), true, bloodTypePicker));
 
             medicalFields.Children.Add(CreateFormField("Other medical information", new Thickness(20, 2), true, CreateEntry("Please provide", "MedicalOther", Keyboard.Default)));
@@ -184,7 +187,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
                 Orientation = StackOrientation.Vertical,
                 Spacing = 0
             };
-            doctorContact.Children.Add(CreateContactRow("FamilyDoctorPhoneNumber", "FamDoc"));
+            doctorContact.Children.Add(CreateContactRow("FamilyDoctorPhoneNumber", "FamDoc", out txtFamilyDoctorPhoneNumber));
             doctorContact.Children.Add(CreateSeparator());
             doctorFields.Children.Add(doctorContact);
             section.Children.Add(doctorFields);
@@ -193,11 +196,11 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
 
             var emergencyFields = new StackLayout { BackgroundColor = Color.White };
             var nameRow = new StackLayout();
-            nameRow.Children.Add(CreateFormField("Name", new Thickness(20, 0), true, CreateEntry("Please provide", "NextOfKinName", Keyboard.Default)));
+            nameRow.Children.Add(CreateFormField("Name", new Thickness(20, 0), true, txtNextOfKinName = CreateEntry("Please provide", "NextOfKinName", Keyboard.Default)));
             emergencyFields.Children.Add(nameRow);
 
             var emergencyContact = new StackLayout { Orientation = StackOrientation.Vertical };
-            emergencyContact.Children.Add(CreateContactRow("NextOfKinNumber", "EmergencyContact"));
+            emergencyContact.Children.Add(CreateContactRow("NextOfKinNumber", "EmergencyContact", out txtNextOfKinNumber));
             emergencyContact.Children.Add(CreateSeparator());
             emergencyFields.Children.Add(emergencyContact);
             section.Children.Add(emergencyFields);
@@ -205,13 +208,13 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             return section;
         }
 
-        private View CreateContactRow(string numberPath, string contactType)
+        private View CreateContactRow(string numberPath, string contactType, out TransparentEntry numberEntry)
         {
             var row = new StackLayout { Orientation = StackOrientation.Horizontal };
 
             // No underline on the field itself, because the caller adds a separator under the
             // whole row, icon included.
-            var numberField = CreateFormField("Contact number", new Thickness(20, 0), false, CreateEntry("Please provide", numberPath, Keyboard.Numeric));
+            var numberField = CreateFormField("Contact number", new Thickness(20, 0), false, numberEntry = CreateEntry("Please provide", numberPath, Keyboard.Numeric));
             numberField.HorizontalOptions = LayoutOptions.FillAndExpand;
             row.Children.Add(numberField);
 

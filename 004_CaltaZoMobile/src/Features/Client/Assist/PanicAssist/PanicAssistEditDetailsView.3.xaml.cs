@@ -3,11 +3,8 @@ using CaltaZo.Mobile.Framework.Constants;
 using CaltaZo.Mobile.Services.Client;
 using CaltaZo.Mobile.Services.Client.Shop;
 using CaltaZo.Mobile.Services.Local.NavigationData;
-using Xamarin.CommunityToolkit;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.Xaml;
 using Application = Xamarin.Forms.Application;
 
@@ -15,16 +12,6 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
 {
     public partial class PanicAssistEditDetailsView : ContentPage
     {
-        public PanicAssistEditDetailsView()
-        {
-            InitializeComponent();
-            SetBindings();
-            // Handlers are attached before any BindingContext exists. When it is later assigned,
-            // each binding pushes its value into its control, raising TextChanged or
-            // SelectedIndexChanged and caching once per field that changes.
-            AddContactCachingEvents();
-        }
-
         /// <summary>
         /// These bindings give only a path, so they resolve against the page's BindingContext.
         /// Using nameof makes a renamed view-model property a compile error instead of a silently
@@ -34,7 +21,6 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         {
             txtName.SetBinding(Entry.TextProperty, nameof(PanicAssistEditDetailsViewModel.Name));
             txtSurname.SetBinding(Entry.TextProperty, nameof(PanicAssistEditDetailsViewModel.Surname));
-            txtMobileNumber.SetBinding(Entry.TextProperty, nameof(PanicAssistEditDetailsViewModel.MobileNumber));
             txtVehicleMake.SetBinding(Entry.TextProperty, nameof(PanicAssistEditDetailsViewModel.VehicleMake));
             txtVehicleModel.SetBinding(Entry.TextProperty, nameof(PanicAssistEditDetailsViewModel.VehicleModel));
             ddlVehicleColour.SetBinding(Picker.ItemsSourceProperty, nameof(PanicAssistEditDetailsViewModel.VehicleColours));
@@ -58,7 +44,6 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             ddlVehicleColour.SelectedIndexChanged += (s, args) => UpdateCache();
             txtName.TextChanged += UpdateCache;
             txtSurname.TextChanged += UpdateCache;
-            txtMobileNumber.TextChanged += UpdateCache;
             txtVehicleMake.TextChanged += UpdateCache;
             txtVehicleModel.TextChanged += UpdateCache;
             txtVehicleRegistration.TextChanged += UpdateCache;

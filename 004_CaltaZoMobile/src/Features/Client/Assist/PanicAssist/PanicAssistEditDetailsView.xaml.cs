@@ -16,6 +16,11 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             // before the XAML builds.
             _analyticsService = App.AppContainer.Resolve<IAnalyticsService>();
             InitializeComponent();
+            SetBindings();
+            // Handlers are attached before any BindingContext exists. When it is later assigned,
+            // each binding pushes its value into its control, raising TextChanged or
+            // SelectedIndexChanged and caching once per field that changes.
+            AddContactCachingEvents();
         }
     }
 }

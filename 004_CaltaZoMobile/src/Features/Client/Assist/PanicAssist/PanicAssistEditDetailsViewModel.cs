@@ -598,6 +598,22 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             }
         }
 
+        /// <summary>
+        /// Called by the page on every edit: keeps the local copy of the user's details in step
+        /// with what is on screen. Values filled in while loading are not cached.
+        /// </summary>
+        public void CacheContactDetails()
+        {
+            if (!_viewCreated || AuraUserDetailId == null)
+            {
+                return;
+            }
+
+            _ = _panicAssistUserService.SaveUserInfoLocal(AuraUserDetailId.Value, _emailAddress, Name, Surname, string.Empty,
+                MobileNumber, VehicleMake, VehicleModel, SelectedVehicleColour?.Value, VehicleRegistration,
+                _localAppSettings.AuthCode, IsMainMember, SubscriptionId, IsInRenewalPeriod);
+        }
+
         void PersonalCommandTapped()
         {
             UpdateView(EditPATab.Personal);

@@ -15,6 +15,7 @@ using CaltaZo.Mobile.Features.Client.ChatFlow;
 using CaltaZo.Mobile.Features.Global;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
 using CaltaZo.Mobile.Framework;
+using ChatViewParameters = CaltaZo.Mobile.Features.ChatFlow.ChatViewParameters;
 
 namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
 {

@@ -6,130 +6,86 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 {
     public partial class VehicleIncidentOtherPartiesView
     {
-        private sealed partial class apm
+        private object LoadOtherAnimalItemTemplate()
         {
-            internal object LoadDataTemplate()
+            var frame = new Frame();
+            // Gives each card its own name scope so names inside one template instance don't
+            // clash with other cards.
+            NameScope.SetNameScope(frame, new NameScope());
+            frame.BorderColor = (Color)FindResource("TertiaryLight");
+            frame.CornerRadius = 10;
+            frame.HasShadow = false;
+
+            var tapGesture = new TapGestureRecognizer();
+            // The command lives on the page's view model, not the item, so the binding goes
+            // through the page's BindingContext.
+            tapGesture.SetBinding(TapGestureRecognizer.CommandProperty,
+                new Binding("BindingContext.AddPersonAnimalCommand", source: this));
+            // Passes the card's own item as the command parameter, so the page command knows
+            // which person or animal was tapped.
+            tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
+            frame.GestureRecognizers.Add(tapGesture);
+
+            var formField = new SimpleFormField();
+            formField.SetBinding(SimpleFormField.LabelTextProperty, new Binding("IndexCounter"));
+
+            var stack = new StackLayout
             {
-                var frame = new Frame();
-                // Gives each card its own name scope so names inside one template instance don't
-                // clash with other cards.
-                NameScope.SetNameScope(frame, new NameScope());
-                frame.BorderColor = (Color)FindResource("TertiaryLight");
-                frame.CornerRadius = 10;
-                frame.HasShadow = false;
+                Orientation = StackOrientation.Horizontal
+            };
 
-                var tapGesture = new TapGestureRecognizer();
-                // The command lives on the page's view model, not the item, so the binding goes
-                // through the named page's BindingContext; if the page is not found, the source is
-                // null and tapping does nothing.
-                tapGesture.SetBinding(TapGestureRecognizer.CommandProperty,
-                    new Binding("BindingContext.AddPersonAnimalCommand", source: FindReference("VehicleIncidentOtherPartiesPage")));
-                // Passes the card's own item as the command parameter, so the page command knows
-                // which person or animal was tapped.
-                tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
-                frame.GestureRecognizers.Add(tapGesture);
-
-                var formField = new SimpleFormField();
-                formField.SetBinding(SimpleFormField.LabelTextProperty, new Binding("IndexCounter"));
-
-                var stack = new StackLayout
-                {
-                    Orientation = StackOrientation.Horizontal
-                };
-
-                // Disabled so the name is read-only; taps on the card go to the frame's gesture
-                // rather than opening a keyboard.
-                var entry = new TransparentEntry
-                {
-                    IsEnabled = false,
-                    HorizontalOptions = LayoutOptions.FillAndExpand
-                };
-                entry.SetBinding(Entry.TextProperty, new MultiBinding
-                {
-                    StringFormat = "{0} {1}",
-                    Bindings =
-                    {
-                        new Binding("PersonAnimalFirstName"),
-                        new Binding("PersonAnimalLastName")
-                    }
-                });
-                // The two triggers replace the name text with a note, and both compare against the
-                // string "True". If both flags match at once, the trigger added later decides the
-                // text.
-                entry.Triggers.Add(new DataTrigger(typeof(TransparentEntry))
-                {
-                    Binding = new Binding("DoYouHavePersonalDetailsOfOtherOwnerLater"),
-                    Value = "True",
-                    Setters =
-                    {
-                        new Setter { Property = Entry.TextProperty, Value = "Provide later" }
-                    }
-                });
-                entry.Triggers.Add(new DataTrigger(typeof(TransparentEntry))
-                {
-                    Binding = new Binding("DoYouHavePersonalDetailsOfOtherOwnerNo"),
-                    Value = "True",
-                    Setters =
-                    {
-                        new Setter { Property = Entry.TextProperty, Value = "No details provided" }
-                    }
-                });
-                stack.Children.Add(entry);
-
-                var editLabel = new Label();
-                editLabel.FontFamily = (string)FindResource("OUTIconFont");
-                editLabel.FontSize = (double)FindResource("OUTMedium");
-                editLabel.HorizontalOptions = LayoutOptions.End;
-                editLabel.Style = (Style)FindResource("ChatFlowLabelHeading");
-                editLabel.Text = Icons.Pencil;
-                editLabel.TextColor = (Color)FindResource("Primary");
-                editLabel.VerticalOptions = LayoutOptions.Center;
-                stack.Children.Add(editLabel);
-
-                formField.Content = stack;
-                frame.Content = formField;
-                return frame;
-            }
-
-            /// <summary>
-            /// Searches the parent elements' resources in order, then falls back to application
-            /// resources, which throws if the key is missing there too.
-            /// </summary>
-            private object FindResource(string key)
+            // Disabled so the name is read-only; taps on the card go to the frame's gesture
+            // rather than opening a keyboard.
+            var entry = new TransparentEntry
             {
-                if (parentValues != null)
+                IsEnabled = false,
+                HorizontalOptions = LayoutOptions.FillAndExpand
+            };
+            entry.SetBinding(Entry.TextProperty, new MultiBinding
+            {
+                StringFormat = "{0} {1}",
+                Bindings =
                 {
-                    foreach (var parent in parentValues)
-                    {
-                        if (parent is VisualElement element && element.Resources != null && element.Resources.TryGetValue(key, out var value))
-                        {
-                            return value;
-                        }
-                    }
+                    new Binding("PersonAnimalFirstName"),
+                    new Binding("PersonAnimalLastName")
                 }
-
-                return Application.Current.Resources[key];
-            }
-
-            /// <summary>
-            /// Returns the first element with that name from the parents' name scopes, or null when
-            /// none is found.
-            /// </summary>
-            private object FindReference(string name)
+            });
+            // The two triggers replace the name text with a note, and both compare against the
+            // string "True". If both flags match at once, the trigger added later decides the
+            // text.
+            entry.Triggers.Add(new DataTrigger(typeof(TransparentEntry))
             {
-                if (parentValues != null)
+                Binding = new Binding("DoYouHavePersonalDetailsOfOtherOwnerLater"),
+                Value = "True",
+                Setters =
                 {
-                    foreach (var parent in parentValues)
-                    {
-                        if (parent is BindableObject bindable && NameScope.GetNameScope(bindable)?.FindByName(name) is object found)
-                        {
-                            return found;
-                        }
-                    }
+                    new Setter { Property = Entry.TextProperty, Value = "Provide later" }
                 }
+            });
+            entry.Triggers.Add(new DataTrigger(typeof(TransparentEntry))
+            {
+                Binding = new Binding("DoYouHavePersonalDetailsOfOtherOwnerNo"),
+                Value = "True",
+                Setters =
+                {
+                    new Setter { Property = Entry.TextProperty, Value = "No details provided" }
+                }
+            });
+            stack.Children.Add(entry);
 
-                return null;
-            }
+            var editLabel = new Label();
+            editLabel.FontFamily = (string)FindResource("OUTIconFont");
+            editLabel.FontSize = (double)FindResource("OUTMedium");
+            editLabel.HorizontalOptions = LayoutOptions.End;
+            editLabel.Style = (Style)FindResource("ChatFlowLabelHeading");
+            editLabel.Text = Icons.Pencil;
+            editLabel.TextColor = (Color)FindResource("Primary");
+            editLabel.VerticalOptions = LayoutOptions.Center;
+            stack.Children.Add(editLabel);
+
+            formField.Content = stack;
+            frame.Content = formField;
+            return frame;
         }
     }
 }

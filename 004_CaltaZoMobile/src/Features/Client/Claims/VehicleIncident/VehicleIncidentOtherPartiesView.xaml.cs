@@ -8,6 +8,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 {
 	public partial class VehicleIncidentOtherPartiesView : ContentPage
     {
+        // The named elements, set once the page is built.
+        private VehicleIncidentOtherPartiesView VehicleIncidentOtherPartiesPage;
+        private StackLayout Container;
+
         /// <summary>
         /// Builds the whole page in code; the Errors[...] keys and command names must match the
         /// view model's.

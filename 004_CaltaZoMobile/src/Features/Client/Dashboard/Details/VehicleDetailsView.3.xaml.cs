@@ -9,11 +9,8 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
     /// Class <c>VehicleDetailsView</c> defines the XAML Code-Behind for the <c>View</c> only.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [ExcludeFromCodeCoverage]
     public partial class VehicleDetailsView : ContentPage
     {
-        public VehicleDetailsView() => InitializeComponent();
-
         private Style FindStyle(string key)
         {
             // Page resources take precedence; the application dictionary is only consulted when

@@ -45,7 +45,7 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
             {
                 // Only a 401 reply triggers the single retry; other failures pass straight
                 // through.
-                return Policy.HandleResult<HttpResponseMessage>(r => (int)r.StatusCode == 401)
+                return Polly.Policy.HandleResult<HttpResponseMessage>(r => (int)r.StatusCode == 401)
                     .RetryAsync(retryCount: 1, onRetryAsync: PrepareForUnAuthorizedCallouts);
             }
         }

@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Controls;
-using CaltaZo.Mobile.Framework.Addons.Validation;
 using CaltaZo.Mobile.Framework.Extensions;
 using CaltaZo.Mobile.Resources;
 using CaltaZo.Mobile.Services.ServiceHelpers;

@@ -15,7 +15,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using CaltaZo.Mobile.Framework.Addons.Validation;
 
 namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
 {

@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Helpers.Resources;
-using CaltaZo.Mobile.Tracking.DynamicFlow;
 using System.Windows.Input;
 using Xamarin.Forms;
 

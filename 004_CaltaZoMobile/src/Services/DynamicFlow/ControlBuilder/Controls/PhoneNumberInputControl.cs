@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Controls;
-using CaltaZo.Mobile.Services.DynamicFlow.Validation;
 using CaltaZo.Mobile.Services.ServiceHelpers;
 using Newtonsoft.Json;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;

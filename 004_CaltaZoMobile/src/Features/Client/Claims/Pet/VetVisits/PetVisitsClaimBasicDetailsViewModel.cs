@@ -12,7 +12,6 @@ using CaltaZo.Mobile.Services.Api.ClaimCapture;
 using Prism.Common;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits

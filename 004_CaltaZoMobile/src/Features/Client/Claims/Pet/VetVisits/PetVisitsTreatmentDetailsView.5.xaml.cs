@@ -4,7 +4,6 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
     using Xamarin.Forms.Shapes;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile), XamlFilePath("Features/Client/Claims/Pet/VetVisits/PetVisitsTreatmentDetailsView.xaml")]
     public partial class PetVisitsTreatmentDetailsView : global::Xamarin.Forms.ContentPage
     {
         private DataTemplate CreateSurgeryItemTemplate()

@@ -1,7 +1,9 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PetVisitsTreatmentDetailsView : ContentPage
     {
         public PetVisitsTreatmentDetailsView()

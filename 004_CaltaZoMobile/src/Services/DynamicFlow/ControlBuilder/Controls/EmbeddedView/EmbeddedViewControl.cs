@@ -7,7 +7,6 @@ using CaltaZo.Mobile.Services.ServiceHelpers;
 using Prism.Navigation;
 using ScreenDriver.Xamarin.Models.Enums;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
-using ScreenDriver.Xamarin.Models.ModuleDefinition.Validation;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Details.ProductInfo.ProductHeaders
 {
-    [XamlFilePath("Features/Client/Dashboard/Details/ProductInfo/ProductHeaders/ProductCard.xaml")]
     public partial class ProductCard : Grid
     {
         public ProductCard()

@@ -9,6 +9,9 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details.ProductInfo.RiskItems
 
     public partial class FaceToFaceRisk : ContentView
     {
+        // The card's own reference, set once it is built.
+        private FaceToFaceRisk FaceToFaceRiskDetail;
+
         /// <summary>
         /// Builds the card in code; the converters and styles go into Resources before any view
         /// uses them, and the device and no-device views toggle on RiskInformation.

@@ -8,19 +8,13 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details.ProductInfo.RiskItems
 {
     public partial class FaceToFaceRisk : ContentView
     {
-        public static readonly BindableProperty RiskItemProperty = BindableProperty.Create("RiskItem", typeof(RiskViewModel), typeof(FaceToFaceRisk), defaultBindingMode: BindingMode.TwoWay);
-
-        public RiskViewModel RiskItem { get; set; }
-
-        public FaceToFaceRisk() => InitializeComponent();
-
         /// <summary>
         /// Each read builds a new template. Every view it makes gets its own controls, bound to
         /// that item's DeviceType, DeviceTypeName and RefreshDateTime.
         /// </summary>
-        private DataTemplate DeviceTemplate => new DataTemplate(CreateDeviceView);
+        private DataTemplate DeviceTemplate => new DataTemplate(CreateLinkedDeviceView);
 
-        private View CreateDeviceView()
+        private View CreateLinkedDeviceView()
         {
             var deviceImage = new Image
             {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using CaltaZo.Mobile.Constants;
 
 namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO.Incident
 {

@@ -22,7 +22,7 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO.Incident
 
         public Incidentcategory Incidentcategory { get; set; }
 
-        public CalloutCurrentLocation CalloutCurrentLocation { get; set; }
+        public CalloutLocation CalloutCurrentLocation { get; set; }
 
         public DispatchInformation DispatchInformation { get; set; }
 

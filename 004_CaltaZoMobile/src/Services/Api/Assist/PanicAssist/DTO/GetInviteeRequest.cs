@@ -1,0 +1,7 @@
+namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO
+{
+    public class GetInviteeRequest
+    {
+        public string CellphoneNumber { get; set; }
+    }
+}
