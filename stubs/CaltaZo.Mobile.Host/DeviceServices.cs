@@ -11,6 +11,7 @@ using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Features.Client.MessageCenter;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.AccountStore;
+using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Notifications.Models;
 using CaltaZo.Mobile.Services.Api.VersionControl;
 using CaltaZo.Mobile.Services.Background;
@@ -18,6 +19,7 @@ using CaltaZo.Mobile.Services.Braze;
 using CaltaZo.Mobile.Services.FileOptimizers;
 using CaltaZo.Mobile.Services.Permissions;
 using CaltaZo.Mobile.Services.Settings;
+using CaltaZo.Mobile.Services.StoreReviews;
 using CaltaZo.Mobile.Services.TORRELIO;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
@@ -27,6 +29,8 @@ namespace CaltaZo.Mobile.Host
     /// <summary>The phone's state: what the app asked of it, and how it answers.</summary>
     public class PhoneDevice
     {
+        public const string PackageName = "com.caltazo.mobile";
+
         public BiometricAvailabilityStatus BiometricAvailability { get; set; } = BiometricAvailabilityStatus.Available;
 
         /// <summary>False makes the next biometric scans fail, as a finger the sensor does not know.</summary>
@@ -103,15 +107,31 @@ namespace CaltaZo.Mobile.Host
 
         public DevicePackageInformation(PhoneDevice device) => _device = device;
 
-        public string PackageName => AppInfo.PackageName;
+        public string PackageName => PhoneDevice.PackageName;
 
-        public string PackageVersion => AppInfo.VersionString;
+        public string PackageVersion => VersionTracking.CurrentVersion;
 
         public Task<bool> LaunchApp(string appStoreUrl, string appUrl)
         {
             _device.Requests.Add("launch " + (appUrl ?? appStoreUrl));
             return Task.FromResult(true);
         }
+    }
+
+    /// <summary>The app store's review prompt: the request is recorded; nothing is bought or paid.</summary>
+    public class DeviceStoreReview : IStoreReview
+    {
+        private readonly PhoneDevice _device;
+
+        public DeviceStoreReview(PhoneDevice device) => _device = device;
+
+        public Task RequestReview()
+        {
+            _device.Requests.Add("store review");
+            return Task.CompletedTask;
+        }
+
+        public void OpenStoreReviewPage() => _device.Requests.Add("store review page");
     }
 
     public class DeviceHashService : IHashService
@@ -121,7 +141,7 @@ namespace CaltaZo.Mobile.Host
         {
             using (var sha = System.Security.Cryptography.SHA256.Create())
             {
-                var hash = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(AppInfo.PackageName));
+                var hash = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(PhoneDevice.PackageName));
                 return Convert.ToBase64String(hash, 0, 9).Substring(0, 11);
             }
         }
@@ -239,5 +259,37 @@ namespace CaltaZo.Mobile.Host
         public IEnumerable<MessageCenterCard> SetupNewsFeedCards() => _cards.MessageCenter;
 
         public IEnumerable<UserNotification> SetupDashboardDynamicCards() => _cards.Dashboard;
+    }
+
+    /// <summary>Firebase analytics on the device: what the app reports is kept, in order, as Firebase would send it.</summary>
+    public class DeviceFirebaseAnalyticsService : IFirebaseAnalyticsService
+    {
+        public List<string> Sent { get; } = new List<string>();
+
+        public void Initialize() => Sent.Add("initialize");
+
+        public void SetUserId(string userId) => Sent.Add("user " + userId);
+
+        public void SetUserProperty(string propertyName, string propertyValue) => Sent.Add($"property {propertyName}={propertyValue}");
+
+        public void SetUserKey(Guid userKey) => SetUserProperty("UserKey", userKey.ToString());
+
+        public void TrackScreen(string screenName, Type type) => Sent.Add("screen " + screenName);
+
+        public void TrackEvent(string eventName, IDictionary<string, object> properties = null) => Sent.Add("event " + eventName);
+
+        public void TrackLoginEvent(string method, bool success, IDictionary<string, object> properties = null) => Sent.Add($"login {method} {success}");
+
+        public void TrackSignUpEvent(string method, bool success, IDictionary<string, object> properties = null) => Sent.Add($"sign_up {method} {success}");
+
+        public void TrackContentViewEvent(string contentName, string contentType, IDictionary<string, object> properties = null) => Sent.Add($"view {contentType} {contentName}");
+
+        public void TrackSearchEvent(string query, IDictionary<string, object> properties = null) => Sent.Add("search " + query);
+
+        public void TrackInviteEvent(string method, IDictionary<string, object> properties = null) => Sent.Add("invite " + method);
+
+        public void TrackPurchase(decimal price, bool success, string itemName, string itemType, string itemId = null, IDictionary<string, object> properties = null) => Sent.Add($"purchase {itemName} {price} {success}");
+
+        public void SetCampaignDetails(CampaignDetails campaignDetails) => Sent.Add("campaign");
     }
 }

@@ -1,14 +1,12 @@
-using System.Net;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Controls
 {
     /// <summary>
-    /// A WebView that sends the signed-in session's cookies with every page it loads (the platform
-    /// renderer adds those that match each URL).
+    /// A WebView whose platform renderer sends the signed-in session's Cookies (WebView's own
+    /// CookieContainer) with every page it loads and keeps links in the same view.
     /// </summary>
     public class ExtendedWebView : WebView
     {
-        public CookieContainer Cookies { get; set; }
     }
 }

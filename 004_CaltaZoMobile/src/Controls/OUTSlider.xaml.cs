@@ -5,7 +5,6 @@ using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Controls
 {
-    using Views.RTI.AwakeDrive;
 
     public class OUTSlider : Slider, ISliderController
     {

@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Globalisation.OwnResx;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;

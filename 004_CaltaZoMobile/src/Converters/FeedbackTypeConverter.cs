@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using CaltaZo.Mobile.Features;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Features.Feedback;
 using Xamarin.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using CaltaZo.Mobile.Features;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Converters

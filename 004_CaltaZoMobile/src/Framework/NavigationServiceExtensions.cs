@@ -93,7 +93,7 @@ namespace CaltaZo.Mobile.Framework
         /// ErrorResultParameters field.
         /// </summary>
         public static async Task<INavigationResult> ShowErrorAsync(this INavigationService navigationService, Exception exception,
-                                                                   string pageTitle, string heading = null, string message = null,
+                                                                   string pageTitle = null, string heading = null, string message = null,
                                                                    PageBehaviour behaviour = PageBehaviour.Pop)
         {
             var errorParameters = GetErrorResultParametersForException(exception, pageTitle, heading, message, behaviour);

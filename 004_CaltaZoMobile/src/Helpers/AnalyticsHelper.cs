@@ -21,6 +21,11 @@ namespace CaltaZo.Mobile.Helpers
         public static bool PolicyNumberCreateOutId { get; set; }
 
         /// <summary>
+        /// Why the login under way would count as failed; set before each attempt.
+        /// </summary>
+        public static string FailReasonMessage { get; set; }
+
+        /// <summary>
         /// The first true flag wins in the order id number, policy number, biometrics; with none
         /// set the source is "out_id".
         /// </summary>
@@ -58,6 +63,7 @@ namespace CaltaZo.Mobile.Helpers
             IsBiometricLogin = false;
             RsaIdCreateOutId = false;
             PolicyNumberCreateOutId = false;
+            FailReasonMessage = null;
         }
     }
 }

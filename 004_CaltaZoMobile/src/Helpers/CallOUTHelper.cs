@@ -10,7 +10,7 @@ namespace CaltaZo.Mobile.Helpers
         /// From 08:00 to 18:00 inclusive, by device local time, clients get client care and others
         /// get sales; outside those hours everyone gets rescue.
         /// </summary>
-        public static string GetCallCaltazoNumber(bool isClient, bool isNamClient)
+        public static string GetCallCaltazoNumber(bool isClient, bool isNamClient = false)
         {
             TimeSpan startTime = TimeSpan.Parse("08:00"); // 8 AM
             TimeSpan endTime = TimeSpan.Parse("18:00"); // 6 PM
@@ -35,7 +35,7 @@ namespace CaltaZo.Mobile.Helpers
         /// <summary>
         /// Opens the dialer with the number picked for the current time of day.
         /// </summary>
-        public static async Task CallCaltaZo(bool isClient, bool isNamClient)
+        public static async Task CallCaltaZo(bool isClient = true, bool isNamClient = false)
         {
             var callNumber = GetCallCaltazoNumber(isClient, isNamClient);
 

@@ -1,4 +1,3 @@
-using CaltaZo.ScreenDriver.Xamarin.Models;
 
 namespace CaltaZo.Mobile.Helpers
 {

@@ -13,7 +13,7 @@ namespace CaltaZo.Mobile.Helpers
         /// <summary>
         /// Opens the search page for suburbs; submitResult receives the chosen Suburb.
         /// </summary>
-        public static async Task FindSuburb(INavigationService navigationService, Func<object, bool> submitResult)
+        public static async Task FindSuburb(this INavigationService navigationService, Func<object, bool> submitResult)
         {
             var navigationParameters = new NavigationParameters
             {

@@ -9,9 +9,9 @@ namespace CaltaZo.Mobile.Helpers
         /// Builds the common vehicle accident claim payload and sends it under eventName; riskKey
         /// must match the policy number format or the split throws.
         /// </summary>
-        public static void LogVehicleIncidentEvent(IAnalyticsService analyticsService, string eventName, string riskKey,
-            string riskCode, string productCode, string stringClaimNumber, string claimType,
-            List<KeyValuePair<string, object>> additionalKeyValuePairs, string claimStatus = "")
+        public static void LogVehicleIncidentEvent(this IAnalyticsService analyticsService, string eventName, string riskKey,
+            string riskCode, string productCode, string claimNumber, string claimType,
+            List<KeyValuePair<string, object>> additionalKeyValuePairs = null, string claimStatus = "")
         {
             // Only the part before the slash is kept, for example "OT123/4" gives "OT123".
             var policyNumber = PolicyNumberHelper.SplitPolicyNumberAndRiskKey(riskKey).policyNumber;
@@ -29,7 +29,7 @@ namespace CaltaZo.Mobile.Helpers
                     {"product", productCode},
                     {"claimstatus",string.IsNullOrWhiteSpace(claimStatus) ? "INC" : ""},
                     {
-                        "vehicle_accident_claim_number", stringClaimNumber
+                        "vehicle_accident_claim_number", claimNumber
                     }
                 };
 

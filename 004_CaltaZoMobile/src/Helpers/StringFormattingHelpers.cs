@@ -9,7 +9,7 @@ namespace CaltaZo.Mobile.Helpers
         /// <summary>
         /// Accepts 0 to 31; 0 gives an empty string and any other value outside that range throws.
         /// </summary>
-        public static string GetNextCollectionDate(int nextCollectionDay)
+        public static string GetNextCollectionDate(this int nextCollectionDay)
         {
             if (nextCollectionDay < 0 || nextCollectionDay > 31) throw new ArgumentOutOfRangeException();
 
@@ -61,7 +61,7 @@ namespace CaltaZo.Mobile.Helpers
         /// Takes the first run of digits, so "21st" gives 21; blank input gives 0 and text with no
         /// digits throws.
         /// </summary>
-        public static int OrdinalNumbersRemover(string nextCollectionDay)
+        public static int OrdinalNumbersRemover(this string nextCollectionDay)
         {
             return string.IsNullOrWhiteSpace(nextCollectionDay)
                 ? default

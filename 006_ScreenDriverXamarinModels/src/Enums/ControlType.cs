@@ -27,7 +27,11 @@ namespace ScreenDriver.Xamarin.Models.Enums
         SectionHeading,
         SubText,
         FileUpload,
-        RepeaterControl
+        RepeaterControl,
+        Dropdown,
+        RadioGroup,
+        SelectInsuranceCover,
+        PrimaryButton
 
     }    
 }

@@ -12,6 +12,7 @@ namespace ScreenDriver.Xamarin.Models.Enums
 		UserEmailAddress,
 		WindscreenPolicyVehicles,
 		WindscreenDamageTypes,
-		WindscreenDamageCauses
+		WindscreenDamageCauses,
+		Localstorage
 	}
 }

@@ -7,6 +7,8 @@ namespace ScreenDriver.Xamarin.Models.Enums
     {
         Default,
         Primary,
-        Accent
+        Accent,
+        Dark,
+        Darker
     }
 }

@@ -7,6 +7,8 @@ namespace ScreenDriver.Xamarin.Models.Enums
     {
         Default,
         Heading,
-        Paragraph
+        Paragraph,
+        Small,
+        Medium
     }
 }

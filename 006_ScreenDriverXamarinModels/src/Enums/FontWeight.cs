@@ -7,6 +7,7 @@ namespace ScreenDriver.Xamarin.Models.Enums
     {
         Default,
         Bold,
-        Italic
+        Italic,
+        Medium
     }
 }

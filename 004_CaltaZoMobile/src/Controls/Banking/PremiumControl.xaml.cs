@@ -4,7 +4,6 @@ using Xamarin.Forms.Internals;
 
 namespace CaltaZo.Mobile.Controls.Banking
 {
-    [XamlFilePath("Controls/Banking/PremiumControl.xaml")]
     public partial class PremiumControl : Grid
     {
         public PremiumControl()

@@ -4,7 +4,6 @@ using Xamarin.Forms.Internals;
 
 namespace CaltaZo.Mobile.Controls.Banking
 {
-    [XamlFilePath("Controls/Banking/PremiumRichCollectionControl.xaml")]
     public partial class PremiumRichCollectionControl : Grid
     {
         public PremiumRichCollectionControl()

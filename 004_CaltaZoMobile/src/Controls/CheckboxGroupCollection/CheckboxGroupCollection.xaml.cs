@@ -41,7 +41,7 @@ namespace CaltaZo.Mobile.Controls.CheckboxGroupCollection
         {
             InitializeComponent();
 
-            if (OptionDisplayType == OptionDisplayType.vertical)
+            if (OptionDisplayType == OptionDisplayType.Checkbox)
             {
                 Margin = new Thickness(30, 0, 30, 10);
             }

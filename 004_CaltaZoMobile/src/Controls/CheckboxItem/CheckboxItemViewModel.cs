@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Alerts;
 using Prism.Mvvm;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
 using System;

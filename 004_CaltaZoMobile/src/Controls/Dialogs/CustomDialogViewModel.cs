@@ -5,7 +5,6 @@ using Rg.Plugins.Popup.Services;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using CaltaZo.Mobile.Helpers.Extensions;
 using CaltaZo.Mobile.Services.Analytics;
 using System.Collections.Generic;
 using CaltaZo.Mobile.Framework.Base;

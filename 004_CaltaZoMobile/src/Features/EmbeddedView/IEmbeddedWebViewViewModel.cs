@@ -3,7 +3,6 @@ using System.Net;
 using CaltaZo.Mobile.Features.Client.Claims;
 using CaltaZo.Mobile.Features.Deeplinking;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Common.Constants;
 using CaltaZo.Mobile.Helpers;
 
 namespace CaltaZo.Mobile.Features.EmbeddedView

@@ -1,6 +1,5 @@
 using Prism.Navigation;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Exceptions;
 using CaltaZo.Mobile.Framework.Extensions;
 using Rg.Plugins.Popup.Contracts;
 using System.Text.Json;

@@ -1,9 +1,7 @@
 using AiForms.Layouts;
 using Microsoft.Extensions.Configuration;
-using Caltazo.ScreenDriver.Xamarin;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Constants;
 using CaltaZo.Mobile.Framework.Events;
 using CaltaZo.Mobile.Framework.Interfaces;
 using CaltaZo.Mobile.Helpers;
@@ -11,8 +9,6 @@ using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
 using CaltaZo.Mobile.Services.Api.Registration;
 using CaltaZo.Mobile.Services.Api.RegistrationHelpers;
-using CaltaZo.Mobile.Services.Assist.PanicAssist;
-using CaltaZo.Mobile.Services.Extensions;
 using CaltaZo.Mobile.Services.Location;
 using CaltaZo.Mobile.Services.Settings;
 using CaltaZo.Mobile.Services.User;
@@ -31,13 +27,11 @@ using Xamarin.Forms;
 using Command = Xamarin.Forms.Command;
 using CaltaZo.Mobile.Framework.Enums;
 using CaltaZo.Mobile.Services.AccountStore;
-using AppStyles = CaltaZo.Mobile.Assets.Styling.AppStyles;
 using Permissions = Xamarin.Essentials.Permissions;
 using CaltaZo.Mobile.Services.Dialogs;
 using CaltaZo.Mobile.Services.Permissions;
 using System.Text;
 using Serilog;
-using CaltaZo.Mobile.Framework.Models.DTO.Registration;
 using CaltaZo.Mobile.Framework.DataAnnotations;
 using CaltaZo.Mobile.Services.Api;
 using CaltaZo.Mobile.Validation;
@@ -45,7 +39,6 @@ using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Features.Client.Assist.PanicAssist;
 using CaltaZo.Mobile.Features.Signup;
 using System.ComponentModel.DataAnnotations;
-using CaltaZo.Mobile.Features.Keyscreen._1._11;
 using EmailAddressAttribute = System.ComponentModel.DataAnnotations.EmailAddressAttribute;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Features.Security;
@@ -297,7 +290,8 @@ namespace CaltaZo.Mobile.Features.Login
                 _popupNavigation,
                 _activityRecognitionPermission,
                 _batteryInfo,
-                IdentityNumber);
+                IdentityNumber,
+                false);
 
             // Notification permission is requested only when it has not already been granted.
             if (await _userNotificationPermission.CheckStatusAsync() != PermissionStatus.Granted)
@@ -539,9 +533,8 @@ namespace CaltaZo.Mobile.Features.Login
 
         private async Task VerifyAccountSubmitOtp(string pinId, string pin, string accountId)
         {
-            // The confirmation result is discarded. If confirmation throws, the login below does
-            // not run.
-            _ = await _accountService.ConfirmAccountAsync(accountId, pinId, pin);
+            // If confirmation throws, the login below does not run.
+            await _accountService.ConfirmAccountAsync(accountId, pinId, pin);
             // This signs in again with the values still held in Username and Password.
             await LoginUsingOutId();
         }
@@ -742,7 +735,7 @@ namespace CaltaZo.Mobile.Features.Login
 
                     await _navigationService.ShowErrorAsync("Biometric Login", "Warning",
                         "We’ve updated our biometric login process to make it even safer and easier for you to use our app. Please sign in using your OUT ID and reactivate your biometric access.",
-                        popBehaviour: PageBehaviour.Pop, async (navService) =>
+                        behaviour: PageBehaviour.Pop, async (navService) =>
                         {
                             await navService.GoBackAsync();
                         });

@@ -70,7 +70,7 @@ namespace CaltaZo.Mobile.Features.Security
             SubmitUpdateRequestCommand = new AsyncCommand(SubmitUpdateRequest);
             ShowHintCommand = new Command(ShowHint);
             GoBackCommand = new Command(GoBack);
-            CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(isCommercial: false, isHomeAndContents: false));
+            CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, false));
 
             // These callbacks travel as navigation parameters so the OTP and success screens call
             // back into this view model. They read Username and Password when invoked, not when
@@ -175,7 +175,7 @@ namespace CaltaZo.Mobile.Features.Security
             }
             catch (Exception ex)
             {
-                await _navigationService.ShowErrorAsync(ex, title: "Forgot password", heading: "Error sending verification code");
+                await _navigationService.ShowErrorAsync(ex, pageTitle: "Forgot password", heading: "Error sending verification code");
             }
             finally
             {
@@ -258,7 +258,7 @@ namespace CaltaZo.Mobile.Features.Security
             }
             catch (Exception ex)
             {
-                await _navigationService.ShowErrorAsync(ex, title: "Forgot password", heading: "Error resending otp");
+                await _navigationService.ShowErrorAsync(ex, pageTitle: "Forgot password", heading: "Error resending otp");
             }
 
             // Null tells the OTP screen the resend failed. The error has already been shown.

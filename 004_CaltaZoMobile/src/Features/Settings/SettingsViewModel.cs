@@ -1,30 +1,21 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Caltazo.Mobile.Framework.Notifications;
 using CaltaZo.Mobile.Features.Client.DeviceLinking;
 using CaltaZo.Mobile.Features.Client.Profile;
 using CaltaZo.Mobile.Features.Global;
-using CaltaZo.Mobile.Features.Onboarding.Common;
-using CaltaZo.Mobile.Features.Smartdrive.Login;
-using CaltaZo.Mobile.Features.Smartdrive.PolicyLink;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Framework.Extensions;
 using CaltaZo.Mobile.Helpers;
-using CaltaZo.Mobile.Helpers.Messaging;
-using CaltaZo.Mobile.Models;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Services.Messaging;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.AccountStore;
 using CaltaZo.Mobile.Services.Api.Registration;
 using CaltaZo.Mobile.Services.Background;
-using CaltaZo.Mobile.Services.Bookmark;
 using CaltaZo.Mobile.Services.Settings;
 using CaltaZo.Mobile.Services.User;
 using CaltaZo.Mobile.Services.Telematics;
-using CaltaZo.Mobile.Services.Telematics.Extensions;
 using CaltaZo.Mobile.Services.Vehicle;
 using Prism.Commands;
 using Prism.Events;
@@ -234,20 +225,13 @@ namespace CaltaZo.Mobile.Features.Settings
                 if (refreshSucceeded)
                 {
                     
-                    // The access control has to be built before the saves, so every credential
-                    // stored below is protected by it.
-                    _biometricAccountStore.BuildAccessControl();
-                    
-                    _biometricAccountStore.Save(StoreableProperty.Email, _registrationService.UserInformation.Email);
-                    _biometricAccountStore.Save(StoreableProperty.FingerprintToken,
-                        _registrationService.UserInformation.FingerprintToken);
-                    _biometricAccountStore.Save(StoreableProperty.UserToken, _userService.UserInformation.AccessToken);
-                    _biometricAccountStore.Save(StoreableProperty.Password,
-                        _registrationService.UserInformation.Password);
+                    // The fingerprint token goes behind the device's biometrics, as the biometric
+                    // prompt after login stores it; biometric login reads it back.
+                    await _biometricAccountStore.Save(_registrationService.UserInformation.FingerprintToken);
 
                     _analyticsService.TrackEvent("Settings Page - Enabled fingerprint");
-                    // The toggle and the persisted flag change only after all four values are
-                    // stored. If any save throws, the switch stays off and the catch below reports
+                    // The toggle and the persisted flag change only after the token is
+                    // stored. If the save throws, the switch stays off and the catch below reports
                     // the error.
                     EnableToggled = !EnableToggled;
                     _localAppSettings.BiometricAuthenticationEnabled = true;

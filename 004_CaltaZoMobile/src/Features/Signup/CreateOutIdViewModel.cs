@@ -281,7 +281,7 @@ namespace CaltaZo.Mobile.Features.Signup
         {
             _registrationService.UserInformation.Email = Email;
             _registrationService.UserInformation.Password = Password;
-            if (_biometricAccountStore.CanAuthenticate(false) == AuthenticationType.None && !_localAppSettings.BiometricAuthenticationEnabled)
+            if (_biometricAccountStore.CanAuthenticate(false) == BiometricAvailabilityStatus.Available && !_localAppSettings.BiometricAuthenticationEnabled)
             {
                 await _navigationService.NavigateAsync<BiometricPromptView>();
             }

@@ -8,7 +8,6 @@ using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
-using CaltaZo.Mobile.Services.Api.Invitation;
 using CaltaZo.Mobile.Services.Api.Registration;
 using CaltaZo.Mobile.Services.AccountStore;
 using CaltaZo.Mobile.Services.Location;
@@ -18,7 +17,6 @@ using CaltaZo.Mobile.Services.User;
 using CaltaZo.Mobile.Validation;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
-using ValidationController = CaltaZo.Mobile.Validation.ValidationController;
 using CaltaZo.Mobile.Services.Api.RegistrationHelpers;
 using CaltaZo.Mobile.Features.Global;
 using static CaltaZo.Mobile.Framework.NavigationServiceExtensions;
@@ -130,7 +128,7 @@ namespace CaltaZo.Mobile.Features.Signup
                 PolicyNumberRegistrationHelper.Initialize(_analyticsService, _navigationService,
                     _registrationService, _userService, _localAppSettings, _panicAssistUserService, _locationService,
                     _platformService, _biometricAccountStore, _activityRecognitionPermission, _batteryInfo);
-                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber);
+                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber, false);
             }
             catch (AccountAlreadyExistsException)
             {

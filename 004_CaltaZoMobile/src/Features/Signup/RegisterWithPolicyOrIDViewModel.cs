@@ -1,4 +1,3 @@
-using Caltazo.ScreenDriver.Xamarin.Models;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
@@ -183,7 +182,7 @@ namespace CaltaZo.Mobile.Features.Signup
                 _registrationService.ClearUserInformation();
 
                 await IdNumberRegistrationHelper.LoginWithIdNumber(_navigationService, _analyticsService, _registrationService, _userService, _biometricAccountStore,
-                            _localAppSettings, _panicAssistUserService, _locationService, _hashService, _popupNavigation, _activityRecognitionPermission, _batteryInfo, IdentityNumber);
+                            _localAppSettings, _panicAssistUserService, _locationService, _hashService, _popupNavigation, _activityRecognitionPermission, _batteryInfo, IdentityNumber, true);
             }
             catch (Exception ex)
             {
@@ -206,7 +205,7 @@ namespace CaltaZo.Mobile.Features.Signup
                 PolicyNumberRegistrationHelper.Initialize(_analyticsService, _navigationService, _registrationService, _userService,
                     _localAppSettings, _panicAssistUserService, _locationService, _platformService, _biometricAccountStore, _activityRecognitionPermission, _batteryInfo);
 
-                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber);
+                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber, true);
             }
             catch (AccountAlreadyExistsException)
             {
@@ -239,7 +238,7 @@ namespace CaltaZo.Mobile.Features.Signup
                 PolicyNumberRegistrationHelper.Initialize(_analyticsService, _navigationService, _registrationService, _userService,
                     _localAppSettings, _panicAssistUserService, _locationService, _platformService, _biometricAccountStore, _activityRecognitionPermission, _batteryInfo);
 
-                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber);
+                await PolicyNumberRegistrationHelper.RegisterUserWithPolicyNumber(_hashService, PolicyNumber, true);
             }
             catch (AccountAlreadyExistsException)
             {

@@ -36,7 +36,7 @@ namespace CaltaZo.Mobile.Features.Signup
             // it.
             Heading = _isAccountCreation ? _emailAddress : _selectedSignupQuestion.Description;
             // Any confirmation type other than EmailAddress is worded as a cell number.
-            Message = _isAccountCreation ? "email address" : _selectedSignupQuestion.ConfirmationType == ConfirmationType.EmailAddress ? "email address" : "cell number";
+            Message = _isAccountCreation ? "email address" : _selectedSignupQuestion.ConfirmationType == SignupConfirmationType.Email ? "email address" : "cell number";
         }
 
         public string Heading

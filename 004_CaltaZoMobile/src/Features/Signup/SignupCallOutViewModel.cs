@@ -61,12 +61,12 @@ namespace CaltaZo.Mobile.Features.Signup
         {
             switch (_behaviour)
             {
-                case PageBehaviour.GoBack:
+                case PageBehaviour.Pop:
                     return _navigationService.GoBackAsync();
-                case PageBehaviour.GoBackToRoot:
+                case PageBehaviour.BackToRoot:
                     return _navigationService.GoBackToRootAsync();
                 default:
-                    // Any behaviour other than GoBack, including a value not listed, returns to
+                    // Any behaviour other than Pop, including a value not listed, returns to
                     // the root.
                     return _navigationService.GoBackToRootAsync();
             }

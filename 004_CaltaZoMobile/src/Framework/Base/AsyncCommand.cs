@@ -97,7 +97,7 @@ namespace CaltaZo.Mobile.Framework.Base
         /// Invokes the command
         /// </summary>
         public async Task ExecuteAsync(
-            object parameter)
+            object parameter = null)
         {
             await ExecuteAsync(parameter, false).ConfigureAwait(false);
         }

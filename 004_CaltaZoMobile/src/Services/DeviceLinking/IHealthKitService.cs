@@ -1,6 +1,4 @@
 using System.Threading.Tasks;
-using CaltaZo.Mobile.Services.Api.DeviceLinking.HealthKit;
-using CaltaZo.Mobile.Services.Api.Wellness;
 
 namespace CaltaZo.Mobile.Services.DeviceLinking
 {

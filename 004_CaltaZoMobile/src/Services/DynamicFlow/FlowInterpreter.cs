@@ -34,6 +34,7 @@ using static CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.AnimationTypes;
 using System.Windows.Input;
 using Prism.Services.Dialogs;
 using CaltaZo.Mobile.Helpers;
+using ChatViewParameters = CaltaZo.Mobile.Features.ChatFlow.ChatViewParameters;
 
 namespace CaltaZo.Mobile.Services.DynamicFlow
 {

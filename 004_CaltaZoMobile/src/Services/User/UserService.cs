@@ -68,17 +68,17 @@ namespace CaltaZo.Mobile.Services.User
         public virtual int UserAge => GetUserAge(IDNumber);
 
         /// <summary>
-        /// Employee replaces SignedIn as the base flag instead of being added to it. Exactly one of
-        /// the two policy-holder flags, or NonClient, is then added.
+        /// Employee replaces NonEmployee as the base flag instead of being added to it. Exactly one
+        /// of the two policy-holder flags (SaClient, NamClient), or NonClient, is then added.
         /// </summary>
         public virtual Roles GetUserRoles(bool hasNamibianPolicies)
         {
-            var roles = _appSettings.IsEmployee ? Roles.Employee : Roles.SignedIn;
+            var roles = _appSettings.IsEmployee ? Roles.Employee : Roles.NonEmployee;
             if (_appSettings.IsClient)
             {
                 // Namibian policies take priority: a client who holds both kinds gets only
                 // NamibianPolicyHolder.
-                roles |= hasNamibianPolicies ? Roles.NamibianPolicyHolder : Roles.LocalPolicyHolder;
+                roles |= hasNamibianPolicies ? Roles.NamClient : Roles.SaClient;
             }
             else
             {

@@ -9,7 +9,6 @@ using Refit;
 
 namespace CaltaZo.Mobile.Services.Wellness
 {
-    [ExcludeFromCodeCoverage]
     public interface IWellnessApi
 	{
 		[Get("/MotorDiscount/GetDeviceList")]

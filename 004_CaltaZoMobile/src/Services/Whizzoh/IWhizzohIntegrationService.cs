@@ -8,7 +8,6 @@ using Refit;
 
 namespace CaltaZo.Mobile.Services.Whizzoh
 {
-    [ExcludeFromCodeCoverage]
 	public interface IWhizzohIntegrationService
 	{
 		/// <summary>

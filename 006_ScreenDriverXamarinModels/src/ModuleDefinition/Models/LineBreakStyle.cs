@@ -7,6 +7,7 @@ namespace ScreenDriver.Xamarin.Models.ModuleDefinition.Models
     {        
         None = 1,
         Single,
-        Double
+        Double,
+        Break
     }
 }

@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Features.Client.CallCenter;
 using CaltaZo.Mobile.Framework.Base;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;

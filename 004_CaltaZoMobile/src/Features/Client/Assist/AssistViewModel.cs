@@ -18,11 +18,9 @@ using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Assist;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
-using CaltaZo.Mobile.Services.Api.Assist.Pointsman;
 using CaltaZo.Mobile.Services.Api.Assist.Rescue;
 using CaltaZo.Mobile.Services.AppConfiguration;
 using CaltaZo.Mobile.Services.Location;
-using CaltaZo.Mobile.Services.Pointsman;
 using CaltaZo.Mobile.Services.Settings;
 using CaltaZo.Mobile.Services.Whizzoh;
 using Prism;
@@ -415,7 +413,7 @@ public class AssistViewModel : BaseViewModel, IInitializeAsync, IActiveAware, IN
                 await _navigationService.ShowErrorAsync(
                     navigationResult.Exception,
                     "Panic Assist",
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
             }
         }
     }
@@ -507,7 +505,7 @@ public class AssistViewModel : BaseViewModel, IInitializeAsync, IActiveAware, IN
                         {
                             Log.Error(e, "Error retrieving Whizzoh URL");
                             
-                            await service.ShowErrorAsync(e, "Home Maintenance", pageBehaviour: PageBehaviour.Pop);
+                            await service.ShowErrorAsync(e, "Home Maintenance", behaviour: PageBehaviour.Pop);
                         }
                         finally
                         {

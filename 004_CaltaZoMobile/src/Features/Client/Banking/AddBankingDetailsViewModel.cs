@@ -4,12 +4,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using CaltaZo.Mobile.Features.Client.BankingDetails;
-using CaltaZo.Mobile.Features.Client.Policies;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Extentions;
 using CaltaZo.Mobile.Services.Analytics;
+using CaltaZo.Mobile.Services.Api;
 using CaltaZo.Mobile.Services.Api.BankingDetails;
 using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Validation;
@@ -131,7 +129,7 @@ namespace CaltaZo.Mobile.Features.Client.Banking
                 SetProperty(ref _selectedBank, value);
                 // A branch code is filled in only when the bank has exactly one. With zero,
                 // several or no bank selected, it is cleared and the user has to type one.
-                BranchCode = value?.Extra is { Count: 1 } ? value?.Extra?.First() : string.Empty;
+                BranchCode = value?.Extra is List<string> { Count: 1 } branchCodes ? branchCodes[0] : string.Empty;
             }
         }
 

@@ -1,9 +1,7 @@
 using Newtonsoft.Json.Linq;
 using CaltaZo.Mobile.Features.ChatFlow;
 using CaltaZo.Mobile.Helpers;
-using CaltaZo.Mobile.Helpers.Extensions;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Services.Chatbot;
 using CaltaZo.Mobile.Services.DynamicFlow;
 using Prism.Navigation;
 using System;
@@ -41,7 +39,7 @@ namespace CaltaZo.Mobile.Features.Client.ChatFlow
             {
                 await _flowInterpreter.ResumeFlow();
             }
-            else if (_flowInterpreter.FlowState == FlowState.Idle)
+            else if (_flowInterpreter.FlowState == FlowState.Initialized)
             {
                 await _flowInterpreter.Start(_chatViewParameters);
             }

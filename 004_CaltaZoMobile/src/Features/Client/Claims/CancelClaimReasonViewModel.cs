@@ -1,4 +1,3 @@
-using Caltazo.ScreenDriver.Xamarin.Models.Enums;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;

@@ -65,7 +65,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims
             }
             catch (Exception e)
             {
-                await _navigationService.ShowErrorAsync("Error", e.Message, behaviour: PageBehaviour.Pop);
+                await _navigationService.ShowErrorAsync("Error", "Error", e.Message, behaviour: PageBehaviour.Pop);
             }
 
             await HideLoading();

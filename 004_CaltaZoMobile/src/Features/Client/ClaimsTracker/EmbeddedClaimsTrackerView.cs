@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Features.EmbeddedView;
-using CaltaZo.Mobile.Features.EmbeddedView.ViewModels;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Extensions;
 using CaltaZo.Mobile.Helpers;

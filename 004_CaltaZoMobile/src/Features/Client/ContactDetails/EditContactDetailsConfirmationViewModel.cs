@@ -80,7 +80,7 @@ namespace CaltaZo.Mobile.Features.Client.ContactDetails
 
         public void Initialize(INavigationParameters parameters)
         {
-            _analyticsService.TrackContentViewEvent(label: "Contact confirmation View", catagory: "Contact Details");
+            _analyticsService.TrackContentViewEvent("Contact confirmation View", "Contact Details");
 
             // On back navigation the parameters carry no contact fields. Reading them would
             // overwrite the current values with defaults, so the bound values are kept as they

@@ -1,5 +1,3 @@
-using Caltazo.ScreenDriver.Xamarin.Models;
-using CaltaZo.Mobile.Internal.Models.Quote;
 using CaltaZo.Mobile.Services.Analytics;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using CaltaZo.Mobile.Controls;
-using CaltaZo.Mobile.Features.Main;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services;
@@ -13,12 +12,10 @@ using CaltaZo.Mobile.Services.Api.Leads;
 using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Services.Connectivity;
 using CaltaZo.Mobile.Services.Contacts;
-using CaltaZo.Mobile.Services.Local;
 using CaltaZo.Mobile.Validation;
 using Prism.Navigation;
 using Refit;
 using Xamarin.Essentials;
-using GlobalResources = CaltaZo.Mobile.Resources.GlobalResources;
 
 namespace CaltaZo.Mobile.Features.Client.ContactMe
 {
@@ -324,6 +321,7 @@ namespace CaltaZo.Mobile.Features.Client.ContactMe
         /// </summary>
         public void PopulateContact(PhoneContact contact)
         {
+            _fromContacts = true;
             Name = contact.FirstName;
             Surname = contact.Surname;
             MobileNumber = contact.ContactNumber;

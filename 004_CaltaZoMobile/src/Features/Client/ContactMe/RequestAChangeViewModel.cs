@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Controls;
-using CaltaZo.Mobile.Features.Client.ContactMe.Resources;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;

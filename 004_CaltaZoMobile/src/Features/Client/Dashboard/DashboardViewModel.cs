@@ -186,7 +186,9 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
             foreach (var notification in notifications ?? new List<Services.Api.Notifications.Models.UserNotification>())
             {
                 // A card meant for a later version of the app is not shown.
-                if (notification.MinimumSupportedAppVersion != null && notification.MinimumSupportedAppVersion > AppInfo.Version)
+                if (notification.MinimumSupportedAppVersion != null
+                    && Version.TryParse(VersionTracking.CurrentVersion, out var appVersion)
+                    && notification.MinimumSupportedAppVersion > appVersion)
                 {
                     continue;
                 }

@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Common.Extensions;
 using CaltaZo.Mobile.Controls;
 using System.Diagnostics.CodeAnalysis;
 using Xamarin.Forms;

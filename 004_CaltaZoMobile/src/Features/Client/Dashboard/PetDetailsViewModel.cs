@@ -120,7 +120,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                 // The loading indicator is hidden before the error page is shown so it does not
                 // stay over the error.
                 await HideLoading();
-                await _navigationService.ShowErrorAsync(ex, "Error", pageBehaviour: PageBehaviour.BackToRoot);
+                await _navigationService.ShowErrorAsync(ex, "Error", behaviour: PageBehaviour.BackToRoot);
             }
         }
 
@@ -281,7 +281,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                     "Error",
                     "Tooltip",
                     "Tooltip not available",
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
                 return;
             }
 
@@ -295,7 +295,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
                     "Error",
                     "Tooltip",
                     "Tooltip not available",
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
                 return;
             }
 
@@ -314,7 +314,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
 
             if (!navResult.Success)
             {
-                await _navigationService.ShowErrorAsync(navResult.Exception, "Tool tips", pageBehaviour: PageBehaviour.Pop);
+                await _navigationService.ShowErrorAsync(navResult.Exception, "Tool tips", behaviour: PageBehaviour.Pop);
             }
 
         }
@@ -438,7 +438,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
             if (!navResult.Success)
             {
                 await _navigationService.ShowErrorAsync(navResult.Exception, "Claim Types Error",
-                    "Your request could not be completed. Please try again.", pageBehaviour: PageBehaviour.Pop);
+                    "Your request could not be completed. Please try again.", behaviour: PageBehaviour.Pop);
             }
 
             await HideLoading();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using CaltaZo.Mobile.Common;
 using CaltaZo.Mobile.Features.Client.Claims;
 using CaltaZo.Mobile.Features.Client.Dashboard.Details;
 using CaltaZo.Mobile.Features.Client.FaceToFace;
@@ -300,7 +299,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
         {
             switch (paymentFrequency)
             {
-                case Services.Api.Policy.PaymentFrequency.Monthlly:
+                case Services.Api.Policy.PaymentFrequency.Monthly:
                     return " pm";
                 case Services.Api.Policy.PaymentFrequency.Anually:
                     return " pa";

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using CaltaZo.Mobile.Features.EmbeddedView;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;

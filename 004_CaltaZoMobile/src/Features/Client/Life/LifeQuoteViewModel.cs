@@ -18,7 +18,6 @@ using CaltaZo.Mobile.Services.User;
 using CaltaZo.Mobile.Validation;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
-using MobileNumber = CaltaZo.Mobile.Validation.MobileNumber;
 
 namespace CaltaZo.Mobile.Features.Client.Life
 {

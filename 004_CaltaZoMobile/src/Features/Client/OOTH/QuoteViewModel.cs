@@ -155,7 +155,7 @@ namespace CaltaZo.Mobile.Features.Client.OOTH
                 // above.
                 await HideLoading();
 
-                await _navigationService.ShowErrorAsync(ex, "Quote", pageBehaviour: PageBehaviour.Pop);
+                await _navigationService.ShowErrorAsync(ex, "Quote", behaviour: PageBehaviour.Pop);
             }
         }
 

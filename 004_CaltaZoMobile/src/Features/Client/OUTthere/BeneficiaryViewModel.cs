@@ -1,13 +1,10 @@
-using Caltazo.ScreenDriver.Xamarin.Models.OUTthere;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Framework.DataAnnotations;
 using CaltaZo.Mobile.Framework.Extensions;
-using CaltaZo.Mobile.Framework.Validation;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Contacts;
 using CaltaZo.Mobile.Validation;
-using CaltaZo.Response.EventTypes.P2P.OUTthere;
 using Prism.Navigation;
 using System;
 using System.Threading.Tasks;

@@ -1,9 +1,6 @@
-using CaltaZo.Mobile.Features.Client.ProductPayment.Ecommerce;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Resources;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Services.UI.Navigation;
 using Prism.Events;
 using Prism.Navigation;
 using Refit;

@@ -92,7 +92,7 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
             var calloutEvents = await _panicAssistHttpService.GetCalloutEvents(_calloutId);
             foreach (var calloutEvent in calloutEvents)
             {
-                var user = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.System;
+                var user = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver;
                 // A message counts as already shown when text and role both match, so a repeated
                 // identical message from the same role is shown only once. This check also stops
                 // the customer's own sent text from being added a second time.
@@ -101,7 +101,7 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
                     var message = new Message
                     {
                         Text = calloutEvent.Event.Body,
-                        User = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.System
+                        User = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver
                     };
                     Messages.Add(message);
                 }

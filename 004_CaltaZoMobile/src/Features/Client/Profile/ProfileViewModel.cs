@@ -17,7 +17,6 @@ using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Features.Client.ContactDetails.Models;
 using CaltaZo.Mobile.Framework;
 
 namespace CaltaZo.Mobile.Features.Client.Profile

@@ -15,7 +15,7 @@ using CaltaZo.Mobile.Validation;
 using Prism.Commands;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
-using EmailAddress = CaltaZo.Mobile.Framework.DataAnnotations.EmailAddress;
+using EmailAddressAttribute = CaltaZo.Mobile.Framework.DataAnnotations.EmailAddress;
 
 namespace CaltaZo.Mobile.Features.Client.Quotes
 {

@@ -1,8 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using CaltaZo.Mobile.Models;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Services.Helpers;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

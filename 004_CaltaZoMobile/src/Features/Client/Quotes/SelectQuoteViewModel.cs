@@ -9,7 +9,6 @@ using CaltaZo.Mobile.Features.Controls;
 using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Base.Validation;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;

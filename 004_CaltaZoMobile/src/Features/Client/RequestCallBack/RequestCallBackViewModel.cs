@@ -1,6 +1,5 @@
 namespace CaltaZo.Mobile.Features.Client.RequestCallBack
 {
-    using CaltaZo.Mobile.Features.Claims.ClaimConfirmation;
     using CaltaZo.Mobile.Features.Global;
     using CaltaZo.Mobile.Framework;
     using CaltaZo.Mobile.Framework.Base;

@@ -8,7 +8,6 @@ using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Utility.Extensions;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 
@@ -64,7 +63,7 @@ namespace CaltaZo.Mobile.Features.Client.SmartDrive
                 await _navigationService.ShowErrorAsync(navigationResult.Exception, 
                     "Join SMARTDRIVE Error", 
                     "Your request could not be completed. Please try again.", 
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
             }
         }
 

@@ -1,5 +1,4 @@
 using CaltaZo.Mobile.Features.Client.SmartDrive.Unsupported;
-using CaltaZo.Mobile.Features.Sales.SmartDrive;
 using CaltaZo.Mobile.Framework.Events;
 using CaltaZo.Mobile.Framework.Extensions;
 using CaltaZo.Mobile.Services.Analytics;

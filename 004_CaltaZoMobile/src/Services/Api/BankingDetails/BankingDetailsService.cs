@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.Controls.Banking;
 using CaltaZo.Mobile.Helpers;
@@ -15,8 +16,8 @@ namespace CaltaZo.Mobile.Services.Api.BankingDetails
     {
         private readonly IPopupNavigation _popupNavigation;
 
-        public BankingDetailsService(IAuthProvider authProvider, IPopupNavigation popupNavigation)
-            : base(authProvider)
+        public BankingDetailsService(IAuthProvider authProvider, IPopupNavigation popupNavigation, HttpClient httpClient = null)
+            : base(authProvider, httpClient)
         {
             _popupNavigation = popupNavigation;
         }

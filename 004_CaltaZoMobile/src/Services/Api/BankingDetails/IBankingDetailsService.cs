@@ -23,7 +23,7 @@ namespace CaltaZo.Mobile.Services.Api.BankingDetails
         /// Validates the details without an OTP.
         /// </summary>
         Task<GenericStatusResult> ValidateBankingDetails(string bankCode, int institute, int accountType, string accountNumber,
-            string accountHolder, string branchCode, List<object> productList);
+            string accountHolder, string branchCode, List<object> productList = null);
         Task<List<PremiumRichCollectionControlViewModel>> PopulatePremiumItemsFromSelectedBankInfo(GetBankInfoItem getBankInfoItem);
     }
 }

@@ -147,6 +147,22 @@ namespace CaltaZo.Mobile.Services.Api.Leads
             }, HandleErrorResponse);
         }
 
+        // The request objects carry the same fields as the bodies above, under the same names.
+        public Task<LeadsServiceResult> RequestReferral(RequestReferralRequest request)
+            => PostAsync<LeadsServiceResult>("leads/referral", request, HandleErrorResponse);
+
+        public Task<LeadsServiceResult> RequestQuote(RequestQuoteRequest request)
+            => PostAsync<LeadsServiceResult>("leads/quote", request, HandleErrorResponse);
+
+        public Task<LeadsServiceResult> RequestAmendment(RequestAmendmentRequest request)
+            => PostAsync<LeadsServiceResult>("leads/amendment", request, HandleErrorResponse);
+
+        public Task<LeadsServiceResult> RequestClaim(RequestClaimRequest request)
+            => PostAsync<LeadsServiceResult>("leads/claim", request, HandleErrorResponse);
+
+        public Task<LeadsServiceResult> RequestChange(RequestChangeRequest request)
+            => PostAsync<LeadsServiceResult>("changerequest/submit", request, HandleErrorResponse);
+
         /// <summary>
         /// Reached for error responses; only 409 is turned into an exception here, other codes fall
         /// through to the base handling.

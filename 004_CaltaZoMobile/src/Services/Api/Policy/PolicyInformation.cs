@@ -19,6 +19,10 @@ namespace CaltaZo.Mobile.Services.Api.Policy
         public bool SPConnectFlag { get; set; }
         public bool OpenClaimFlag { get; set; }
         public Banners Banners { get; set; }
+        /// <summary>
+        /// The client's OUTthere travel cover, with the products bought under it.
+        /// </summary>
+        public OUTthere OutThere { get; set; }
     }
     
     /// <summary>

@@ -56,8 +56,8 @@ public class PolicyService : AuthenticatedHttpService{
 				.SelectMany(policy => policy.Products.Where(product => product.Risks != null)
 					.SelectMany(products =>
 						products.Risks.Where(risk =>
-							risk.RiskCode.IsPetRisk() ||
-							risk.RiskCode.IsPetCheckersRisk())))
+							ClaimableTypeLookups.IsPetRisk(risk.RiskCode) ||
+							ClaimableTypeLookups.IsPetCheckersRisk(risk.RiskCode))))
 				.Any();
 
 			_policyInformation.Vehicles = _policyInformation.Vehicles ?? new List<Vehicle>();
@@ -68,7 +68,7 @@ public class PolicyService : AuthenticatedHttpService{
 			VehicleRisks = _policyInformation.Policies
 				.SelectMany(policy => policy.Products.Where(product => product.Risks != null)
 					.SelectMany(products =>
-						products.Risks.Where(risk => risk.RiskCode.IsVehicleRisk())))
+						products.Risks.Where(risk => ClaimableTypeLookups.IsVehicleRisk(risk.RiskCode))))
 				.ToList();
 			
 			// RiskType is nullable, so a risk without a type never matches and is left out instead
@@ -84,7 +84,7 @@ public class PolicyService : AuthenticatedHttpService{
 				.SelectMany(policy => policy.Products.Where(product => product.Risks != null)
 					.SelectMany(products =>
 						products.Risks.Where(risk =>
-							risk.RiskCode.IsBuildingRisk())))
+							ClaimableTypeLookups.IsBuildingRisk(risk.RiskCode))))
 				.ToList();
 
 			// Only Description and RiskKey are copied; Year is never set here, so every entry has

@@ -35,7 +35,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
         public string PathsJson { get; set; }
 
         [NotMapped]
-        public List<string> Points { get; set; }
+        public List<string> Points { get; set; } = new List<string>();
 
         public string PointsJson { get; set; }
 

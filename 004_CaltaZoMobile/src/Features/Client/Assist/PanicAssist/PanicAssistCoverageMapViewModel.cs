@@ -5,7 +5,6 @@ using System.Windows.Input;
 using CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Services.Api.Assist.DTOs;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO;
 using CaltaZo.Mobile.Services.TORRELIO;

@@ -1,8 +1,4 @@
 using System;
-using CaltaZo.Mobile.Framework.Constants;
-using CaltaZo.Mobile.Services.Client;
-using CaltaZo.Mobile.Services.Client.Shop;
-using CaltaZo.Mobile.Services.Local.NavigationData;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

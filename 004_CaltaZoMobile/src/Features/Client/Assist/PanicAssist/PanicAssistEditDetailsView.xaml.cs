@@ -1,7 +1,5 @@
-using CaltaZo.Mobile.Constants;
 using CaltaZo.Mobile.Services.Analytics;
 using Prism.Ioc;
-using CaltaZo.Mobile.Data.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

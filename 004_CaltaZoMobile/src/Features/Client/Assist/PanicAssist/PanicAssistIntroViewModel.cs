@@ -24,7 +24,6 @@ using Prism.Events;
 using Prism.Navigation;
 using Xamarin.Essentials;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
-using ScreenDriver.Xamarin.Models.ModuleDefinition.Models.Results;
 using ChatViewParameters = CaltaZo.Mobile.Features.ChatFlow.ChatViewParameters;
 
 namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist

@@ -1,6 +1,7 @@
 namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
 {
     using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PanicAssistTestView : ContentPage

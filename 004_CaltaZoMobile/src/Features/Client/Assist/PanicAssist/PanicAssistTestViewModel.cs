@@ -67,7 +67,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             }
             catch (Exception exception)
             {
-                await _navigationService.ShowErrorAsync(exception, "Error", page: PageBehaviour.Pop);
+                await _navigationService.ShowErrorAsync(exception, "Error", behaviour: PageBehaviour.Pop);
             }
             finally
             {

@@ -1,6 +1,4 @@
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Resources.Language;
-using CaltaZo.Mobile.Shared;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using System.Windows.Input;

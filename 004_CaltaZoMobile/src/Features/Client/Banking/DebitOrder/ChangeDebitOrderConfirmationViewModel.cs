@@ -1,7 +1,6 @@
 using Ardalis.GuardClauses;
 
 using CaltaZo.Mobile.Controls.Banking;
-using CaltaZo.Mobile.Features.Client.Home;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Helpers;

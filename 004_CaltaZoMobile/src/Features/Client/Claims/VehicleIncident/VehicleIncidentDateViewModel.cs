@@ -141,7 +141,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             {
                 {"flowname", "vehicle_accident"},
                 {"feature", "claim"},
-                {"policy_number", PolicyNumberHelper.SplitPolicyNumberAndRiskKey(_selectedRisk?.PolicyKey).iPolicyNumber},
+                {"policy_number", PolicyNumberHelper.SplitPolicyNumberAndRiskKey(_selectedRisk?.PolicyKey).policyNumber},
                 {"risk_code", _selectedRisk?.RiskCode},
                 {"risk_key", _selectedRisk?.PolicyKey},
                 {"cause_code", "ACC"},
@@ -251,7 +251,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                     {
                         {"flowname", "vehicle_accident"},
                         {"feature", "claim"},
-                        {"policy_number", PolicyNumberHelper.SplitPolicyNumberAndRiskKey(_selectedRisk?.PolicyKey).iPolicyNumber},
+                        {"policy_number", PolicyNumberHelper.SplitPolicyNumberAndRiskKey(_selectedRisk?.PolicyKey).policyNumber},
                         {"risk_code", _selectedRisk?.RiskCode},
                         {"risk_key", _selectedRisk?.PolicyKey},
                         {"cause_code", "ACC"},

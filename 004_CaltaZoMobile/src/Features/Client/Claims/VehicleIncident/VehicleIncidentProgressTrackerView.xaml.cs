@@ -3,9 +3,10 @@ using Xamarin.Forms.Xaml;
 namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 {
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    [XamlFilePath("Features/Client/Claims/VehicleIncident/VehicleIncidentProgressTrackerView.xaml")]
     public partial class VehicleIncidentProgressTrackerView : Xamarin.Forms.ContentPage
     {
+        public VehicleIncidentProgressTrackerView() => InitializeComponent();
+
         /// <summary>
         /// Loads the page's XAML and then binds the named expanders; the lookups must come after
         /// loading because the names exist only once the XAML has built the element tree.

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using CaltaZo.Mobile.Features.Common;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Helpers;

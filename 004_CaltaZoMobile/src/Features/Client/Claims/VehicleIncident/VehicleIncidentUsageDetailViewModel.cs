@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
-using CaltaZo.Mobile.Config.Api;
 using CaltaZo.Mobile.Converters;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;
@@ -16,7 +15,6 @@ using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;
-using CaltaZo.Mobile.Services.ClientSummary.Models.SummaryResponse;
 using CaltaZo.Mobile.Services.Contacts;
 using CaltaZo.Mobile.Validation;
 using Prism.Navigation;
@@ -26,7 +24,6 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using CaltaZo.Mobile.Helpers;
-using CaltaZo.Mobile.Converters.Converters;
 
 namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.Controls;
+using CaltaZo.Mobile.Features.Controls;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Helpers;

@@ -6,7 +6,6 @@ using Rg.Plugins.Popup.Contracts;
 using Xamarin.Forms.Internals;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Services.Events;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 {

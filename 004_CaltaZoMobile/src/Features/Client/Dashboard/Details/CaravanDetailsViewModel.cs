@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using Caltazo.ScreenDriver.Xamarin.Models;
 
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Framework;

@@ -1,13 +1,11 @@
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Services.Api.User;
 using Prism.Events;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static CaltaZo.Mobile.Services.Analytics.AnalyticsService;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 {

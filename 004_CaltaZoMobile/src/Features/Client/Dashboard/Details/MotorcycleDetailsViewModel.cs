@@ -1,6 +1,4 @@
-using Caltazo.Mobile.Aggregator;
-using Caltazo.ScreenDriver.Xamarin.Models;
-using CaltaZo.Mobile.Features.Calculator;
+using System.Collections.Generic;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services;
@@ -161,7 +159,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
         protected override async Task RequestAChange()
         {
-            _analyticsService.TrackEvent("Open Request a Change", new()
+            _analyticsService.TrackEvent("Open Request a Change", new Dictionary<string, object>()
             {
                 { "Source", "Motorcycle Details View" }
             });
@@ -170,7 +168,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
         private async Task UpdateVehicleDetails()
         {
-            _analyticsService.TrackEvent("Tap Update Motorcycle Details Button", new()
+            _analyticsService.TrackEvent("Tap Update Motorcycle Details Button", new Dictionary<string, object>()
             {
                 { "Source", "Motorcycle Details View" }
             });

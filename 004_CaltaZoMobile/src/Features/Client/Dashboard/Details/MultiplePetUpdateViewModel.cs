@@ -164,7 +164,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
                         // The reference number is added to the message only when the server
                         // returns one.
-                        await _navigationService.NavigateAsync<WarningView>(new()
+                        await _navigationService.NavigateAsync<WarningView>(new NavigationParameters()
                         {
                             { "Heading", "Edit Microchip/tattoo number" },
                             { "Message",  message},
@@ -211,7 +211,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                     {
                         await HandlePetError();
                     }
-                    await _navigationService.NavigateAsync<PremiumReRateSuccessView>(new()
+                    await _navigationService.NavigateAsync<PremiumReRateSuccessView>(new NavigationParameters()
                     {
                          {"PageTitle", "Update microchip/tattoo number" },
                          {"Heading", "Success!"},

@@ -20,13 +20,15 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
             IPopupNavigation popupNavigation,
             IAnalyticsService analyticsService,
             IEventAggregator eventAggregator,
-            PolicyService policyService)
+            PolicyService policyService,
+            IRiskInformationService riskInformationService)
             : base(
                   eventAggregator,
                   popupNavigation,
                   navigationService,
                   analyticsService,
-                  policyService)
+                  policyService,
+                  riskInformationService)
         {
             _outTherePolicyService = outTherePolicyService;
 

@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Services.Api.Status;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 {

@@ -3,8 +3,6 @@ using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Notifications.Events;
-using CaltaZo.Mobile.Services.Api.Pet;
-using CaltaZo.Mobile.Services.Api.Pet.Models;
 using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Services.Api.Policy.Pet;
 using CaltaZo.Mobile.Validation;

@@ -12,7 +12,6 @@ using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Services.Geocoding.Model.GoogleMapsApi.Shared;
 using CaltaZo.Mobile.Services.Permissions;
 using CaltaZo.Mobile.Validation;
 using Prism.Navigation;
@@ -314,7 +313,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
             }
             catch (Exception e)
             {
-                _analyticsService.TrackError(e.Message, e);
+                Log.Error(e, e.Message);
                 await ShowScanError("We were unable to interpret the license barcode. Please try again later.");
             }
         }

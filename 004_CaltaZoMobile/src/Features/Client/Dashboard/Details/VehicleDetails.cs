@@ -1,5 +1,4 @@
 using System;
-using CaltaZo.Mobile.Services.Utilities;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 {

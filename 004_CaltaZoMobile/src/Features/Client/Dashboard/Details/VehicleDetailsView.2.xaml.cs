@@ -12,6 +12,9 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
         public VehicleDetailsView(IAnalyticsService analyticsService)
         {
             InitializeComponent();
+            ModificationsList.ItemTemplate = CreateItemCellTemplate();
+            BindableLayout.SetItemTemplate(OtherCoverStack, new DataTemplate(() => new akw().LoadDataTemplate()));
+            BindableLayout.SetItemTemplate(DifferentExcessStack, CreateDifferentExcessTemplate());
             _analyticsService = analyticsService;
         }
 

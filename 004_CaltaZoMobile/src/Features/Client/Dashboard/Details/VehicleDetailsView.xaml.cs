@@ -1,11 +1,8 @@
-using CaltaZo.Mobile.Features.Client.Dashboard.Btn_Notifier;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Policy;
-using CaltaZo.Mobile.Utilities.Extensions;
-using CaltaZo.Mobile.Utilities.Extensions.XamarinForms;
 using Prism.Events;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;

@@ -1,4 +1,3 @@
-using CaltaZo.Mobile.Constants;
 using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Features.Client.Assist.Sales;
 using CaltaZo.Mobile.Features.Client.Claims;

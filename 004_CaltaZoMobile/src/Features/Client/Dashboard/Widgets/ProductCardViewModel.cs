@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using CaltaZo.Mobile.Framework;
-using CaltaZo.Mobile.Services.Api.MissedPayments;
 using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Services.ProductRules;
 using Prism.Mvvm;
+using MissedPayment = CaltaZo.Mobile.Services.Api.MissedPayments.MissedPayment;
 
 namespace CaltaZo.Mobile.Features.Client.Dashboard.Widgets
 {
@@ -68,7 +68,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Widgets
         {
             switch (_product.PaymentFrequency)
             {
-                case PaymentFrequency.Monthlly:
+                case PaymentFrequency.Monthly:
                     return " pm";
                 case PaymentFrequency.Anually:
                     return " pa";

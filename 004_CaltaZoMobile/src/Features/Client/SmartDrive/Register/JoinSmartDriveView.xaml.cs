@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace CaltaZo.Mobile.Features.Client.SmartDrive.Register
 {
     [ExcludeFromCodeCoverage]
-    [XamlFilePath("Features/Client/SmartDrive/Register/JoinSmartDriveView.xaml")]
     public partial class JoinSmartDriveView : ContentPage
     {
         private readonly IAnalyticsService _analyticsService;

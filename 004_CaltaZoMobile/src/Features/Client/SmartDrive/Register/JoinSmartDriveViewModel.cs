@@ -23,6 +23,8 @@ using System.Windows.Input;
 
 namespace CaltaZo.Mobile.Features.Client.SmartDrive.Register
 {
+    using Vehicle = CaltaZo.Mobile.Services.Api.Policy.Vehicle;
+
     /// <summary>
     /// Join screen state: the user either enrols a policy vehicle (PolicyVehicle true,
     /// SelectedVehicle required) or describes one by make, model year and model (PolicyVehicle
@@ -386,7 +388,7 @@ namespace CaltaZo.Mobile.Features.Client.SmartDrive.Register
             // The enrol key depends on the mode: a policy vehicle sends its RiskKey, a described
             // vehicle sends the chosen model's Code. The validation in LinkVehicle must have
             // passed first, or the dereferenced selection may be null.
-            await _smartDriveService.EnrollSmartDriveAsync(isPolicyVehicle: PolicyVehicle, PolicyVehicle ? SelectedVehicle.RiskKey : SelectedVehicleModel.Code);
+            await _smartDriveService.EnrollSmartDriveAsync(PolicyVehicle, PolicyVehicle ? SelectedVehicle.RiskKey : SelectedVehicleModel.Code);
             // Tracking starts only after enrolment succeeds; if enrolment throws, this is skipped
             // and LinkVehicle's handlers report the failure.
             await _telematicsService.StartTelematicsAsync(false);
@@ -413,7 +415,7 @@ namespace CaltaZo.Mobile.Features.Client.SmartDrive.Register
                 { "Code", SelectedVehicleModel != null ? SelectedVehicleModel.Code : "" }
             });
 
-            await _navigationService.ShowErrorAsync(ex, pageTitle, errorMessage: errorMessage);
+            await _navigationService.ShowErrorAsync(ex, pageTitle, message: errorMessage);
         }
 
         private async Task NavigateToTsCs()

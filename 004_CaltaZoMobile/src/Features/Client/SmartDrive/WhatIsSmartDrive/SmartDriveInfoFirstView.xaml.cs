@@ -1,6 +1,3 @@
-using CaltaZo.Mobile.Common.Models.SmartDrive;
-using CaltaZo.Mobile.Features.Common;
-using CaltaZo.Mobile.FileCache.Domain.Interfaces;
 using CaltaZo.Mobile.Services.Analytics;
 using System.Diagnostics.CodeAnalysis;
 using Xamarin.Forms;

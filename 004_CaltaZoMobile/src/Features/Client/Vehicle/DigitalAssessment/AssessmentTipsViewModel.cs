@@ -5,8 +5,6 @@ using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.Vehicle.Assessment;
 using CaltaZo.Mobile.Services.Permissions;
-using CaltaZo.Mobile.Views;
-using CaltaZo.Mobile.Views.Digital_Assessment;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using System.Collections.Generic;

@@ -234,7 +234,7 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
             OptionalItems =
                 new ObservableCollection<Section>(SelectedAssessment.Sections.FindAll(x =>
                     x.Group == Group.Other));
-            if (SelectedAssessment.Status == Assessment.AssessmentStatus.Forward)
+            if (SelectedAssessment.Status == Assessment.AssessmentStatus.New)
             {
                 try
                 {
@@ -252,7 +252,7 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
                 catch (Exception e)
                 {
                     // A failed start stamp is only logged, so the dashboard still loads with the
-                    // status left at Forward.
+                    // status left at New.
                     Log.Error(e, "Failed to stamp start of Assessment: {@Error}", e);
                 }
                 return;

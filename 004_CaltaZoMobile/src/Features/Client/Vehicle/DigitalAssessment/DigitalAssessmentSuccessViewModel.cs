@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.OUTAttribute;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
 using Prism.Navigation;

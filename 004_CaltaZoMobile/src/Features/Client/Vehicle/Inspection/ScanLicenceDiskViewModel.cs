@@ -373,9 +373,9 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.Inspection
                 { "HasDiscrepancy", HasDiscrepancy }
             };
 
-            // OdometerRequired is nullable. Only an explicit true leads to the odometer step, and
-            // null or false go straight to vehicle pictures.
-            if (SelectedVehicle!.OdometerRequired == true)
+            // A vehicle needing an odometer or engine-hours reading goes to the reading step; one
+            // needing none goes straight to vehicle pictures.
+            if (SelectedVehicle!.OdometerRequired != EngineReadingType.NONE)
             {
                 await _navigationService.NavigateAsync<AddOdometerReadingView>(navigationParameters);
             }

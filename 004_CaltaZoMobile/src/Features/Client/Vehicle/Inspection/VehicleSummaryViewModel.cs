@@ -18,7 +18,6 @@ using CaltaZo.Mobile.Services.Api.Vehicle;
 using CaltaZo.Mobile.Services.Api.Vehicle.Inspection;
 using CaltaZo.Mobile.Services.Dialogs;
 using CaltaZo.Mobile.Services.FileOptimizers;
-using CaltaZo.ScreenDriver.Xamarin.Models;
 using Prism.Events;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;

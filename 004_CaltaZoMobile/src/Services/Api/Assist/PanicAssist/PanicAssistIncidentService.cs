@@ -69,9 +69,9 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
         {
             _userAuraDetail = await _panicAssistUserService.GetLocalUserAuraInformation();
 
-            if (await _locationService.ShouldRequestPermissionsAsync())
+            if (await _locationService.ShouldRequestPermissionsAsync(false))
             {
-                await _locationService.RequestPermissionsAsync();
+                await _locationService.RequestPermissionsAsync(false);
             }
 
             var lastPosition = await _locationService.GetLastKnownPosition();
@@ -467,7 +467,7 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
                 // Tracking is restarted only if permission is granted again; otherwise the UI is
                 // told location is unavailable.
                 await _locationService.StopListeningForLocation();
-                var success = await _locationService.RequestPermissionsAsync();
+                var success = await _locationService.RequestPermissionsAsync(false);
 
                 if (success)
                 {

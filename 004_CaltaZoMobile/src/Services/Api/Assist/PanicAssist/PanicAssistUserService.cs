@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.LocalStorage;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO;
@@ -22,8 +23,9 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
         private readonly IDatabaseService _databaseService;
         private readonly ILocalAppSettings _localAppSettings;
 
-        public PanicAssistUserService(IAuthProvider authProvider, IDatabaseService databaseService, ILocalAppSettings localAppSettings)
-            : base(authProvider)
+        public PanicAssistUserService(IAuthProvider authProvider, IDatabaseService databaseService, ILocalAppSettings localAppSettings,
+            HttpClient httpClient = null)
+            : base(authProvider, httpClient)
         {
             _databaseService = databaseService;
             _localAppSettings = localAppSettings;

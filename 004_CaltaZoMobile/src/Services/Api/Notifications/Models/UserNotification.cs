@@ -3,6 +3,7 @@ using CaltaZo.Mobile.Services.Api.Notifications.Enums;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
 using System;
 using System.Collections.Generic;
+using ChatViewParameters = CaltaZo.Mobile.Features.ChatFlow.ChatViewParameters;
 
 namespace CaltaZo.Mobile.Services.Api.Notifications.Models;
 

@@ -27,7 +27,7 @@ namespace CaltaZo.Mobile.Services.Api.Policy.Pet
                     "Pet microchip/tattoo update",
                     "Pet microchip/tattoo update",
                     "Unable to update your pet's microchip/tattoo number. Please try again later.",
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
             }
             else if (referenceNumber != null)
             {
@@ -35,13 +35,13 @@ namespace CaltaZo.Mobile.Services.Api.Policy.Pet
                     "Pet microchip/tattoo update",
                     "An Caltazo consultant will contact you shortly. Your reference number is: " +
                     $"{referenceNumber}",
-                    pageBehaviour: PageBehaviour.Pop);
+                    behaviour: PageBehaviour.Pop);
             }
             else
             {
                 await _navigationService.ShowErrorAsync("Pet microchip/tattoo update",
                     "Pet microchip/tattoo update",
-                    "Unable to update your pet's microchip/tattoo number. Please try again later.", pageBehaviour: PageBehaviour.Pop);
+                    "Unable to update your pet's microchip/tattoo number. Please try again later.", behaviour: PageBehaviour.Pop);
             }
         }
     }

@@ -2,6 +2,7 @@ using AiForms.Layouts;
 using Newtonsoft.Json.Linq;
 using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Controls.DynamicFlow;
+using CaltaZo.Mobile.Helpers.Resources;
 using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Contacts;
 using CaltaZo.Mobile.Services.ServiceHelpers;

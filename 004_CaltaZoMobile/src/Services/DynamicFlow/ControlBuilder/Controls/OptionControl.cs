@@ -92,7 +92,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
             _policyService = policyService;
             _eventAggregator = eventAggregator;
             _layout = new StackLayout { Spacing = 0 };
-            _formField = GetFormField(string.Empty);
+            _formField = GetFormField(string.Empty, null);
         }
 
         #region Overridden Methods
@@ -452,13 +452,13 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
         {
             switch (dataSource)
             {
-                case DataSource.Buildings:
+                case DataSource.RiskBuildingRisks:
                     return BuildingOptions();
-                case DataSource.Vehicles:
+                case DataSource.WindscreenPolicyVehicles:
                     return PolicyVehiclesOptions();
-                case DataSource.WindscreenDamageType:
+                case DataSource.WindscreenDamageTypes:
                     return await WindscreenDamageTypeOptions();
-                case DataSource.WindscreenCause:
+                case DataSource.WindscreenDamageCauses:
                     return await WindscreenDamageCauseOptions();
                 default:
                     // An unknown data source yields null here, and the Parent filter in

@@ -124,7 +124,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
         private async Task AddChildView(ServiceProvider services, ControlDefinition displayField,
             ObservableDictionary<string, object> model, StackLayout container)
         {
-            if (displayField.Type == ScreenDriver.Xamarin.Models.Enums.ControlType.Options)
+            if (displayField.Type == ScreenDriver.Xamarin.Models.Enums.ControlType.Option)
             {
                 var metaData = GetMetadata<OptionControlMetadata>(displayField.Metadata);
                 // Options whose list lives in the parent model get a copy of that value in the

@@ -6,8 +6,6 @@ using FFImageLoading.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using CaltaZo.Mobile.Controls;
 using Prism.Navigation;
-using CaltaZo.Mobile.Infrastructure.UI;
-using Caltazo.ScreenDriver.Xamarin.Models;
 
 namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers
 {

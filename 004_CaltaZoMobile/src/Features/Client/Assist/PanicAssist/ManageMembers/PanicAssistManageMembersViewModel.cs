@@ -17,7 +17,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using static CaltaZo.Mobile.Helpers.Constants;
 
 namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers
 {

@@ -12,6 +12,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
         public PetVetVisitSummaryView()
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(FooterNotesList, BulletItemTemplate);
         }
 
         /// <summary>

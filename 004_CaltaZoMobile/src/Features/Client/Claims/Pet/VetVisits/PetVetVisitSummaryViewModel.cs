@@ -1,11 +1,8 @@
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Framework.Helpers.Device;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Api.ClaimCapture;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.PetClaims;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.Summary;
-using CaltaZo.Mobile.Services.Api.Policies.ClaimsHistory;
-using CaltaZo.Mobile.Services.Api.Policies.Policies;
 using CaltaZo.Mobile.Services.Analytics;
 using Prism.Navigation;
 using System;
@@ -17,7 +14,6 @@ using System.Windows.Input;
 using Newtonsoft.Json;
 using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Framework;
-using CaltaZo.Mobile.Framework.Constants;
 using CaltaZo.Mobile.Features.Global;
 using Rg.Plugins.Popup.Contracts;
 

@@ -130,7 +130,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             }
             catch (System.Exception ex)
             {
-                await _navigationService.ShowErrorAsync("Error", ex.Message);
+                await _navigationService.ShowErrorAsync("Error", "Error", ex.Message);
             }
         }
         #endregion

@@ -1,4 +1,3 @@
-using Caltazo.ScreenDriver.Xamarin.Models;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using ZXing.Net.Mobile.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Caltazo.ScreenDriver.Xamarin.Helpers;
 using CaltaZo.Mobile.Controls;
 using CaltaZo.Mobile.Framework;
 using CaltaZo.Mobile.Framework.Base;

@@ -56,7 +56,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             _petClaimsCaptureService = petClaimsCaptureService;
             _analyticsService = analyticsService;
             // Passes isClaims as true so the claims line is dialled.
-            CallOutCommand = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(isClaims: true, false));
+            CallOutCommand = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, false));
             ContinueCommand = new AsyncCommand(OnContinueCommand);
             DownloadDocsCommand = new Command(OnDownloadDocs);
         }

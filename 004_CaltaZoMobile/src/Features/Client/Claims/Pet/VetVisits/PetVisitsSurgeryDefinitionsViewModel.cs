@@ -1,9 +1,5 @@
 using CaltaZo.Mobile.Framework.Base;
-using CaltaZo.Mobile.Resources.Dimens;
-using CaltaZo.Mobile.Services.Api.ClaimCapture.Api;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.PetClaims;
-using CaltaZo.Mobile.Services.UserProfile;
-using CaltaZo.Mobile.Services.UserSession;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
 using System;

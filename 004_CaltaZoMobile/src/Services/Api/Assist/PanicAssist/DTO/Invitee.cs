@@ -13,6 +13,7 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist.DTO
         public string Name { get; set; }
         public string Surname { get; set; }
         public string CellphoneNumber { get; set; }
+        public string NameSurname => $"{Name} {Surname}";
         public InviteeStatus Status { get; set; }
         /// <summary>
         /// Position of the invitee in the list being edited; local only.

@@ -1,0 +1,16 @@
+using System.Diagnostics.CodeAnalysis;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace CaltaZo.Mobile.Features.Client.Vehicle.Inspection
+{
+    [ExcludeFromCodeCoverage]
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class VehicleSummaryView : ContentPage
+    {
+        public VehicleSummaryView()
+        {
+            InitializeComponent();
+        }
+    }
+}

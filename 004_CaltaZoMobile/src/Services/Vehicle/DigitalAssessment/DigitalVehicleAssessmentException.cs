@@ -1,0 +1,11 @@
+using System;
+
+namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
+{
+    public class DigitalVehicleAssessmentException : Exception
+    {
+        public DigitalVehicleAssessmentException(string message) : base(message)
+        {
+        }
+    }
+}

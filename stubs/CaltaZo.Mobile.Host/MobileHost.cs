@@ -1,0 +1,78 @@
+// The start on this machine, standing in for 005_CaltaZoMobileDroid's MainActivity.OnCreate: logging, the
+// Xamarin.Forms platform, then LoadApplication(new App(new PlatformInitializer(...))). Tests start the app the
+// same way and drive it through the page shown.
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
+using CaltaZo.Backend;
+using CaltaZo.Mobile.Framework.Logging;
+using Serilog;
+using Serilog.Events;
+using Xamarin.Forms;
+
+namespace CaltaZo.Mobile.Host
+{
+    public class MobileHost
+    {
+        private MobileHost(string phoneNumber)
+        {
+            PhoneNumber = phoneNumber;
+            Network = new BackendHandler();
+            Sms = new SmsRetriever(Network, () => PhoneNumber);
+        }
+
+        /// <summary>This phone's number: the SMS sent to it reach the app.</summary>
+        public string PhoneNumber { get; set; }
+
+        public PhoneDevice Device { get; } = new PhoneDevice();
+
+        /// <summary>The device's network: the stand-in for the insurer's API.</summary>
+        public BackendHandler Network { get; }
+
+        public SmsRetriever Sms { get; }
+
+        public App App { get; private set; }
+
+        public Page CurrentPage => FormsPlatform.CurrentPage;
+
+        public object CurrentViewModel => CurrentPage?.BindingContext;
+
+        /// <summary>Starts the app as the Android head does, on a phone with the given number.</summary>
+        public static MobileHost Start(string phoneNumber = null)
+        {
+            Log.Logger = new LoggerConfiguration()
+                .WriteTo.Console(outputTemplate: "[{Level}] {Message:l}{NewLine:l}{Exception:l}", restrictedToMinimumLevel: LogEventLevel.Warning)
+                .WriteTo.AppCenter(LogEventLevel.Verbose, "{Message}", null)
+                .Enrich.WithProperty("Application", "CaltaZo.Mobile.Android", false)
+                .CreateLogger();
+
+            FormsPlatform.Init();
+            Application.ClearCurrent();
+
+            var host = new MobileHost(phoneNumber);
+            host.App = new App(new HostPlatformInitializer(host));
+            FormsPlatform.Attach(host.App);
+            host.App.SendStart();
+            return host;
+        }
+
+        /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>
+        public async Task<TPage> WaitFor<TPage>(int seconds = 10) where TPage : Page
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(seconds))
+            {
+                FormsPlatform.Refresh();
+                if (CurrentPage is TPage page)
+                {
+                    return page;
+                }
+
+                await Task.Delay(50);
+            }
+
+            throw new TimeoutException($"Waited for {typeof(TPage).Name}; {CurrentPage?.GetType().Name ?? "no page"} is shown.");
+        }
+    }
+}
