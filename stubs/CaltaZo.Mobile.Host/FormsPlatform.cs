@@ -91,7 +91,8 @@ namespace CaltaZo.Mobile.Host
         /// <summary>The page shown now: the top modal page or the main page, followed down through navigation and tabs.</summary>
         public static Page CurrentPage => ShownChain().LastOrDefault();
 
-        private static List<Page> ShownChain()
+        /// <summary>The pages shown now, from the root (the top modal page or the main page) to the innermost.</summary>
+        public static List<Page> ShownChain()
         {
             var chain = new List<Page>();
             var app = Application.Current;

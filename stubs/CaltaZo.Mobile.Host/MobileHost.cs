@@ -3,12 +3,15 @@
 // same way and drive it through the page shown.
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CaltaZo.Backend;
 using CaltaZo.Mobile.Framework.Logging;
 using Serilog;
 using Serilog.Events;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Host
@@ -57,6 +60,18 @@ namespace CaltaZo.Mobile.Host
             return host;
         }
 
+        /// <summary>Starts the app on a phone fresh from the box: no preferences, keys or databases yet.</summary>
+        public static MobileHost StartOnNewPhone(string phoneNumber = null)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "caltazo-phone-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+            Preferences.FilePath = Path.Combine(folder, "CaltaZo.Mobile", "preferences.json");
+            SecureStorage.FilePath = Path.Combine(folder, "CaltaZo.Mobile", "securestorage.json");
+            FormsPlatform.Dialogs.Clear();
+            FormsPlatform.Answers.Clear();
+            return Start(phoneNumber);
+        }
+
         /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>
         public async Task<TPage> WaitFor<TPage>(int seconds = 10) where TPage : Page
         {
@@ -64,7 +79,8 @@ namespace CaltaZo.Mobile.Host
             while (watch.Elapsed < TimeSpan.FromSeconds(seconds))
             {
                 FormsPlatform.Refresh();
-                if (CurrentPage is TPage page)
+                var page = FormsPlatform.ShownChain().OfType<TPage>().LastOrDefault();
+                if (page != null)
                 {
                     return page;
                 }

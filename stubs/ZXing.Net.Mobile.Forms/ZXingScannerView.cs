@@ -2,7 +2,6 @@
 // while scanning and analysing, and hands each barcode it reads to ScanResultCommand. Off a phone the camera
 // feed is whoever calls ProcessFrame with a picture (PNG/JPEG bytes); the picture is read with SkiaSharp and
 // decoded with ZXing.Net under the view's Options.
-using System;
 using System.Linq;
 using System.Windows.Input;
 using SkiaSharp;
@@ -24,8 +23,6 @@ namespace ZXing.Net.Mobile.Forms
 
         public static readonly BindableProperty OptionsProperty =
             BindableProperty.Create(nameof(Options), typeof(MobileBarcodeScanningOptions), typeof(ZXingScannerView));
-
-        public event Action<Result> OnScanResult;
 
         public ICommand ScanResultCommand
         {
@@ -53,7 +50,7 @@ namespace ZXing.Net.Mobile.Forms
 
         /// <summary>
         /// One frame from the camera. It is decoded only while the view scans and analyses; a barcode found is
-        /// raised through OnScanResult and ScanResultCommand. Returns what was read, or null.
+        /// handed to ScanResultCommand. Returns what was read, or null.
         /// </summary>
         public Result ProcessFrame(byte[] picture)
         {
@@ -68,7 +65,6 @@ namespace ZXing.Net.Mobile.Forms
                 return null;
             }
 
-            OnScanResult?.Invoke(result);
             if (ScanResultCommand?.CanExecute(result) == true)
             {
                 ScanResultCommand.Execute(result);

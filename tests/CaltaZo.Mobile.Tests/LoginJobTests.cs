@@ -1,0 +1,71 @@
+using System.Linq;
+using System.Threading.Tasks;
+using CaltaZo.Mobile.Features.Biometric;
+using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Client.Dashboard;
+using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Features.Login;
+using CaltaZo.Mobile.Host;
+using Xamarin.Forms;
+using Xunit;
+
+namespace CaltaZo.Mobile.Tests
+{
+    // The start, and job A1: log in with an RSA ID number and the PIN sent by SMS.
+    public class LoginJobTests
+    {
+        [Fact]
+        public async Task StartShowsTheLoginPageInsideANavigationPage()
+        {
+            var host = MobileHost.StartOnNewPhone();
+
+            var login = await host.WaitFor<LoginPage>();
+
+            Assert.IsType<NavigationPage>(host.App.MainPage);
+            Assert.IsType<LoginPageViewModel>(login.BindingContext);
+        }
+
+        [Fact]
+        public async Task LogInWithIdNumberAndSmsPinLandsOnTheDashboardWithThePolicies()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
+
+            login.IdentityNumber = "8503125123088";
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            var otp = (OTPGenericViewModel)(await host.WaitFor<OTPGenericView>()).BindingContext;
+            await Screen.Until(() => !string.IsNullOrEmpty(otp.Pin));
+            Assert.Equal(host.Network.LastCodeSentTo("0821234567"), otp.Pin);
+            otp.SubmitOtpCommand.Execute(null);
+
+            // The phone can scan a fingerprint, so the app offers biometric log-in first: not now.
+            var biometrics = (BiometricPromptViewModel)(await host.WaitFor<BiometricPromptView>()).BindingContext;
+            biometrics.NotNowCommand.Execute(null);
+            biometrics.ContinueCommand.Execute(null);
+
+            var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
+            Assert.Equal("You're done!", done.Heading);
+            done.ContinueCommand.Execute(null);
+
+            var home = await host.WaitFor<HomeView>(20);
+            var dashboard = Assert.IsType<DashboardView>(home.Children.First());
+            await Screen.Until(() => Screen.Texts(dashboard).Any(text => text.Contains("OT10000017")));
+        }
+
+        [Fact]
+        public async Task AnIdNumberThatIsNotValidShowsThePagesErrorAndCallsNothing()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
+            var calls = host.Network.Requests.Count;
+
+            login.IdentityNumber = "8503125123089";
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            await Screen.Until(() => login.Errors[nameof(login.IdentityNumber)] == "This is not a valid RSA ID number");
+            Assert.IsType<LoginPage>(host.CurrentPage);
+            Assert.Equal(calls, host.Network.Requests.Count);
+        }
+    }
+}
