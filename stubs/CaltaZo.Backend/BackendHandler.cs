@@ -120,7 +120,8 @@ namespace CaltaZo.Backend
 
         Reply Dispatch(HttpRequestMessage request, string path, string body)
         {
-            foreach (var route in _routes)
+            // A route with fewer {names} goes first: "account/username/confirm/{pinId}" before "account/{accountId}/confirm/{pinId}".
+            foreach (var route in _routes.OrderBy(r => r.Names))
             {
                 if (!route.Method.Equals(request.Method.Method, StringComparison.OrdinalIgnoreCase)) continue;
                 var match = route.Pattern.Match(path);
@@ -158,6 +159,7 @@ namespace CaltaZo.Backend
             public string Method;
             public Regex Pattern;
             public bool Auth;
+            public int Names;
             public Func<Call, Reply> Run;
         }
 
@@ -169,7 +171,7 @@ namespace CaltaZo.Backend
             public Dictionary<string, string> Query;
             public JToken Body;
             public Dictionary<string, string> Form = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            public List<(string Name, string FileName, int Length)> Files = new List<(string, string, int)>();
+            public List<(string Name, string FileName, int Length, byte[] Bytes)> Files = new List<(string, string, int, byte[])>();
             public Session Session;
             public JObject Client;
 
@@ -198,7 +200,7 @@ namespace CaltaZo.Backend
             // "{name}" is one path segment, "{**name}" the rest of the path; the rest is literal.
             var regex = Regex.Replace(pattern, @"\{(\*\*)?(\w+)\}|[^{]+", m => !m.Groups[2].Success ? Regex.Escape(m.Value)
                 : m.Groups[1].Success ? $"(?<{m.Groups[2].Value}>.+)" : $"(?<{m.Groups[2].Value}>[^/]+)");
-            _routes.Add(new Route { Method = method, Pattern = new Regex("^" + regex + "$", RegexOptions.IgnoreCase), Auth = auth, Run = run });
+            _routes.Add(new Route { Method = method, Pattern = new Regex("^" + regex + "$", RegexOptions.IgnoreCase), Auth = auth, Run = run, Names = pattern.Count(ch => ch == '{') });
         }
 
         void Get(string pattern, Func<Call, Reply> run, bool auth = true) => On("GET", pattern, run, auth);
@@ -227,7 +229,7 @@ namespace CaltaZo.Backend
                 var name = disposition?.Name?.Trim('"') ?? "";
                 var fileName = (disposition?.FileNameStar ?? disposition?.FileName)?.Trim('"');
                 var bytes = part.ReadAsByteArrayAsync().Result;
-                if (fileName != null) call.Files.Add((name, fileName, bytes.Length));
+                if (fileName != null) call.Files.Add((name, fileName, bytes.Length, bytes));
                 else call.Form[name] = Encoding.UTF8.GetString(bytes);
             }
         }

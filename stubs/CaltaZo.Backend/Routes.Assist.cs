@@ -225,8 +225,8 @@ namespace CaltaZo.Backend
             Post("smartdrive/enroll/client", c =>
             {
                 var riskKey = c.Str("riskKey");
-                var vehicle = PolicyNumbers(c.Client).Select(pn => Policy(c.Client, pn)).SelectMany(p => p["Products"]).SelectMany(p => p["Risks"])
-                    .FirstOrDefault(r => Same((string)r["RiskKey"], riskKey) && new[] { "VEH", "NPV" }.Contains((string)r["RiskCode"]));
+                var vehicle = PolicyNumbers(c.Client).Select(pn => Policy(c.Client, pn)).SelectMany(p => p["Products"].SelectMany(pr => pr["Risks"]).Select(r => (Key: $"{p["PolicyNumber"]}/{r["RiskKey"]}", Risk: r)))
+                    .FirstOrDefault(r => (Same(r.Key, riskKey) || Same((string)r.Risk["RiskKey"], riskKey)) && new[] { "VEH", "NPV" }.Contains((string)r.Risk["RiskCode"])).Risk;
                 if (vehicle == null) return Ok(new JObject { ["Success"] = false, ["Message"] = "This vehicle is not on your policy." });
                 c.Client["SmartDriveRegistered"] = true;
                 c.Client["SmartDriveRiskKey"] = riskKey;

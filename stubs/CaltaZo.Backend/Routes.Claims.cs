@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SkiaSharp;
+using ZXing;
 
 namespace CaltaZo.Backend
 {
@@ -22,9 +24,10 @@ namespace CaltaZo.Backend
                     ["RiskCode"] = r.Risk["RiskCode"],
                     ["ProductCode"] = r.Product["ProductKey"],
                     ["SortOrderPriority"] = (i + 1).ToString(),
-                    ["ClaimSubType"] = r.Risk["RiskSubType"],
-                    ["FlowCode"] = Store["lookups"]?["claimFlowCodes"]?[(string)r.Risk["RiskCode"]] ?? "generic_claim",
-                    ["RiskCategoryCause"] = null,
+                    // The claim's setup code: the flow code of the risk's claim (PET_VET_VISITS for a pet).
+                    ["ClaimSubType"] = Store["lookups"]?["claimFlowCodes"]?[(string)r.Risk["RiskCode"]] ?? "GENERIC",
+                    ["FlowCode"] = Store["lookups"]?["claimFlowCodes"]?[(string)r.Risk["RiskCode"]] ?? "GENERIC",
+                    ["RiskCategoryCause"] = Store["lookups"]?["claimCauseCategories"]?[(string)r.Risk["RiskCode"]],
                 })),
             }));
             Get("claimcapture/causecodes", c =>
@@ -35,6 +38,8 @@ namespace CaltaZo.Backend
                 return Ok(new JObject { ["CauseCodes"] = new JArray(codes.SelectMany(code => Lookup("causeCodes")[code] as JArray ?? new JArray()).Select(x => x.DeepClone())) });
             });
             Get("claims/cancel/reasons/lookup/{flowCode}", c => Ok(new JArray(((JArray)Lookup("cancelReasons")).Where(r => Same((string)r["FlowCode"], c["flowCode"])))));
+            Get("lookup/suburbs", c => Ok(new JArray(((JArray)Lookup("suburbs")).Where(s => ((string)s["Name"]).Contains((c.Query.GetValueOrDefault("NameFilter") ?? "").Trim(), StringComparison.OrdinalIgnoreCase)))));
+            Get("lookups/routine-care-providers", c => Ok(new JArray(((JArray)Lookup("petPractices")).Where(p => ((string)p["Value"]).Contains((c.Query.GetValueOrDefault("searchQuery") ?? "").Trim(), StringComparison.OrdinalIgnoreCase)))));
             Get("claims/windscreen/lookups/generic", c => Ok(Lookup("windscreen")));
             Get("claims/pet/diseases/lookup/{category}", c => Ok(Lookup("petDiseases")));
             Get("claims/pet/surgeries/lookup", c => Ok(Lookup("petSurgeries")));
@@ -136,9 +141,11 @@ namespace CaltaZo.Backend
                 var (policyNumber, riskKey) = SplitKey(c.Form.GetValueOrDefault("policyNumberAndRiskKey"));
                 var risk = Risk(c.Client, policyNumber, riskKey);
                 if (risk == null) return Status(404);
-                // The disc's text is the vehicle as the policy has it (no image reading here).
-                var value = $"%MVL1CC%{risk["RegistrationNumber"]}%{risk["RiskDescription"]}%{risk["EngineNumber"]}%{risk["ChassisNumber"]}%";
-                return Ok(new JObject { ["Value"] = value, ["HasDiscrepency"] = false });
+                // The disc's PDF417 barcode as read from the photo (null when none can be read); its make is
+                // checked against the vehicle on the policy.
+                var value = ReadPdf417(c.Files[0].Bytes);
+                var make = value?.Split('%').ElementAtOrDefault(9);
+                return Ok(new JObject { ["Value"] = value, ["HasDiscrepency"] = value != null && ((string)risk["RiskDescription"] ?? "").IndexOf(make ?? "", StringComparison.OrdinalIgnoreCase) < 0 });
             });
 
             // Digital vehicle assessment of a vehicle claim.
@@ -150,7 +157,8 @@ namespace CaltaZo.Backend
                 if (claim["Assessment"] == null)
                 {
                     var sections = (JArray)Lookup("assessmentSections");
-                    claim["Assessment"] = new JObject { ["AssessmentId"] = _sequence++, ["ClaimNumber"] = claim["ClaimNumber"], ["Status"] = 0, ["Sections"] = sections };
+                    // No AssessmentId: that is the phone's own key for the copy it keeps (0 until stored there).
+                    claim["Assessment"] = new JObject { ["ClaimNumber"] = claim["ClaimNumber"], ["Status"] = 0, ["Sections"] = sections };
                 }
                 return Ok(claim["Assessment"].DeepClone());
             });
@@ -187,6 +195,21 @@ namespace CaltaZo.Backend
             from product in policy["Products"]?.OfType<JObject>() ?? Enumerable.Empty<JObject>()
             from risk in product["Risks"]?.OfType<JObject>() ?? Enumerable.Empty<JObject>()
             select ((string)policy["PolicyNumber"], product, risk);
+
+        static string ReadPdf417(byte[] picture)
+        {
+            using (var decoded = SKBitmap.Decode(picture))
+            {
+                if (decoded == null) return null;
+                using (var bitmap = decoded.Copy(SKColorType.Bgra8888))
+                {
+                    var reader = new BarcodeReaderGeneric { AutoRotate = true };
+                    reader.Options.TryHarder = true;
+                    reader.Options.PossibleFormats = new List<BarcodeFormat> { BarcodeFormat.PDF_417 };
+                    return reader.Decode(new RGBLuminanceSource(bitmap.Bytes, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
+                }
+            }
+        }
 
         static (string PolicyNumber, string RiskKey) SplitKey(string key)
         {
@@ -246,7 +269,7 @@ namespace CaltaZo.Backend
         {
             var metaData = data["metaData"] ?? data["MetaData"];
             if (metaData?.Type == JTokenType.String) { try { metaData = JToken.Parse((string)metaData); } catch (JsonException) { } }
-            foreach (var source in new[] { data, metaData as JObject }.Where(s => s != null))
+            foreach (var source in new JContainer[] { data, metaData as JContainer }.Where(s => s != null))
                 foreach (var token in source.DescendantsAndSelf().OfType<JProperty>())
                     if (new[] { "PolicyDetailKey", "PolicyKey", "RiskKey", "riskKey", "policyKey" }.Contains(token.Name) && token.Value.Type == JTokenType.String && ((string)token.Value).Contains('/'))
                         return (string)token.Value;

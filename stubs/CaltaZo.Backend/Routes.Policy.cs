@@ -11,7 +11,15 @@ namespace CaltaZo.Backend
     {
         void PolicyRoutes()
         {
-            Get("policy", c => Ok(c.Client["PolicyInformation"]?.DeepClone() ?? new JObject { ["Policies"] = new JArray(), ["MaximumDocumentRecipients"] = 1 }));
+            Get("policy", c =>
+            {
+                var info = c.Client["PolicyInformation"]?.DeepClone() as JObject ?? new JObject { ["Policies"] = new JArray(), ["MaximumDocumentRecipients"] = 1 };
+                // The API keys each risk "<policy number>/<risk key>" (RiskViewModel and UpdateVehicleDetailsViewModel split it).
+                foreach (var policy in info["Policies"].OfType<JObject>())
+                    foreach (var risk in policy["Products"]?.SelectMany(p => p["Risks"]?.OfType<JObject>() ?? Enumerable.Empty<JObject>()) ?? Enumerable.Empty<JObject>())
+                        risk["RiskKey"] = $"{policy["PolicyNumber"]}/{risk["RiskKey"]}";
+                return Ok(info);
+            });
 
             // Risk details: variant B (api-version 2.0), variant A (?Type=...), and the pet details of variant A.
             Get("policy/risk/{pn}/{rk}", c => RiskReply(c, c["pn"], c["rk"]));
@@ -34,7 +42,8 @@ namespace CaltaZo.Backend
                 if (risk == null) return Status(404);
                 risk["Microchip"] = c.Str("MicrochipNumber");
                 risk["Microchipped"] = 3;
-                if (!string.IsNullOrWhiteSpace(c.Str("PetName"))) risk["RiskDescription"] = c.Str("PetName");
+                // The pet's name is the details' RiskType (PetDetailsView shows it in the name field).
+                if (!string.IsNullOrWhiteSpace(c.Str("PetName"))) risk["RiskType"] = c.Str("PetName");
                 return Ok(new JObject { ["MicrochipNumber"] = risk["Microchip"], ["ReturnStatus"] = 0, ["ReturnMessage"] = "Microchip updated.", ["ReferenceNumber"] = NextNumber("PM") });
             };
             Post("pets/{pn}/{rk}/microchip", c => updatePet(c, c["pn"], c["rk"]));
@@ -134,8 +143,9 @@ namespace CaltaZo.Backend
             Get("banking/lookups/id-types", c => Ok(new JObject { ["ReturnStatus"] = 0, ["Lookups"] = Lookup("idTypes") }));
             Get("banking/lookups/relationships", c => Ok(new JObject { ["ReturnStatus"] = 0, ["Lookups"] = Lookup("relationships") }));
 
+            // Details that fail the check are a validation result (1), which the app shows as a warning.
             Post("banking/validate", c => Ok(ValidateBankAccount(c) is string error
-                ? new JObject { ["ReturnStatus"] = 2, ["ReturnMessage"] = error }
+                ? new JObject { ["ReturnStatus"] = 1, ["ReturnMessage"] = error }
                 : new JObject { ["ReturnStatus"] = 0, ["ReturnMessage"] = "Valid" }));
 
             Post("banking/update", c =>

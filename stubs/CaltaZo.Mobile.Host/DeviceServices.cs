@@ -65,7 +65,7 @@ namespace CaltaZo.Mobile.Host
         {
             if (!_device.BiometricScanSucceeds)
             {
-                throw new UnauthorizedAccessException("The biometric scan failed.");
+                throw new BiometricAuthenticationException("The biometric scan failed.");
             }
 
             _device.BiometricToken = token;

@@ -131,6 +131,10 @@ namespace CaltaZo.Mobile.Host
                 case TabbedPage tabs:
                     tabs.CurrentPageChanged += (s, e) => Refresh();
                     break;
+                case CaltaZo.Mobile.Controls.MessageCenterListView messages:
+                    // As 005's MessageCenterListViewRenderer: the list shows the device's message-centre cards.
+                    messages.MessageCenterCards = CaltaZo.Mobile.App.AppContainer.Resolve<CaltaZo.Mobile.Services.Braze.IBrazeContentCardService>().SetupNewsFeedCards();
+                    break;
             }
 
             if (element is VisualElement visual)
@@ -205,7 +209,9 @@ namespace CaltaZo.Mobile.Host
 
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(new MemoryStream());
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No isolated storage on this device.");
+        /// <summary>The app's own storage (image cache): a folder under the phone's local application data.</summary>
+        public IIsolatedStorageFile GetUserStoreForApplication() =>
+            new FolderStorage(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CaltaZo.Mobile", "IsolatedStorage"));
 
         public void OpenUriAction(Uri uri) => Xamarin.Essentials.Launcher.OpenAsync(uri);
 
@@ -236,6 +242,31 @@ namespace CaltaZo.Mobile.Host
         }
 
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(100, 40));
+
+        private class FolderStorage : IIsolatedStorageFile
+        {
+            private readonly string _root;
+
+            public FolderStorage(string root) => _root = root;
+
+            private string Full(string path) => Path.Combine(_root, path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Full(path)));
+                return Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
+            }
+        }
 
         /// <summary>Animations end at once: there is nothing to draw them on.</summary>
         private class ImmediateTicker : Ticker

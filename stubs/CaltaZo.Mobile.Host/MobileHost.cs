@@ -64,6 +64,8 @@ namespace CaltaZo.Mobile.Host
         public static MobileHost StartOnNewPhone(string phoneNumber = null)
         {
             var folder = Path.Combine(Path.GetTempPath(), "caltazo-phone-" + Guid.NewGuid().ToString("N"));
+            // A phone's local application data folder is there from the start (GetFolderPath gives "" for a missing one).
+            Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
             Preferences.FilePath = Path.Combine(folder, "CaltaZo.Mobile", "preferences.json");
             SecureStorage.FilePath = Path.Combine(folder, "CaltaZo.Mobile", "securestorage.json");

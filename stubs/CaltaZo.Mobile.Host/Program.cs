@@ -1,4 +1,4 @@
-// The start command: starts the app as the Android head would and prints the page shown and its view model.
+// The start command, standing in for the Android head on this machine: starts the app as it would and prints the page shown and its view model.
 using System;
 using System.Threading;
 

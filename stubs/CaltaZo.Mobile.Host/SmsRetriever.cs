@@ -15,8 +15,12 @@ namespace CaltaZo.Mobile.Host
         private readonly List<string> _held = new List<string>();
         private bool _listening;
 
+        // The phone runs one app: an SMS meant for an app started before this one (a test's earlier start) is not broadcast.
+        private static SmsRetriever _current;
+
         public SmsRetriever(BackendHandler network, Func<string> phoneNumber)
         {
+            _current = this;
             network.MessageSent += message =>
             {
                 if (message.Channel == "sms" && message.To == phoneNumber())
@@ -58,7 +62,7 @@ namespace CaltaZo.Mobile.Host
                 string[] messages;
                 lock (_gate)
                 {
-                    if (!_listening)
+                    if (!_listening || _current != this)
                     {
                         return false;
                     }

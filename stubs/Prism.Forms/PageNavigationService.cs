@@ -466,6 +466,9 @@ namespace Prism.Navigation
             {
                 var top = TopLevelOf(from);
                 var modals = App.MainPage.Navigation.ModalStack;
+                // A modal go-back pops the top modal page, whichever page's service asks (Navigation.PopModalAsync).
+                if (useModalNavigation == true && !modals.Contains(top) && modals.Count > 0)
+                    from = top = modals[modals.Count - 1];
                 if (!modals.Contains(top))
                     throw new InvalidOperationException("There is no page to go back to.");
 

@@ -34,7 +34,10 @@ namespace SysaTo.Droid.Telematics
             }
         }
 
-        public bool IsPlatformSupported => true;
+        /// <summary>
+        /// False on a device set up as unsupported after the SDK was first loaded (AndroidTelematicsFactory.UnsupportedReason).
+        /// </summary>
+        public bool IsPlatformSupported => AndroidTelematicsFactory.UnsupportedReason == null;
 
         public bool RequiresAuthorisationCode => _device.RequiresAuthorisationCode;
 
@@ -48,7 +51,7 @@ namespace SysaTo.Droid.Telematics
         /// </summary>
         public bool ShowDvPNotifications { get; private set; } = true;
 
-        public UnsupportedPlatformReason UnsupportedPlatformReason => UnsupportedPlatformReason.NotSpecified;
+        public UnsupportedPlatformReason UnsupportedPlatformReason => AndroidTelematicsFactory.UnsupportedReason ?? UnsupportedPlatformReason.NotSpecified;
 
         /// <summary>
         /// When the last recorded journey reached the cloud; null until the device is authorised.

@@ -12,8 +12,8 @@ namespace SysaTo.Droid.Telematics
     public class AndroidTelematicsFactory : ITelematicsFactory
     {
         /// <summary>
-        /// When set before SysaTo.Core first asks for its instance, the device is not supported
-        /// for this reason, whatever the data file says.
+        /// When set, the device is not supported for this reason, whatever the data file says (set
+        /// later, the device's telematics answers as not supported from then on).
         /// </summary>
         public static UnsupportedPlatformReason? UnsupportedReason { get; set; }
 

@@ -253,7 +253,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                     "OnCancelCommand",
                     new Command(async () => { await _navigationService.GoBackAsync(null, true, false); })
                 }
-            }, animated: true);
+            }, useModalNavigation: true, animated: true);
 
             // A failed navigation to the scanner is logged and shown as an error. The content-view
             // event is tracked only when the scanner opened.

@@ -93,6 +93,12 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.Inspection
 
             var location = await _locationService.GetLocation();
 
+            // The vehicles waiting for inspection are fetched when the first inspection starts.
+            if (_vehicleService.InspectionDetails?.Inspection == null)
+            {
+                await _vehicleService.RefreshInspectionDetails();
+            }
+
             await HideLoading();
 
             // When no location is available, the coordinates fall back to 0,0 rather than leaving

@@ -1,0 +1,350 @@
+using System.Linq;
+using System.Threading.Tasks;
+using CaltaZo.Mobile.Features;
+using CaltaZo.Mobile.Features.Biometric;
+using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Features.Login;
+using CaltaZo.Mobile.Features.Security;
+using CaltaZo.Mobile.Features.Signup;
+using CaltaZo.Mobile.Host;
+using CaltaZo.Mobile.Services.AccountStore;
+using CaltaZo.Mobile.Services.Settings;
+using Xamarin.Essentials;
+using Xunit;
+
+namespace CaltaZo.Mobile.Tests
+{
+    // Jobs A2 to A11: logging in, signing up and what follows, before the home page.
+    public class JobsATests
+    {
+        const string ThandiEmail = "thandi.mokoena@example.com";
+
+        static async Task<LoginPageViewModel> LoginPageAsync(MobileHost host) => (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
+
+        static async Task<T> ShownAsync<TPage, T>(MobileHost host) where TPage : Xamarin.Forms.Page => (T)(await host.WaitFor<TPage>(20)).BindingContext;
+
+        /// <summary>Types the code sent to the given phone or e-mail address into the OTP page and submits it.</summary>
+        static async Task EnterCodeSentToAsync(MobileHost host, string to)
+        {
+            var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
+            await Screen.Until(() => host.Network.LastCodeSentTo(to) != null);
+            otp.Pin = host.Network.LastCodeSentTo(to);
+            otp.SubmitOtpCommand.Execute(null);
+        }
+
+        /// <summary>The end of every log-in: the biometric offer answered, "You're done!", then home.</summary>
+        static async Task<HomeView> FinishAsync(MobileHost host, bool enableBiometrics = false)
+        {
+            var biometrics = await ShownAsync<BiometricPromptView, BiometricPromptViewModel>(host);
+            (enableBiometrics ? biometrics.EnableCommand : biometrics.NotNowCommand).Execute(null);
+            biometrics.ContinueCommand.Execute(null);
+            var done = await ShownAsync<SuccessView, SuccessViewModel>(host);
+            Assert.Equal("You're done!", done.Heading);
+            done.ContinueCommand.Execute(null);
+            return await host.WaitFor<HomeView>(20);
+        }
+
+        // A2: log in with the OUT ID (e-mail and password).
+        [Fact]
+        public async Task LogInWithOutIdEmailAndPasswordReachesHome()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = await LoginPageAsync(host);
+
+            login.OutIdCommand.Execute(null);
+            login.Username = ThandiEmail;
+            login.Password = "Caltazo2024";
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            await FinishAsync(host);
+            Assert.Contains("POST account/token/login", host.Network.Requests);
+        }
+
+        [Fact]
+        public async Task OutIdWithTheWrongPasswordSaysTheDetailsDoNotMatch()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = await LoginPageAsync(host);
+
+            login.OutIdCommand.Execute(null);
+            login.Username = ThandiEmail;
+            login.Password = "Wrong2024";
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            await Screen.Until(() => login.IsErrorVisible);
+            Assert.Equal("The information provided does not match our records.", login.ErrorMessage);
+            Assert.IsType<LoginPage>(host.CurrentPage);
+        }
+
+        /// <summary>Job A1, then yes to biometric log-in (A4).</summary>
+        static async Task<MobileHost> LogInAndTurnOnBiometricsAsync()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = await LoginPageAsync(host);
+            login.IdentityNumber = "8503125123088";
+            login.LoginWithCredentialsCommand.Execute(null);
+            var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
+            // The SMS fills the PIN in by itself.
+            await Screen.Until(() => otp.Pin != null && otp.Pin == host.Network.LastCodeSentTo("0821234567"));
+            otp.SubmitOtpCommand.Execute(null);
+            await FinishAsync(host, enableBiometrics: true);
+            return host;
+        }
+
+        // A4: turn on biometric log-in after logging in.
+        [Fact]
+        public async Task TurningOnBiometricsKeepsTheServersTokenBehindTheFingerprint()
+        {
+            var host = await LogInAndTurnOnBiometricsAsync();
+
+            var issued = host.Network.FindClient("8503125123088")["BiometricTokens"].Select(t => (string)t);
+            Assert.Contains(host.Device.BiometricToken, issued);
+        }
+
+        // A3: biometric log-in, on the log-in page's first appearance.
+        [Fact]
+        public async Task AfterLogOutTheFingerprintLogsBackInWithoutAPassword()
+        {
+            var host = await LogInAndTurnOnBiometricsAsync();
+            var home = await host.WaitFor<HomeView>();
+            var menu = (MenuViewModel)home.Children.OfType<MenuView>().Single().BindingContext;
+
+            menu.LogoutPromptCommand.Execute(null);
+            await host.WaitFor<LoginPage>();
+
+            await host.WaitFor<HomeView>(20);
+            Assert.Contains("POST login/biometric", host.Network.Requests);
+        }
+
+        [Fact]
+        public async Task AFingerprintTheSensorDoesNotKnowLeavesTheLogInPageAsItIs()
+        {
+            var host = await LogInAndTurnOnBiometricsAsync();
+            var home = await host.WaitFor<HomeView>();
+            var menu = (MenuViewModel)home.Children.OfType<MenuView>().Single().BindingContext;
+            host.Device.BiometricScanSucceeds = false;
+
+            menu.LogoutPromptCommand.Execute(null);
+            await host.WaitFor<LoginPage>();
+
+            await Task.Delay(500);
+            Assert.IsType<LoginPage>(host.CurrentPage);
+            Assert.DoesNotContain("POST login/biometric", host.Network.Requests);
+        }
+
+        // A9: the PIN went to old contact details: ask for a call back.
+        [Fact]
+        public async Task WrongContactDetailsOnTheOtpPageSendACallBackRequest()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = await LoginPageAsync(host);
+            login.IdentityNumber = "8503125123088";
+            login.LoginWithCredentialsCommand.Execute(null);
+            var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
+
+            otp.IncorrectDetailsCommand.Execute(null);
+            var callMe = await ShownAsync<CallMeBackView, CallMeBackViewModel>(host);
+            callMe.Title = "Ms";
+            callMe.Name = "Thandi";
+            callMe.Surname = "Mokoena";
+            callMe.Email = "thandi.new@example.com";
+            callMe.MobileNumber = "0829998888";
+            callMe.SubmitCommand.Execute(null);
+
+            var thanks = await ShownAsync<SuccessView, SuccessViewModel>(host);
+            Assert.Equal("Thank you!", thanks.Heading);
+            var request = host.Network.Store["callMeBackRequests"].Single()["Request"];
+            Assert.Equal("0829998888", (string)request["MobileNumber"]);
+            thanks.ContinueCommand.Execute(null);
+            await host.WaitFor<LoginPage>();
+        }
+
+        // A10: forgot password.
+        [Fact]
+        public async Task ForgotPasswordSetsTheNewPasswordAfterTheEmailedPin()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            (await LoginPageAsync(host)).ForgotPasswordCommand.Execute(null);
+            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
+            forgot.Username = ThandiEmail;
+            forgot.Password = "Newpass2025";
+            forgot.ConfirmPassword = "Newpass2025";
+            forgot.SubmitUpdateRequestCommand.Execute(null);
+
+            await EnterCodeSentToAsync(host, ThandiEmail);
+
+            var done = await ShownAsync<SuccessView, SuccessViewModel>(host);
+            Assert.Equal("Password updated!", done.Heading);
+            Assert.Equal("Newpass2025", (string)host.Network.FindClient(ThandiEmail)["Password"]);
+            done.ContinueCommand.Execute(null);
+            await host.WaitFor<LoginPage>();
+        }
+
+        [Fact]
+        public async Task ForgotPasswordForAnUnknownEmailSaysTheAccountWasNotFound()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            (await LoginPageAsync(host)).ForgotPasswordCommand.Execute(null);
+            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
+            forgot.Username = "nobody@example.com";
+            forgot.Password = "Newpass2025";
+            forgot.ConfirmPassword = "Newpass2025";
+            forgot.SubmitUpdateRequestCommand.Execute(null);
+
+            await Screen.Until(() => forgot.Errors[nameof(forgot.Username)] != null);
+            Assert.StartsWith("Your account was not found.", forgot.Errors[nameof(forgot.Username)]);
+            Assert.Empty(host.Network.Outbox);
+        }
+            // A5: create an OUT ID: link an RSA ID number to a new e-mail and password.
+        [Fact]
+        public async Task CreateOutIdWithAnIdNumberMakesTheLoginAndLogsIn()
+        {
+            var host = MobileHost.StartOnNewPhone("0845550123");
+            (await LoginPageAsync(host)).CreateOUTIDCommand.Execute(null);
+            var register = await ShownAsync<RegisterWithPolicyOrIDView, RegisterWithPolicyOrIDViewModel>(host);
+            register.IdentityNumber = "9202140852081";
+            register.RegisterUserCommand.Execute(null);
+            await EnterCodeSentToAsync(host, "0845550123");
+
+            var create = await ShownAsync<CreateOutIdView, CreateOutIdViewModel>(host);
+            create.Email = "lerato.n@example.com";
+            create.Password = "Lerato2025";
+            create.ConfirmPassword = "Lerato2025";
+            create.CreateOutIdCommand.Execute(null);
+            await EnterCodeSentToAsync(host, "lerato.n@example.com");
+
+            await FinishAsync(host);
+            var lerato = host.Network.FindClient("9202140852081");
+            Assert.Equal("lerato.n@example.com", (string)lerato["Username"]);
+            Assert.Equal("Lerato2025", (string)lerato["Password"]);
+        }
+
+        // A6: sign up with a policy number (no RSA ID to hand).
+        [Fact]
+        public async Task SignUpWithAPolicyNumberLogsInAfterTheSmsPin()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
+            register.PolicyNumber = "ot10000017";
+            register.RegisterUserCommand.Execute(null);
+            await EnterCodeSentToAsync(host, "0821234567");
+
+            await FinishAsync(host);
+            Assert.Contains("POST login/policy/otp", host.Network.Requests);
+        }
+
+        [Fact]
+        public async Task APolicyNumberOfTheWrongFormIsRefusedBeforeAnyCall()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
+            var calls = host.Network.Requests.Count;
+
+            register.PolicyNumber = "XY10000017";
+            register.RegisterUserCommand.Execute(null);
+
+            await Screen.Until(() => register.Errors[nameof(register.PolicyNumber)] == "This is not a valid policy number");
+            Assert.Equal(calls, host.Network.Requests.Count);
+        }
+
+        // A7: a client who signed up with a policy number adds an RSA ID number.
+        [Fact]
+        public async Task AfterAPolicyNumberPinAClientWithoutAnIdNumberAddsOne()
+        {
+            var host = MobileHost.StartOnNewPhone("0847771234");
+            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
+            register.PolicyNumber = "OT10000041";
+            register.RegisterUserCommand.Execute(null);
+            await EnterCodeSentToAsync(host, "0847771234");
+
+            var addId = await ShownAsync<UpdateContactIdNumberView, UpdateContactIdNumberViewModel>(host);
+            addId.IdentityNumber = "9506200124086";
+            addId.ContinueCommand.Execute(null);
+
+            await host.WaitFor<CreateOutIdView>(20);
+            Assert.Equal("9506200124086", (string)host.Network.FindClient("OT10000041")["IdNumber"]);
+        }
+
+        // A8: someone with no policy registers as a non-client.
+        [Fact]
+        public async Task AnUnknownIdNumberRegistersANonClient()
+        {
+            var host = MobileHost.StartOnNewPhone("0839990000");
+            var login = await LoginPageAsync(host);
+            login.IdentityNumber = "8801015009080";
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            var register = await ShownAsync<RegisterNonClientView, RegisterNonClientViewModel>(host);
+            register.FirstName = "Sam";
+            register.LastName = "Botha";
+            register.ContactNumber = "0839990000";
+            register.Email = "sam.botha@example.com";
+            register.Password = "Welcome2025";
+            register.ConfirmPassword = "Welcome2025";
+            register.RegisterUserCommand.Execute(null);
+            await EnterCodeSentToAsync(host, "sam.botha@example.com");
+
+            await FinishAsync(host);
+            var sam = host.Network.FindClient("sam.botha@example.com");
+            Assert.Equal("8801015009080", (string)sam["IdNumber"]);
+            Assert.False((bool)sam["IsClient"]);
+        }
+
+        [Fact]
+        public async Task ANonClientsContactNumberMustBeAMobileNumber()
+        {
+            var host = MobileHost.StartOnNewPhone("0839990000");
+            var login = await LoginPageAsync(host);
+            login.IdentityNumber = "8801015009080";
+            login.LoginWithCredentialsCommand.Execute(null);
+            var register = await ShownAsync<RegisterNonClientView, RegisterNonClientViewModel>(host);
+            var calls = host.Network.Requests.Count;
+
+            register.FirstName = "Sam";
+            register.LastName = "Botha";
+            register.ContactNumber = "08399900";
+            register.Email = "sam.botha@example.com";
+            register.Password = "Welcome2025";
+            register.ConfirmPassword = "Welcome2025";
+            register.RegisterUserCommand.Execute(null);
+
+            await Screen.Until(() => register.Errors[nameof(register.ContactNumber)] == "A valid Contact number number is required");
+            Assert.Equal(calls, host.Network.Requests.Count);
+        }
+
+        // A11: location and motion permissions missing at the end of a log-in.
+        [Fact]
+        public async Task APanicAssistMemberWithoutLocationIsSentToTheSettingsThenHome()
+        {
+            var host = MobileHost.StartOnNewPhone("0837654321");
+            var login = await LoginPageAsync(host);
+            // The app asked for location on an earlier day; since then it was taken away.
+            ((ILocalAppSettings)App.AppContainer.Resolve(typeof(ILocalAppSettings))).LocationPrompted = true;
+            Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied;
+            Permissions.Statuses[typeof(Permissions.LocationAlways)] = PermissionStatus.Denied;
+            host.Device.BiometricAvailability = BiometricAvailabilityStatus.NotEnrolled;
+            try
+            {
+                login.IdentityNumber = "9007250124084";
+                login.LoginWithCredentialsCommand.Execute(null);
+                await EnterCodeSentToAsync(host, "0837654321");
+
+                var location = await ShownAsync<LocationFailureView, LocationFailureViewModel>(host);
+                Assert.Equal("We were unable to access your background location and motion & fitness activity", location.Heading);
+                location.OpenLocationSettingsCommand.Execute(null);
+                Assert.Contains("app settings", host.Device.Requests);
+                location.CancelCommand.Execute(null);
+
+                await host.WaitFor<HomeView>(20);
+            }
+            finally
+            {
+                Permissions.Statuses.Clear();
+            }
+        }
+    }
+}

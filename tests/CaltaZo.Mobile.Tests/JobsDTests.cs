@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Web;
+using CaltaZo.Mobile.Controls;
+using CaltaZo.Mobile.Features;
+using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Client.ChatFlow;
+using CaltaZo.Mobile.Features.Client.Claims;
+using CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits;
+using CaltaZo.Mobile.Features.Client.Claims.VehicleIncident;
+using CaltaZo.Mobile.Features.Client.ClaimsTracker;
+using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Host;
+using CaltaZo.Mobile.Services.Api;
+using Newtonsoft.Json.Linq;
+using Xamarin.Forms;
+using Xunit;
+
+namespace CaltaZo.Mobile.Tests
+{
+    // Section D: claims.
+    public class JobsDTests
+    {
+        private static async Task<(MobileHost Host, MenuViewModel Menu)> OpenMenuAsync()
+        {
+            var host = await Phone.LogInAsync();
+            var home = await host.WaitFor<HomeView>();
+            var menu = home.Children.OfType<MenuView>().Single();
+            home.CurrentPage = menu;
+            return (host, (MenuViewModel)menu.BindingContext);
+        }
+
+        private static void Tap(MenuViewModel menu, string text) =>
+            menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null);
+
+        private static async Task<(MobileHost Host, SelectClaimViewModel Claim)> OpenSelectClaimAsync()
+        {
+            var (host, menu) = await OpenMenuAsync();
+            Tap(menu, "Submit a claim");
+            var claim = (SelectClaimViewModel)(await host.WaitFor<SelectClaimView>()).BindingContext;
+            await Screen.Until(() => claim.RiskItems.Any());
+            return (host, claim);
+        }
+
+        private static IEnumerable<T> All<T>(Element element)
+        {
+            foreach (var child in element.LogicalChildren.ToList())
+            {
+                if (child is T match)
+                {
+                    yield return match;
+                }
+
+                foreach (var inner in All<T>(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        /// <summary>Taps the last button on the page with the given text, once it is there.</summary>
+        private static async Task Click(Page page, string text)
+        {
+            await Screen.Until(() => All<Button>(page).Any(button => button.Text == text));
+            ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked();
+        }
+
+        private static JArray Claims(MobileHost host) => (JArray)host.Network.FindClient("8503125123088")["Claims"];
+
+        // D1: pick what to claim for; the claim goes to the capture of its type.
+        [Fact]
+        public async Task SubmitAClaimListsTheRisksAndStartsTheClaimOfTheChosenOne()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+
+            Assert.Equal(new[] { "Burst geyser", "Vehicle accident" }, claim.QuickListItems.Select(item => item.Text));
+            claim.RiskItems.Single(item => item.RiskCode == "CON").TappedCommand.Execute(null);
+            Assert.True(claim.ContinueButtonEnabled);
+            claim.ContinueCommand.Execute(false);
+
+            var chat = await host.WaitFor<ChatView>();
+            Assert.Equal("Submit a claim", chat.Title);
+            await Screen.Until(() => Screen.Texts(chat).Contains("I'll help you submit your claim."));
+            Assert.Contains(host.Network.Requests, request => request == "GET definitions/app/generic-claim");
+        }
+
+        [Fact]
+        public async Task SubmitAClaimContinuesOnlyWithARiskChosen()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            var item = claim.RiskItems.Single(risk => risk.RiskCode == "CON");
+
+            item.TappedCommand.Execute(null);
+            item.TappedCommand.Execute(null);
+            Assert.False(claim.ContinueButtonEnabled);
+            claim.ContinueCommand.Execute(false);
+
+            await Task.Delay(500);
+            Assert.IsType<SelectClaimView>(host.CurrentPage);
+        }
+
+        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the claim summary.</summary>
+        private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null);
+            ((VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext).ContinueCommand.Execute(null);
+
+            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            date.IncidentDate = DateTime.Today.AddDays(-1);
+            date.IncidentTime = new TimeSpan(17, 30, 0);
+            date.StreetAddress = "3 Seventh Avenue";
+            date.SearchSuburbCommand.Execute(null);
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            search.SearchTextChangedCommand.Execute("Parkh");
+            await Screen.Until(() => search.SearchResults?.Count == 1);
+            search.ResultSelectedCommand.Execute(search.SearchResults[0]);
+            await Screen.Until(() => date.Suburb != null);
+            date.ContinueCommand.Execute(null);
+
+            var usage = (VehicleIncidentUsageDetailViewModel)(await host.WaitFor<VehicleIncidentUsageDetailView>()).BindingContext;
+            usage.WasParkedCommand.Execute(null);
+            usage.SelectedRegularDriver = usage.RegularDriverDetails.First(person => person.DisplayName.StartsWith("Myself"));
+            usage.IsPrivateVehicle = "true";
+            usage.ContinueCommand.Execute(null);
+
+            var parties = (VehicleIncidentOtherPartiesViewModel)(await host.WaitFor<VehicleIncidentOtherPartiesView>()).BindingContext;
+            parties.ToggleIsOtherPeopleInvolvedInAccidentNoCommand.Execute(null);
+            parties.ToggleIsOtherAnimalInvolvedInAccidentNoCommand.Execute(null);
+            parties.ContinueCommand.Execute(null);
+
+            var description = (VehicleIncidentDescriptionViewModel)(await host.WaitFor<VehicleIncidentDescriptionView>()).BindingContext;
+            description.SelectedScenario = description.Scenarios.First();
+            description.IncidentDescription = "I reversed into a pole at the shops";
+            description.ContinueCommand.Execute(null);
+
+            var damages = (VehicleIncidentDamagesCausedViewModel)(await host.WaitFor<VehicleIncidentDamagesCausedView>()).BindingContext;
+            damages.NoDamageCommand.Execute(null);
+            damages.ContinueCommand.Execute(null);
+
+            var drivable = (VehicleIncidentDrivableViewModel)(await host.WaitFor<VehicleIncidentDrivableView>()).BindingContext;
+            drivable.VehicleDoesNotNeedTowingCommand.Execute(null);
+            drivable.SelectedRepairSuburb = drivable.RepairSuburbs.First();
+            drivable.ContinueCommand.Execute(null);
+
+            var contact = (VehicleIncidentContactPersonViewModel)(await host.WaitFor<VehicleIncidentContactPersonView>()).BindingContext;
+            contact.MyselfCommand.Execute(null);
+            contact.ContinueCommand.Execute(null);
+
+            var summary = (VehicleIncidentSubmitClaimViewModel)(await host.WaitFor<VehicleIncidentSubmitClaimView>()).BindingContext;
+            return (host, summary);
+        }
+
+        // D2: capture a vehicle accident claim natively, page by page.
+        [Fact]
+        public async Task AVehicleAccidentClaimIsSavedAsADraftThenSubmittedWithItsExcessAndNumberShown()
+        {
+            var (host, summary) = await CaptureVehicleAccidentAsync();
+            var draft = Claims(host).Last();
+            Assert.Equal("1", (string)draft["RiskKey"]);
+            Assert.Equal("Incomplete", (string)draft["Status"]);
+            Assert.False(string.IsNullOrEmpty(summary.ExcessPayable));
+
+            summary.ContinueCommand.Execute(null);
+
+            await Screen.Until(() => host.CurrentViewModel is VehicleIncidentProgressTrackerViewModel tracker && tracker.ReferenceNumber != null);
+            var tracker = (VehicleIncidentProgressTrackerViewModel)host.CurrentViewModel;
+            Assert.Equal((string)draft["ClaimNumber"], tracker.ReferenceNumber);
+            Assert.Equal("Submitted", (string)Claims(host).Last()["Status"]);
+            Assert.Contains("reversed into a pole", Claims(host).Last().ToString());
+        }
+
+        [Fact]
+        public async Task AVehicleAccidentInTheFutureIsRefusedAndSavesNoDraft()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null);
+            ((VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext).ContinueCommand.Execute(null);
+            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            var claims = Claims(host).Count;
+
+            date.IncidentDate = DateTime.Today.AddDays(1);
+            date.IncidentTime = new TimeSpan(8, 0, 0);
+            date.StreetAddress = "3 Seventh Avenue";
+            date.ContinueCommand.Execute(null);
+
+            await Screen.Until(() => date.Errors[nameof(date.IncidentDate)] == "Future date and time not allowed");
+            Assert.IsType<VehicleIncidentDateView>(host.CurrentPage);
+            Assert.Equal(claims, Claims(host).Count);
+        }
+
+        // D3: withdraw the vehicle accident claim from its summary.
+        [Fact]
+        public async Task AVehicleAccidentClaimWithdrawnWithAReasonIsMarkedWithdrawn()
+        {
+            var (host, summary) = await CaptureVehicleAccidentAsync();
+            summary.CancelCommand.Execute(null);
+
+            var reason = (CancelClaimReasonViewModel)(await host.WaitFor<CancelClaimReasonView>()).BindingContext;
+            reason.SelectedReason = reason.CancelReasons.First();
+            reason.CancelCommand.Execute(null);
+
+            var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
+            Assert.Equal("Claim withdrawn", done.Heading);
+            Assert.Equal("Withdrawn", (string)Claims(host).Last()["Status"]);
+        }
+
+        [Fact]
+        public async Task AVehicleAccidentClaimIsNotWithdrawnWithoutAReason()
+        {
+            var (host, summary) = await CaptureVehicleAccidentAsync();
+            summary.CancelCommand.Execute(null);
+            var reason = (CancelClaimReasonViewModel)(await host.WaitFor<CancelClaimReasonView>()).BindingContext;
+
+            reason.CancelCommand.Execute(null);
+
+            await Screen.Until(() => reason.Errors[nameof(reason.SelectedReason)] == "Please select a reason");
+            Assert.Equal("Incomplete", (string)Claims(host).Last()["Status"]);
+        }
+
+        /// <summary>Claims for the pet's vet visit: the visit, the practice, the diagnosis and amount, up to the treatment page's Continue.</summary>
+        private static async Task<(MobileHost Host, PetVisitsTreatmentDetailsViewModel Treatment)> CapturePetVetVisitAsync()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null);
+            claim.ContinueCommand.Execute(false);
+            ((VetVisitProgressViewModel)(await host.WaitFor<VetVisitProgressView>()).BindingContext).ContinueCommand.Execute(null);
+
+            var details = (PetVisitsClaimBasicDetailsViewModel)(await host.WaitFor<PetVisitsClaimBasicDetailsView>()).BindingContext;
+            details.IncidentDate = DateTime.Today.AddDays(-2);
+            details.IncidentDescription = "Bella kept scratching her ear";
+            details.ContinueCommand.Execute(null);
+
+            var address = (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext;
+            address.SearchCommand.Execute(null);
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            search.SearchTextChangedCommand.Execute("Parkhurst");
+            await Screen.Until(() => search.SearchResults?.Count == 1);
+            search.ResultSelectedCommand.Execute(search.SearchResults[0]);
+            await Screen.Until(() => address.PetPracticeLookupItem != null);
+            address.ContinueCommand.Execute(null);
+
+            var treatment = (PetVisitsTreatmentDetailsViewModel)(await host.WaitFor<PetVisitsTreatmentDetailsView>()).BindingContext;
+            treatment.AddNewDiagnosisCommand.Execute(null);
+            var diagnosis = (PetVisitsAddDiagnosisViewModel)(await host.WaitFor<PetVisitsAddDiagnosisView>()).BindingContext;
+            await Screen.Until(() => diagnosis.FilteredItems.Any());
+            diagnosis.FilteredListItemTappedCommand.Execute(diagnosis.FilteredItems.Single(item => item.Key == "EAR"));
+            diagnosis.ContinueCommand.Execute(null);
+            await Screen.Until(() => treatment.DisplayedSelectedDiagnoses?.Any() == true);
+            treatment.ToggleAdmittedCommandNo.Execute(null);
+            treatment.ToggleSurgeryCommandNo.Execute(null);
+            return (host, treatment);
+        }
+
+        /// <summary>Types the digits one by one into the page's amount field, as a person does (the field reads them as cents).</summary>
+        private static void TypeAmount(Page page, string digits)
+        {
+            var entry = All<CurrencyTransparentEntry>(page).Single();
+            foreach (var digit in digits)
+            {
+                entry.Text += digit;
+            }
+        }
+
+        /// <summary>From the treatment page on: the contact person and no documents yet, up to the claim's summary.</summary>
+        private static async Task<PetVetVisitSummaryViewModel> ContinueToPetClaimSummaryAsync(MobileHost host, PetVisitsTreatmentDetailsViewModel treatment)
+        {
+            treatment.ContinueCommand.Execute(null);
+            var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
+            contact.MyselfCommand.Execute(null);
+            contact.ContinueCommand.Execute(null);
+
+            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+            documents.ToggleInvoiceNoCommand.Execute(null);
+            documents.ToggleClaimsFormNoCommand.Execute(null);
+            documents.ContinueCommand.Execute(null);
+
+            return (PetVetVisitSummaryViewModel)(await host.WaitFor<PetVetVisitSummaryView>()).BindingContext;
+        }
+
+        // D4: claim for a pet's vet visit natively.
+        [Fact]
+        public async Task APetVetVisitClaimIsSubmittedAndItsReferenceShown()
+        {
+            var (host, treatment) = await CapturePetVetVisitAsync();
+            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "125000");
+            var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
+            await Screen.Until(() => summary.ClaimAmount != null);
+            var draft = Claims(host).Last();
+            Assert.Equal("4", (string)draft["RiskKey"]);
+            Assert.Equal("Incomplete", (string)draft["Status"]);
+
+            summary.SubmitCommand.Execute(null);
+
+            var finished = await host.WaitFor<PetVisitsFinishedProgressTrackerView>();
+            await Screen.Until(() => Screen.Texts(finished).Contains((string)draft["ClaimNumber"]));
+            Assert.Equal("Submitted", (string)Claims(host).Last()["Status"]);
+            Assert.Contains("EAR", Claims(host).Last()["Data"].ToString());
+            Assert.Equal(1250m, (decimal)Claims(host).Last()["Data"]["Risks"][0]["Metadata"]["ClaimAmount"]);
+        }
+
+        [Fact]
+        public async Task APetVetVisitClaimGoesNoFurtherWithoutAnAnswerOnTheInvoice()
+        {
+            var (host, treatment) = await CapturePetVetVisitAsync();
+            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            treatment.ContinueCommand.Execute(null);
+            var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
+            contact.MyselfCommand.Execute(null);
+            contact.ContinueCommand.Execute(null);
+            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+            var claims = Claims(host).Count;
+
+            documents.ToggleClaimsFormNoCommand.Execute(null);
+            documents.ContinueCommand.Execute(null);
+
+            await Screen.Until(() => documents.Errors[nameof(documents.IsInvoiceSelected)] == "Please select an invoice option");
+            Assert.IsType<PetVisitsClaimDocumentsView>(host.CurrentPage);
+            Assert.Equal(claims, Claims(host).Count);
+        }
+
+        // D5: cancel the pet claim from its summary.
+        [Fact]
+        public async Task APetClaimCancelledWithAReasonIsWithdrawn()
+        {
+            var (host, treatment) = await CapturePetVetVisitAsync();
+            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
+            await Screen.Until(() => summary.ClaimAmount != null);
+
+            summary.CancelCommand.Execute(null);
+            var cancel = (PetVetVisitsCancelViewModel)(await host.WaitFor<PetVetVisitsCancelView>()).BindingContext;
+            await Screen.Until(() => cancel.CancelReasons?.Any() == true);
+            cancel.SelectedCancelReason = cancel.CancelReasons.First();
+            cancel.SubmitCommand.Execute(null);
+
+            await host.WaitFor<ClaimCanceledView>();
+            Assert.Equal("Withdrawn", (string)Claims(host).Last()["Status"]);
+            Assert.Equal("4", (string)Claims(host).Last()["RiskKey"]);
+        }
+
+        // D6: a claim captured in a server-driven flow (the burst geyser claim).
+        [Fact]
+        public async Task AGeyserClaimCapturedInTheFlowIsLodgedAndItsNumberShown()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null);
+            var chat = await host.WaitFor<ChatView>();
+            await Click(chat, "GET STARTED");
+
+            await Screen.Until(() => All<Entry>(chat).Any() && All<Picker>(chat).Any());
+            All<Entry>(chat).Last().Text = "The geyser burst and flooded the ceiling";
+            All<Picker>(chat).Last().SelectedIndex = 0;
+            await Click(chat, "CONTINUE");
+            await Click(chat, "SUBMIT");
+
+            await Screen.Until(() => Screen.Texts(chat).Any(text => text.StartsWith("CL")));
+            var lodged = Claims(host).Last();
+            Assert.Equal("2", (string)lodged["RiskKey"]);
+            Assert.Contains(Screen.Texts(chat), text => text == (string)lodged["ClaimNumber"]);
+            Assert.Contains("flooded the ceiling", lodged.ToString());
+        }
+
+        [Fact]
+        public async Task AGeyserClaimWithoutADescriptionSaysWhatIsMissingAndPostsNothing()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null);
+            var chat = await host.WaitFor<ChatView>();
+            await Click(chat, "GET STARTED");
+            await Screen.Until(() => All<Picker>(chat).Any());
+            All<Picker>(chat).Last().SelectedIndex = 0;
+            var claims = Claims(host).Count;
+
+            await Click(chat, "CONTINUE");
+
+            await Screen.Until(() => Screen.Texts(chat).Contains("Please describe what happened."));
+            Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST data/app/geyser"));
+            Assert.Equal(claims, Claims(host).Count);
+        }
+
+        // D8: track a claim in the portal, opened with the session's token.
+        [Fact]
+        public async Task TrackAClaimOpensThePortalsClaimsTrackerWithTheSession()
+        {
+            var (host, menu) = await OpenMenuAsync();
+            Tap(menu, "Track a claim");
+
+            var tracker = (EmbeddedClaimsTrackerViewModel)(await host.WaitFor<EmbeddedClaimsTrackerView>()).BindingContext;
+            await Screen.Until(() => tracker.Cookies != null);
+
+            Assert.Equal(AppSettings.PortalBaseUrl + "assets/mobile-index.html", tracker.EmbeddedUrl);
+            var cookies = tracker.Cookies.GetCookies(new Uri(AppSettings.PortalBaseUrl));
+            Assert.Equal("claims-tracker", cookies["feature"].Value);
+            var session = JObject.Parse(HttpUtility.UrlDecode(cookies["response"].Value));
+            Assert.Equal(App.AppContainer.Resolve<IAuthProvider>().AccessToken, (string)session["AccessToken"]);
+            Assert.Equal("claim_tracker", (string)session["SourceFeature"]);
+        }
+    }
+}

@@ -1,0 +1,407 @@
+using System.Linq;
+using System.Threading.Tasks;
+using CaltaZo.Mobile.Controls;
+using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Client.Assist;
+using CaltaZo.Mobile.Features.Client.Assist.HomeAssistance;
+using CaltaZo.Mobile.Features.Client.Assist.PanicAssist;
+using CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers;
+using CaltaZo.Mobile.Features.Client.Assist.Pointsman;
+using CaltaZo.Mobile.Features.Client.Assist.RoadAssistance;
+using CaltaZo.Mobile.Features.Client.ChatFlow;
+using CaltaZo.Mobile.Features.Client.PanicAssistChatView;
+using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Host;
+using Newtonsoft.Json.Linq;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace CaltaZo.Mobile.Tests
+{
+    // Jobs G1 to G13: the Help@OUT tab and Panic Assistance.
+    public class JobsGTests
+    {
+        const string Johan = "9007250124084", JohansPhone = "0837654321";
+
+        static async Task<(MobileHost Host, AssistViewModel Assist)> OpenHelpAtOutAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567", System.Action beforeTheTab = null)
+        {
+            var host = await Phone.LogInAsync(idNumber, phoneNumber);
+            beforeTheTab?.Invoke();
+            var home = await host.WaitFor<HomeView>();
+            var tab = home.Children.OfType<AssistView>().Single();
+            home.CurrentPage = tab;
+            var assist = (AssistViewModel)tab.BindingContext;
+            await Screen.Until(() => assist.AssistTypesList != null);
+            return (host, assist);
+        }
+
+        static System.Collections.Generic.IEnumerable<Element> Elements(Element element) =>
+            new[] { element }.Concat(element.LogicalChildren.ToList().SelectMany(Elements));
+
+        /// <summary>Taps the button on the page that shows the text, as a person does in a flow.</summary>
+        static async Task Tap(Page page, string text)
+        {
+            Button button = null;
+            await Screen.Until(() => (button = Elements(page).OfType<Button>().LastOrDefault(b => b.Text == text && b.IsEnabled)) != null);
+            if (button.Command != null) button.Command.Execute(button.CommandParameter);
+            else ((IButtonController)button).SendClicked();
+        }
+
+        /// <summary>Opens the panic tile on the Help@OUT tab as a registered member: the registered landing page.</summary>
+        static async Task<(MobileHost Host, PanicAssistRegisteredLandingViewModel Landing)> OpenPanicAssistanceAsync()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync(Johan, JohansPhone);
+            Tile(assist, "Panic assistance").Command.Execute(null);
+            var landing = (PanicAssistRegisteredLandingViewModel)(await host.WaitFor<PanicAssistRegisteredLandingView>()).BindingContext;
+            return (host, landing);
+        }
+
+        static AssistTypes Tile(AssistViewModel assist, string title) => assist.AssistTypesList.SelectMany(group => group).Single(tile => tile.Title == title);
+
+        static JArray Stored(MobileHost host, string idNumber, string list) => host.Network.FindClient(idNumber)[list] as JArray ?? new JArray();
+
+        // G1: the Help@OUT tab lists the server's tiles under emergency services, with panic assistance first.
+        [Fact]
+        public async Task HelpAtOutListsTheAssistanceServices()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+
+            Assert.Equal(new[] { "EMERGENCY SERVICES", "OTHER SERVICES" }, assist.AssistTypesList.Select(group => group.Name));
+            Assert.Equal(new[] { "Panic assistance", "Roadside assistance", "Home assistance", "Accident towing" }, assist.AssistTypesList[0].Select(tile => tile.Title));
+            Assert.Contains("Request a pointsman", assist.AssistTypesList[1].Select(tile => tile.Title));
+            Assert.Contains("Tools and services to make life a little easier.", Screen.Texts(host.CurrentPage));
+            Assert.Contains("GET helpatout/tiles", host.Network.Requests);
+        }
+
+        // G2: roadside assistance with no case in progress: the request is stored and its case number shown.
+        [Fact]
+        public async Task RoadsideAssistanceRequestShowsTheCaseNumber()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+
+            Tile(assist, "Roadside assistance").Command.Execute(null);
+            var road = (RoadAssistViewModel)(await host.WaitFor<RoadAssistView>()).BindingContext;
+            road.RequestAssistanceCommand.Execute(null);
+
+            var success = await host.WaitFor<RoadAssistSuccessView>();
+            var request = Stored(host, "8503125123088", "AssistanceRequests").Single();
+            Assert.Equal("Roadside", (string)request["Request"]["AssistanceType"]);
+            await Screen.Until(() => Screen.Texts(success).Contains((string)request["CaseNumber"]));
+        }
+
+        // G2's rule: with a rescue case in progress, the tile opens that case's page instead of a new request.
+        [Fact]
+        public async Task RoadsideAssistanceWithACaseInProgressOpensTheCase()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+            ((JArray)(host.Network.FindClient("8503125123088")["AssistanceRequests"] = new JArray())).Add(
+                new JObject { ["CaseNumber"] = "RA900", ["Request"] = new JObject { ["AssistanceType"] = "Roadside" } });
+
+            Tile(assist, "Roadside assistance").Command.Execute(null);
+
+            var web = (EmbeddedWebViewModel)(await host.WaitFor<EmbeddedWebView>()).BindingContext;
+            Assert.Contains("RA900", web.StartUrl);
+        }
+
+        // G3: home assistance at the phone's location: the request is stored and its case number shown.
+        [Fact]
+        public async Task HomeAssistanceRequestShowsTheCaseNumber()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+
+            Tile(assist, "Home assistance").Command.Execute(null);
+            var request = (HomeAssistViewModel)(await host.WaitFor<HomeAssistView>()).BindingContext;
+            request.RequestAssistanceCommand.Execute(null);
+
+            var success = await host.WaitFor<HomeAssistSuccessView>();
+            var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
+            Assert.Equal("Home", (string)stored["Request"]["AssistanceType"]);
+            await Screen.Until(() => Screen.Texts(success).Contains((string)stored["CaseNumber"]));
+        }
+
+        // G3's rule: without location permission no request can be made: the location failure page says why.
+        [Fact]
+        public async Task HomeAssistanceWithoutLocationShowsTheLocationFailure()
+        {
+            try
+            {
+                // The person said no to location, so the tab has never had a position.
+                var (host, assist) = await OpenHelpAtOutAsync(beforeTheTab: () => Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied);
+                Tile(assist, "Home assistance").Command.Execute(null);
+
+                var failure = (LocationFailureViewModel)(await host.WaitFor<LocationFailureView>()).BindingContext;
+                Assert.Equal("In order to use this feature, please enable your location services.", failure.Message);
+                Assert.Empty(Stored(host, "8503125123088", "AssistanceRequests"));
+            }
+            finally
+            {
+                Permissions.Statuses.Clear();
+            }
+        }
+
+        // G4: a pointsman is requested at the phone's position.
+        [Fact]
+        public async Task PointsmanRequestIsSentWithThePhonesPosition()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+
+            Tile(assist, "Request a pointsman").Command.Execute(null);
+            var pointsman = (PointsmanViewModel)(await host.WaitFor<PointsmanView>()).BindingContext;
+            pointsman.RequestAssistanceCommand.Execute(null);
+
+            await host.WaitFor<PointsmanSuccessView>();
+            var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
+            Assert.Equal(Geolocation.DeviceLocation.Latitude, (double)stored["Request"]["Latitude"], 3);
+        }
+
+        // G5: home maintenance: after the partner disclaimer, CONTINUE opens the partner's site in the browser.
+        [Fact]
+        public async Task HomeMaintenanceOpensThePartnersSite()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+            Browser.Opened.Clear();
+
+            Tile(assist, "Home maintenance providers").Command.Execute(null);
+            var disclaimer = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
+            Assert.Equal("Find a Home Maintenance provider", disclaimer.Heading);
+            disclaimer.ContinueCommand.Execute(null);
+
+            await Screen.Until(() => Browser.Opened.Any());
+            Assert.StartsWith("https://serviceproviders.insurer.example/connect?client=U0000", Browser.Opened.Single().Uri.ToString());
+        }
+
+        // G6: joining Panic Assistance through its registration flow: the subscription is stored and the test page follows.
+        [Fact]
+        public async Task JoiningPanicAssistanceRegistersTheMainMember()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+            Tile(assist, "Panic assistance").Command.Execute(null);
+            var intro = (PanicAssistIntroViewModel)(await host.WaitFor<PanicAssistIntroView>()).BindingContext;
+            await Screen.Until(() => intro.AnnualSubscriptionCost == "R599 per year");
+
+            intro.GetPanicAssistanceMemberCommand.Execute(null);
+            var chat = await host.WaitFor<ChatView>();
+            await Tap(chat, "GET STARTED");
+            await Screen.Until(() => Elements(chat).OfType<Picker>().Any());
+            Elements(chat).OfType<Picker>().Single().SelectedIndex = 0;
+            foreach (var entry in Elements(chat).OfType<Entry>()) entry.Text = "Toyota";
+            await Tap(chat, "CONTINUE");
+            await Tap(chat, "CONFIRM");
+            await Tap(chat, "DONE");
+
+            await host.WaitFor<PanicAssistTestView>();
+            var panic = host.Network.FindClient("8503125123088")["PanicAssist"];
+            Assert.True((bool)panic["IsMainMember"]);
+            Assert.Equal("Female", (string)panic["gender"]);
+        }
+
+        // G6's rule: when the intro cannot load its settings, the error page for Panic Assist shows instead of a half-filled intro.
+        [Fact]
+        public async Task PanicIntroThatCannotLoadShowsTheError()
+        {
+            var (host, assist) = await OpenHelpAtOutAsync();
+            ((JObject)host.Network.Store["lookups"]).Remove("panicAssistSettings");
+
+            Tile(assist, "Panic assistance").Command.Execute(null);
+
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Panic Assist", error.PageTitle);
+        }
+
+        // G7: a panic alarm from the registered page: an armed-response call-out is created and its map shown.
+        [Fact]
+        public async Task PanicAlarmCreatesAnArmedResponseCallout()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            var button = (AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext;
+
+            button.RequestAssistanceCommand.Execute(null);
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            emergency.ArmedResponseCommand.Execute(null);
+
+            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
+            Assert.Equal("Help is on the way. Please answer when we call.", map.Message);
+            var callout = Stored(host, Johan, "Callouts").Single();
+            Assert.Equal(1, (int)callout["ResponseTypeId"]);
+            Assert.Equal(1, (int)callout["CalloutClassificationId"]);
+            // While the call-out is open the button cannot raise a second one.
+            Assert.False(button.RequestAssistanceCommand.CanExecute(null));
+        }
+
+        // G8: chat with the control room during a call-out: their message shows, the person's reply reaches the call-out.
+        [Fact]
+        public async Task PanicChatShowsTheControlRoomAndSendsTheReply()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null);
+            ((EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext).MedicalResponseCommand.Execute(null);
+            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
+            var callout = Stored(host, Johan, "Callouts").Single();
+            ((JArray)callout["Events"]).Add(new JObject { ["Id"] = 1, ["Event"] = new JObject { ["Body"] = "Are you hurt?", ["Role"] = "controller" } });
+
+            map.ChatCommand.Execute(null);
+            var chat = (PanicAssistChatViewModel)(await host.WaitFor<Features.Client.PanicAssistChatView.PanicAssistChatView>()).BindingContext;
+            await Screen.Until(() => chat.Messages.Any(message => message.Text == "Are you hurt?"));
+            chat.OnSendCommand.Execute("I am fine, thank you");
+
+            await Screen.Until(() => callout["Events"].Any(e => (string)e["Event"]["Body"] == "I am fine, thank you" && (string)e["Event"]["Role"] == "customer"));
+        }
+
+        // G9: a main member invites a person picked from the phone book.
+        [Fact]
+        public async Task MainMemberInvitesAContact()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            landing.ManageMembersCommand.Execute(null);
+            var members = (PanicAssistManageMembersViewModel)(await host.WaitFor<PanicAssistManageMembersView>()).BindingContext;
+            await Screen.Until(() => members.PendingInvites?.Any() == true);
+
+            members.AddMemberCommand.Execute(null);
+            var invite = (PanicAssistSendInviteViewModel)(await host.WaitFor<PanicAssistSendInviteView>()).BindingContext;
+            Contacts.Queued.Enqueue(new Contact { GivenName = "Sipho", FamilyName = "Dlamini", Phones = { new ContactPhone("+27 82 555 0199") } });
+            invite.AddContactCommand.Execute(null);
+            await Screen.Until(() => invite.InvitedMembersList.Count == 1);
+            invite.ConfirmSendInviteCommand.Execute(null);
+            var confirm = (InviteConfirmationViewModel)(await host.WaitFor<InviteConfirmationView>()).BindingContext;
+            confirm.DoneCommand.Execute(null);
+
+            var invitees = (JArray)host.Network.FindClient(Johan)["PanicAssist"]["Invitees"];
+            await Screen.Until(() => invitees.Any(i => (string)i["Name"] == "Sipho"));
+            Assert.Equal("0825550199", (string)invitees.Last()["CellphoneNumber"]);
+        }
+
+        // G9's rule: a picked contact without a full mobile number is not invited; the page asks for the details.
+        [Fact]
+        public async Task InviteWithoutAFullNumberIsNotSent()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            landing.ManageMembersCommand.Execute(null);
+            var members = (PanicAssistManageMembersViewModel)(await host.WaitFor<PanicAssistManageMembersView>()).BindingContext;
+            await Screen.Until(() => members.PendingInvites?.Any() == true);
+            members.AddMemberCommand.Execute(null);
+            var invite = (PanicAssistSendInviteViewModel)(await host.WaitFor<PanicAssistSendInviteView>()).BindingContext;
+            Contacts.Queued.Enqueue(new Contact { GivenName = "Sipho", FamilyName = "Dlamini", Phones = { new ContactPhone("082 555") } });
+            invite.AddContactCommand.Execute(null);
+            await Screen.Until(() => invite.InvitedMembersList.Count == 1);
+
+            invite.ConfirmSendInviteCommand.Execute(null);
+
+            await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Message == "Please make sure all invitee information has been filled in."));
+            Assert.IsType<PanicAssistSendInviteView>(host.CurrentPage);
+            Assert.Single((JArray)host.Network.FindClient(Johan)["PanicAssist"]["Invitees"]);
+        }
+
+        // G10: a member changes their vehicle details for responders; after the confirm prompt the change is saved.
+        [Fact]
+        public async Task EditedPanicDetailsAreSaved()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            landing.EditDetailsCommand.Execute(null);
+            var edit = (PanicAssistEditDetailsViewModel)(await host.WaitFor<PanicAssistEditDetailsView>()).BindingContext;
+            await Screen.Until(() => edit.VehicleMake == "Volkswagen");
+
+            edit.VehicleCommand.Execute(null);
+            edit.VehicleMake = "Toyota";
+            edit.VehicleRegistration = "CA 123-456";
+            edit.SaveChangesCommandPrompt.Execute(null);
+
+            await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Done"));
+            var panic = host.Network.FindClient(Johan)["PanicAssist"];
+            Assert.Equal("Toyota", (string)panic["vehicleMake"]);
+            Assert.Equal("CA 123-456", (string)panic["vehicleLicensePlate"]);
+        }
+
+        // G10's rule: a medical aid scheme of "OTHER" needs its name; nothing is saved without it.
+        [Fact]
+        public async Task OtherMedicalAidNeedsItsName()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            landing.EditDetailsCommand.Execute(null);
+            var edit = (PanicAssistEditDetailsViewModel)(await host.WaitFor<PanicAssistEditDetailsView>()).BindingContext;
+            await Screen.Until(() => edit.VehicleMake == "Volkswagen");
+            var calls = host.Network.Requests.Count;
+
+            edit.MedicalCommand.Execute(null);
+            edit.MedicalAidScheme = "OTHER";
+            edit.SaveChangesCommandPrompt.Execute(null);
+
+            await Screen.Until(() => edit.Errors[nameof(edit.OtherSchemeName)] == "Please specify medical aid scheme");
+            Assert.DoesNotContain(FormsPlatform.Dialogs, dialog => dialog.Title == "SAVE CHANGES");
+            Assert.DoesNotContain(host.Network.Requests.Skip(calls), request => request.Contains("update-customer-info"));
+        }
+
+        // G11: at the phone's position (Johannesburg) the coverage map shows the covered areas and both responses.
+        [Fact]
+        public async Task CoverageMapShowsTheAreas()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+
+            landing.CoverageAreasCommand.Execute(null);
+
+            var map = (PanicAssistCoverageMapViewModel)(await host.WaitFor<PanicAssistCoverageMapView>()).BindingContext;
+            await Screen.Until(() => map.CoverageAreas?.MedicalPolygons?.Count == 2);
+            Assert.True(map.CoverageAreas.IsArmedResponseAvailable);
+            Assert.True(map.CoverageAreas.IsMedicalAvailable);
+        }
+
+        // G11's rule: without a location the map says so and shows no areas.
+        [Fact]
+        public async Task CoverageMapWithoutLocationSaysSo()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            try
+            {
+                Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied;
+                landing.CoverageAreasCommand.Execute(null);
+
+                var map = (PanicAssistCoverageMapViewModel)(await host.WaitFor<PanicAssistCoverageMapView>()).BindingContext;
+                await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "No location"));
+                Assert.Empty(map.CoverageAreas.Polygons);
+                Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST panic-assist/coverage-location"));
+            }
+            finally
+            {
+                Permissions.Statuses.Clear();
+            }
+        }
+
+        // G12: the FAQs from the test page show the server's questions.
+        [Fact]
+        public async Task PanicFaqsShowTheQuestions()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            landing.TestCommand.Execute(null);
+            var test = (PanicAssistTestViewModel)(await host.WaitFor<PanicAssistTestView>()).BindingContext;
+
+            test.FAQsCommand.Execute(null);
+
+            var faqs = (PanicAssistFAQsViewModel)(await host.WaitFor<PanicAssistFAQsView>()).BindingContext;
+            Assert.Equal(new[] { "What is Panic Assistance?", "Who can I invite?" }, faqs.FAQs.Select(faq => faq.HeaderText));
+        }
+
+        // G13: the renewal link opens the renewal page; its flow renews the subscription for a year and returns to panic assistance.
+        [Fact]
+        public async Task RenewalLinkRenewsTheSubscription()
+        {
+            var host = await Phone.LogInAsync(Johan, JohansPhone);
+            var panic = host.Network.FindClient(Johan)["PanicAssist"];
+            panic["IsInRenewalPeriod"] = true;
+
+            host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/PanicAssistantRenewal"));
+            var renewal = (PanicAssistRenewalViewModel)(await host.WaitFor<PanicAssistRenewalView>()).BindingContext;
+            renewal.ContinueCommand.Execute(null);
+            var chat = await host.WaitFor<ChatView>();
+            await Tap(chat, "GET STARTED");
+            await Tap(chat, "CONTINUE");
+            await Tap(chat, "CONFIRM");
+            await Tap(chat, "DONE");
+
+            await host.WaitFor<PanicAssistRegisteredLandingView>();
+            Assert.False((bool)panic["IsInRenewalPeriod"]);
+            Assert.StartsWith("2027-11-30", (string)panic["SubscriptionEndDate"]);
+        }
+    }
+}
