@@ -8,6 +8,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CaltaZo.Backend;
+using CaltaZo.Mobile.Features.Biometric;
+using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Features.Login;
 using CaltaZo.Mobile.Framework.Logging;
 using Serilog;
 using Serilog.Events;
@@ -72,6 +76,43 @@ namespace CaltaZo.Mobile.Host
             FormsPlatform.Dialogs.Clear();
             FormsPlatform.Answers.Clear();
             return Start(phoneNumber);
+        }
+
+        /// <summary>
+        /// Logs in as a person does with an ID number: the SMS PIN is taken as it arrives, biometric
+        /// log-in is declined, then "done", up to home. Each page reached is handed to <paramref name="reached"/>.
+        /// </summary>
+        public async Task LogInWithIdNumberAsync(string idNumber, Action<Page> reached = null)
+        {
+            reached = reached ?? (page => { });
+            var loginPage = await WaitFor<LoginPage>();
+            reached(loginPage);
+            var login = (LoginPageViewModel)loginPage.BindingContext;
+            login.IdentityNumber = idNumber;
+            login.LoginWithCredentialsCommand.Execute(null);
+
+            var otpPage = await WaitFor<OTPGenericView>();
+            reached(otpPage);
+            var otp = (OTPGenericViewModel)otpPage.BindingContext;
+            var watch = Stopwatch.StartNew();
+            while (otp.Pin != Network.LastCodeSentTo(PhoneNumber) && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                await Task.Delay(50);
+            }
+
+            otp.SubmitOtpCommand.Execute(null);
+
+            var biometricsPage = await WaitFor<BiometricPromptView>();
+            reached(biometricsPage);
+            var biometrics = (BiometricPromptViewModel)biometricsPage.BindingContext;
+            biometrics.NotNowCommand.Execute(null);
+            biometrics.ContinueCommand.Execute(null);
+
+            var donePage = await WaitFor<SuccessView>();
+            reached(donePage);
+            ((SuccessViewModel)donePage.BindingContext).ContinueCommand.Execute(null);
+
+            reached(await WaitFor<HomeView>(20));
         }
 
         /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>
