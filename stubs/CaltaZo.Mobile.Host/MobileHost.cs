@@ -94,12 +94,7 @@ namespace CaltaZo.Mobile.Host
             var otpPage = await WaitFor<OTPGenericView>();
             reached(otpPage);
             var otp = (OTPGenericViewModel)otpPage.BindingContext;
-            var watch = Stopwatch.StartNew();
-            while (otp.Pin != Network.LastCodeSentTo(PhoneNumber) && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                await Task.Delay(50);
-            }
-
+            await Until(() => otp.Pin == Network.LastCodeSentTo(PhoneNumber));
             otp.SubmitOtpCommand.Execute(null);
 
             var biometricsPage = await WaitFor<BiometricPromptView>();
@@ -118,20 +113,36 @@ namespace CaltaZo.Mobile.Host
         /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>
         public async Task<TPage> WaitFor<TPage>(int seconds = 10) where TPage : Page
         {
-            var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(seconds))
+            TPage page = null;
+            if (await Until(() => (page = ShownPage<TPage>()) != null, seconds))
             {
-                FormsPlatform.Refresh();
-                var page = FormsPlatform.ShownChain().OfType<TPage>().LastOrDefault();
-                if (page != null)
+                return page;
+            }
+
+            throw new TimeoutException($"Waited for {typeof(TPage).Name}; {CurrentPage?.GetType().Name ?? "no page"} is shown.");
+        }
+
+        /// <summary>Waits until the condition holds, up to the given seconds; says whether it came to hold.</summary>
+        public static async Task<bool> Until(Func<bool> condition, int seconds = 10)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(seconds))
                 {
-                    return page;
+                    return false;
                 }
 
                 await Task.Delay(50);
             }
 
-            throw new TimeoutException($"Waited for {typeof(TPage).Name}; {CurrentPage?.GetType().Name ?? "no page"} is shown.");
+            return true;
+        }
+
+        private static TPage ShownPage<TPage>() where TPage : Page
+        {
+            FormsPlatform.Refresh();
+            return FormsPlatform.ShownChain().OfType<TPage>().LastOrDefault();
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
+using CaltaZo.Mobile.Host;
 using Xamarin.Forms;
 
 namespace CaltaZo.Mobile.Tests
@@ -36,15 +36,9 @@ namespace CaltaZo.Mobile.Tests
 
         public static async Task Until(Func<bool> condition, int seconds = 10)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
+            if (!await MobileHost.Until(condition, seconds))
             {
-                if (watch.Elapsed > TimeSpan.FromSeconds(seconds))
-                {
-                    throw new TimeoutException("The screen did not change as expected.");
-                }
-
-                await Task.Delay(50);
+                throw new TimeoutException("The screen did not change as expected.");
             }
         }
     }
