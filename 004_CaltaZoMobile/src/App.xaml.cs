@@ -67,7 +67,6 @@ using CaltaZo.Mobile.Framework.Services.Web;
 using CaltaZo.Mobile.Helpers.FileUploadHelper;
 using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Analytics;
-using CaltaZo.Mobile.Services.Api.Account.Mock;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.Api.Assist.PanicAssist;
 using CaltaZo.Mobile.Services.Api.Assist.Rescue;
@@ -267,7 +266,6 @@ namespace CaltaZo.Mobile
             containerRegistry.RegisterSingleton<ISearchLookupService, SearchLookupService>();
             containerRegistry.RegisterSingleton<IWindscreenService, WindscreenService>();
             containerRegistry.RegisterSingleton<IVetVisitsProgressService, VetVisitsProgressService>();
-            containerRegistry.RegisterSingleton<MockAccountService>();
 
             // Bound to the page that uses them, so made anew for each.
             containerRegistry.Register<IMediaService, MediaService>();
@@ -279,7 +277,8 @@ namespace CaltaZo.Mobile
 
             // The flow engine builds each control by its type's name, and checks its fields with
             // the validation attributes a flow names.
-            containerRegistry.RegisterInstance<IEnumerable<Type>>(new[] { typeof(RequiredAttribute), typeof(App), typeof(FlowValidationAttributes) }
+            // The attribute types are gathered the first time a flow control is built, not at start.
+            containerRegistry.RegisterSingleton<IEnumerable<Type>>(container => new[] { typeof(RequiredAttribute), typeof(App), typeof(FlowValidationAttributes) }
                 .SelectMany(type => type.Assembly.GetTypes())
                 .Where(type => !type.IsAbstract && (typeof(ValidationAttribute).IsAssignableFrom(type) || type == typeof(DisplayFormatAttribute)))
                 .ToList());
@@ -341,7 +340,7 @@ namespace CaltaZo.Mobile
             });
 
             // The short-link host answers with a redirect whose Location the app reads itself.
-            var forwardHandler = network is HttpClientHandler handler ? new HttpClientHandler { AllowAutoRedirect = false } : network;
+            var forwardHandler = network is HttpClientHandler ? new HttpClientHandler { AllowAutoRedirect = false } : network;
             RegisterRefitClient<IRiskInformationService>(containerRegistry);
             RegisterRefitClient<IDigitalVehicleAssessment>(containerRegistry);
             RegisterRefitClient<IFileUploadService>(containerRegistry);
