@@ -102,6 +102,17 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task TappingTheContentsShowsTheirSecurityDevices()
+        {
+            var (host, _, dashboard) = await OpenDashboardAsync("9007250124084", "0837654321");
+
+            Risk(dashboard, "Household contents").GoToDetailsCommand.Execute(null);
+
+            var details = await host.WaitFor<ContentDetailsView>();
+            await Screen.Until(() => Screen.Texts(details).Contains("Linked alarm"));
+        }
+
+        [Fact]
         public async Task RiskDetailsThatCannotBeLoadedShowTheErrorPage()
         {
             var (host, _, dashboard) = await OpenDashboardAsync();

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace CaltaZo.Mobile.Controls
 {
     /// <summary>
-    /// A StackLayout with one ItemTemplate view per item of ItemsSource.
+    /// A StackLayout with one ItemTemplate view per item of ItemsSource; a ViewCell template gives its View.
     /// </summary>
     public class ItemStack : StackLayout
     {
@@ -12,7 +12,7 @@ namespace CaltaZo.Mobile.Controls
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(ItemStack), propertyChanged: (b, o, n) => BindableLayout.SetItemsSource(b, (IEnumerable)n));
 
         public static readonly BindableProperty ItemTemplateProperty =
-            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(ItemStack), propertyChanged: (b, o, n) => BindableLayout.SetItemTemplate(b, (DataTemplate)n));
+            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(ItemStack), propertyChanged: (b, o, n) => BindableLayout.SetItemTemplate(b, new DataTemplate(() => { var content = ((DataTemplate)n).CreateContent(); return (content as ViewCell)?.View ?? content; })));
 
         public IEnumerable ItemsSource
         {
