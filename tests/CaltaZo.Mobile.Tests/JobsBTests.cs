@@ -72,6 +72,20 @@ namespace CaltaZo.Mobile.Tests
             return bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray();
         }
 
+        /// <summary>Opens the car's update page and scans a PDF417 barcode holding the text there.</summary>
+        private static async Task<(MobileHost Host, UpdateVehicleDetailsViewModel Update)> ScanOnTheUpdatePageAsync(string text)
+        {
+            var (host, _, dashboard) = await OpenDashboardAsync();
+            var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
+            vehicle.UpdateDetailsCommand.Execute(null);
+            var update = (UpdateVehicleDetailsViewModel)(await host.WaitFor<UpdateVehicleDetailsView>()).BindingContext;
+            update.ScanLicenseCommand.Execute(null);
+            var scanner = await host.WaitFor<ScannerView>();
+            Assert.NotNull(All<ZXingScannerView>(scanner).Single().ProcessFrame(Pdf417(text)));
+            await host.WaitFor<UpdateVehicleDetailsView>();
+            return (host, update);
+        }
+
         // B1: see the dashboard of products and policies.
         [Fact]
         public async Task TheDashboardShowsThePolicyItsRisksAndTheNotifications()
@@ -132,16 +146,18 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task ScanningTheLicenceDiscFillsTheRegistrationVinAndEngineNumber()
+        {
+            var (_, update) = await ScanOnTheUpdatePageAsync("%MVL1CC47%0155%4025T0RK%1%40250481MXRK%CA987654%Motor vehicle / Motorvoertuig%Sedan / Sedan%TOYOTA%COROLLA%White / Wit%AHTBB3QE600098765%1NZ4479876%2027-03-31%");
+
+            await Screen.Until(() => update.LicenseNumber != "CA 123-456");
+            Assert.Equal(new[] { "CA987654", "AHTBB3QE600098765", "1NZ4479876" }, new[] { update.LicenseNumber, update.ChassisNumber, update.EngineNumber });
+        }
+
+        [Fact]
         public async Task ABarcodeThatIsNotALicenceDiscLeavesNoRegistrationToSave()
         {
-            var (host, _, dashboard) = await OpenDashboardAsync();
-            var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
-            vehicle.UpdateDetailsCommand.Execute(null);
-            var update = (UpdateVehicleDetailsViewModel)(await host.WaitFor<UpdateVehicleDetailsView>()).BindingContext;
-            update.ScanLicenseCommand.Execute(null);
-            var scanner = await host.WaitFor<ScannerView>();
-            Assert.NotNull(All<ZXingScannerView>(scanner).Single().ProcessFrame(Pdf417("not a licence disc")));
-            await host.WaitFor<UpdateVehicleDetailsView>();
+            var (host, update) = await ScanOnTheUpdatePageAsync("not a licence disc");
             await Screen.Until(() => update.ChassisNumber == "");
 
             update.UpdateDetailsCommand.Execute(null);

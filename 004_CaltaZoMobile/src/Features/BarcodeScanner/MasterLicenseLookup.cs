@@ -6,14 +6,15 @@ namespace CaltaZo.Mobile.Features.BarcodeScanner
 {
     /// <summary>
     /// Reads the text of a vehicle licence disc barcode: '%'-separated fields, with the
-    /// registration number, VIN and engine number at fixed positions (6, 11 and 12, after the
-    /// licence number, description, make, model and colour). Each line of the scan is one disc.
+    /// registration number, VIN and engine number at fixed positions (6, 12 and 13, counting the
+    /// empty value before the first '%' as 0; make, model and colour lie between, at 9, 10 and 11).
+    /// Each line of the scan is one disc.
     /// </summary>
     public static class MasterLicenseLookup
     {
         private const int RegistrationNumberField = 6;
-        private const int VinField = 11;
-        private const int EngineNumberField = 12;
+        private const int VinField = 12;
+        private const int EngineNumberField = 13;
 
         /// <summary>
         /// The alternative mode also accepts '|' as a separator and fields padded with spaces.

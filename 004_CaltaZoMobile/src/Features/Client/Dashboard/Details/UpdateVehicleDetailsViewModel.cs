@@ -281,10 +281,10 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
                 var response = MasterLicenseLookup.GetLicenses(scanString);
 
-                // The first pass takes the first decoded licence whose registration contains a
-                // lowercase "c". Without a match, the barcode is decoded again in the alternative
-                // mode and its fields are normalised.
-                var licensePlate = response.FirstOrDefault(x => x != null && x.RegistrationNumber.Contains("c"));
+                // The first pass takes the first decoded licence that has a registration number.
+                // Without a match, the barcode is decoded again in the alternative mode and its
+                // fields are normalised.
+                var licensePlate = response.FirstOrDefault(x => x != null && !string.IsNullOrWhiteSpace(x.RegistrationNumber));
                 if (licensePlate != null)
                 {
                     ChassisNumber = licensePlate.VIN;
@@ -296,7 +296,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                 {
                     response = MasterLicenseLookup.GetLicenses(scanString, true);
 
-                    licensePlate = response.FirstOrDefault(x => x != null && x.RegistrationNumber.Contains("c"));
+                    licensePlate = response.FirstOrDefault(x => x != null && !string.IsNullOrWhiteSpace(x.RegistrationNumber));
 
                     // On the second pass a missing match sets all three fields to the normalised
                     // form of null instead of keeping the previous values.
