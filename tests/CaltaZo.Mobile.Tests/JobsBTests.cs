@@ -172,6 +172,25 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task AFirstMicrochipNumberForAPetWithNoneIsSavedAndTheNextPaymentsShown()
+        {
+            var (host, _, dashboard) = await OpenDashboardAsync("9007250124084", "0837654321");
+            Risk(dashboard, "Max").GoToDetailsCommand.Execute(null);
+            var pet = (PetDetailsViewModel)(await host.WaitFor<PetDetailsView>()).BindingContext;
+            await Screen.Until(() => pet.Information != null);
+            pet.EditMicrochipNumberCommand.Execute(null);
+            var update = (UpdatePetDetailsViewModel)(await host.WaitFor<UpdatePetDetailsView>()).BindingContext;
+            Assert.Null(update.MicrochipNumber);
+
+            update.MicrochipNumber = "900164000123456";
+            update.UpdatePetDetailsCommand.Execute(null);
+
+            var success = (PremiumReRateSuccessViewModel)(await host.WaitFor<PremiumReRateSuccessView>()).BindingContext;
+            Assert.Equal("Success!", success.Heading);
+            Assert.Equal("900164000123456", (string)host.Network.FindClient("9007250124084")["Risks"]["OT10000025/4"]["Microchip"]);
+        }
+
+        [Fact]
         public async Task AMicrochipNumberWithSymbolsIsRefused()
         {
             var (host, _, dashboard) = await OpenDashboardAsync();

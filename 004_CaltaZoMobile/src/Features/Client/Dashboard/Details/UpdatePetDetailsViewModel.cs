@@ -73,8 +73,8 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
             RiskHeading = parameters.GetValue<string>("RiskHeading");
 
             // The values passed in are kept as the baseline for the "updated" flags in analytics
-            // and for choosing the success page. They must not be null, since they are later
-            // compared with Equals.
+            // and for choosing the success page. The microchip number is null for a pet with no
+            // chip yet; the pet name must not be null, since it is later compared with Equals.
             this._oldMicrochipNumberUsedForAnalytics = MicrochipNumber = parameters.GetValue<string>("MicrochipNumber");
             this._oldPetNameUsedForAnalytics = PetName = parameters.GetValue<string>("PetName");
             this._microchippedType=parameters.GetValue<MicrochippedType?>("Microchipped");
@@ -215,7 +215,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                         { "Pet Name" , PetName },
                         { "Microchip Number" , MicrochipNumber },
                         { "pet_name_updated", !_oldPetNameUsedForAnalytics.Equals(this.PetName)},
-                        { "Microchip number updated", !_oldMicrochipNumberUsedForAnalytics.Equals(this.MicrochipNumber)},
+                        { "Microchip number updated", !string.Equals(_oldMicrochipNumberUsedForAnalytics, this.MicrochipNumber)},
                         { "microchipped_type", _microchippedType},
                         { "risk_key", riskKey},
                         { "risk_key_recalc",  !string.IsNullOrEmpty(this.MicrochipNumber) &&
@@ -234,7 +234,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
                     // A changed microchip number leads to a success page with upcoming payment
                     // dates. A name-only change just goes back.
-                    if(!_oldMicrochipNumberUsedForAnalytics.Equals(this.MicrochipNumber))
+                    if(!string.Equals(_oldMicrochipNumberUsedForAnalytics, this.MicrochipNumber))
                     {
                         GetPetUpcomingCollectionResponse upcomingCollectionResponse =
                             await _petInformationService.GetUpcomingCollectionDetails(
