@@ -123,6 +123,7 @@ namespace CaltaZo.Mobile
             public static readonly string PanicAssistanceTermsConditionsUrl = new Uri(PanicAssistanceTermsConditionsBaseUri, "static-content/panic-assistance-tscs/").ToString();
             public static readonly string iOSAppStoreUrl = "itms-apps://apps.apple.com/za/app/caltazo/id646353691";
             public static readonly string AndroidAppStoreUrl = "https://play.google.com/store/apps/details?id=za.co.caltazo&hl=en_ZA";
+            public static readonly string PlayServicesStoreUrl = "https://play.google.com/store/apps/details?id=com.google.android.gms&hl=en_ZA";
             public static readonly string GalvorioAppStoreUrl = "https://appgallery.galvorio.com/app/C103878825";
             public static readonly string UnsupportedVersionBodyText = "Your app is outdated." + Environment.NewLine + "Please update to the latest version.";
         }

@@ -32,6 +32,16 @@ namespace CaltaZo.Mobile.Tests
         /// <summary>The phone's telematics, as the SDK's platform library gives it.</summary>
         private static AndroidTelematics Telematics() => (AndroidTelematics)SysaTo.Core.Telematics.Telematics.Instance;
 
+        /// <summary>
+        /// Sets the phone up as one the SDK does not support. The SDK loads once a process: loaded
+        /// first as the supported phone, its library then answers with the reason.
+        /// </summary>
+        private static void MakePhoneUnsupported(UnsupportedPlatformReason reason)
+        {
+            Telematics();
+            AndroidTelematicsFactory.UnsupportedReason = reason;
+        }
+
         private static async Task<SmartDriveView> OpenSmartDriveTab(MobileHost host)
         {
             var home = await host.WaitFor<HomeView>();
@@ -145,15 +155,37 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task F5_AnUnsupportedPhoneShowsTheUnsupportedNotice()
         {
-            AndroidTelematicsFactory.UnsupportedReason = UnsupportedPlatformReason.OSVersionNotSupported;
+            MakePhoneUnsupported(UnsupportedPlatformReason.OSVersionNotSupported);
             try
             {
                 var host = await Phone.LogInAsync();
                 var tab = await OpenSmartDriveTab(host);
 
                 var notice = Assert.IsType<UnsupportedView>(tab.Content);
-                Assert.Contains("Unfortunately SmartDrive isn't supported on your device.", Screen.Texts(notice));
+                Assert.Contains("SmartDrive needs a newer version of your phone's operating system.", Screen.Texts(notice));
+                Assert.False(All<Button>(notice).Single().IsVisible);
                 Assert.Empty(tab.ToolbarItems);
+            }
+            finally
+            {
+                AndroidTelematicsFactory.UnsupportedReason = null;
+            }
+        }
+
+        [Fact]
+        public async Task F5_APhoneWithAnOldPlayServicesIsOfferedItsStorePage()
+        {
+            MakePhoneUnsupported(UnsupportedPlatformReason.PlayServicesVersionNotSupported);
+            try
+            {
+                var host = await Phone.LogInAsync();
+                var tab = await OpenSmartDriveTab(host);
+
+                var notice = Assert.IsType<UnsupportedView>(tab.Content);
+                Assert.Contains("SmartDrive needs a newer version of Google Play services.", Screen.Texts(notice));
+                await Click(tab, "Update Google Play services");
+                Assert.True(All<Button>(notice).Single().IsVisible);
+                await Screen.Until(() => Launcher.Opened.Any(uri => uri.AbsoluteUri == "https://play.google.com/store/apps/details?id=com.google.android.gms&hl=en_ZA"));
             }
             finally
             {

@@ -38,6 +38,14 @@ namespace CaltaZo.Mobile.Services.Telematics
         }
 
         /// <summary>
+        /// Why the device is not supported: Device when no platform library is found, else the
+        /// library's reason (the two enums share their values).
+        /// </summary>
+        public UnsupportedReason UnsupportedReason => _telematics.Value == null
+            ? UnsupportedReason.Device
+            : (UnsupportedReason)_telematics.Value.UnsupportedPlatformReason;
+
+        /// <summary>
         /// Starts recording for an enrolled client. When the SDK needs an authorisation code it is
         /// fetched from the server first: once, or again when forceAuthorisation is set.
         /// </summary>
