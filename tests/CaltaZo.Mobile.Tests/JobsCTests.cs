@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.Controls.Calendar;
-using CaltaZo.Mobile.Features.Biometric;
 using CaltaZo.Mobile.Features.Client.ContactMe;
 using CaltaZo.Mobile.Features.Client.Dashboard;
 using CaltaZo.Mobile.Features.Client.Documents;
@@ -199,12 +198,21 @@ namespace CaltaZo.Mobile.Tests
             return (AddAnItemViewModel)(await host.WaitFor<AddAnItemView>()).BindingContext;
         }
 
-        // C5: buy OUTthere cover again from the dashboard card of a cover that has ended. Payment is on the
+        // C5: buy OUTthere cover again from the dashboard card of Johan's cancelled cover. Payment is on the
         // payment provider's site, which cannot be reached here: the cover is bought and waits unpaid.
         [Fact]
         public async Task OUTthereCoverIsBoughtFromTheDashboardCardAndWaitsForPayment()
         {
-            var (host, adventure) = await OpenAboutYourAdventureAsync();
+            var (host, cover) = await OpenGetCoverAsync();
+            cover.CoverAmountValue = 10;
+            cover.CoverDaysValue = 7;
+            Assert.Equal("R 390.00", cover.CoverTotal);
+            cover.WhatAmICoveredForCommand.Execute(null);
+            var perils = await host.WaitFor<WhatAmICoveredForView>();
+            Assert.Contains("R 1,000,000.00", Screen.Texts(perils));
+            ((WhatAmICoveredForViewModel)perils.BindingContext).GetCoveredCommand.Execute(null);
+
+            var adventure = (AboutYourAdventureViewModel)(await host.WaitFor<AboutYourAdventureView>()).BindingContext;
             var photo = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
             Plugin.Media.CrossMedia.Queued.Enqueue(new Plugin.Media.Abstractions.MediaFile(photo));
@@ -227,8 +235,8 @@ namespace CaltaZo.Mobile.Tests
             summary.GetPolicyCodeCommand.Execute(null);
             var payment = (PayUViewModel)(await host.WaitFor<PayUView>()).BindingContext;
             Assert.False(string.IsNullOrEmpty(payment.URL));
-            var bought = host.Network.FindClient("8503125123088")["PolicyInformation"]["OutThere"]["OutThereProducts"].Last();
-            Assert.Equal(500000m, (decimal)bought["CoverAmount"]);
+            var bought = host.Network.FindClient("9007250124084")["PolicyInformation"]["OutThere"]["OutThereProducts"].Last();
+            Assert.Equal(1000000m, (decimal)bought["CoverAmount"]);
             Assert.Equal("Sipho", (string)bought["BeneficiaryFirstName"]);
 
             payment.GetPaymentStatusCommand.Execute(null);
@@ -238,7 +246,10 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task OUTthereCoverWithoutAStartDateGoesNoFurther()
         {
-            var (host, adventure) = await OpenAboutYourAdventureAsync();
+            var (host, cover) = await OpenGetCoverAsync();
+            cover.CoverDaysValue = 7;
+            cover.AboutYourAdventureCommand.Execute(null);
+            var adventure = (AboutYourAdventureViewModel)(await host.WaitFor<AboutYourAdventureView>()).BindingContext;
             adventure.SelectedRelationship = adventure.Relationships.First();
 
             adventure.GoToBeneficiaryCommand.Execute(null);
@@ -248,31 +259,11 @@ namespace CaltaZo.Mobile.Tests
             Assert.DoesNotContain(host.Network.Requests, request => request.Contains("validatedates") || request.Contains("days-validation"));
         }
 
-        private static async Task<(MobileHost Host, AboutYourAdventureViewModel Adventure)> OpenAboutYourAdventureAsync()
+        private static async Task<(MobileHost Host, GetCoverViewModel Cover)> OpenGetCoverAsync()
         {
-            // Thandi had OUTthere cover last month; the dashboard shows its card with "reactivate".
-            var host = MobileHost.StartOnNewPhone("0821234567");
-            host.Network.FindClient("8503125123088")["PolicyInformation"]["OutThere"] = JObject.FromObject(new
-            {
-                Description = "OUTthere travel cover",
-                PaymentFrequency = 2,
-                OutThereProducts = new[]
-                {
-                    new { PolicyCode = "OUT100", CoverAmount = 500000m, NoOfDays = 7, Premium = 195m, Status = 3, StartDate = System.DateTime.Today.AddDays(-40).ToString("s"), EndDate = System.DateTime.Today.AddDays(-34).ToString("s") }
-                }
-            });
-            var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
-            login.IdentityNumber = "8503125123088";
-            login.LoginWithCredentialsCommand.Execute(null);
-            var otp = (OTPGenericViewModel)(await host.WaitFor<OTPGenericView>()).BindingContext;
-            await Screen.Until(() => !string.IsNullOrEmpty(otp.Pin));
-            otp.SubmitOtpCommand.Execute(null);
-            var biometrics = (BiometricPromptViewModel)(await host.WaitFor<BiometricPromptView>()).BindingContext;
-            biometrics.NotNowCommand.Execute(null);
-            biometrics.ContinueCommand.Execute(null);
-            ((SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext).ContinueCommand.Execute(null);
-
-            var dashboard = (DashboardViewModel)(await host.WaitFor<DashboardView>(20)).BindingContext;
+            // Johan's OUTthere cover was cancelled; the dashboard shows its card with "reactivate".
+            var host = await Phone.LogInAsync("9007250124084", "0837654321");
+            var dashboard = (DashboardViewModel)(await host.WaitFor<HomeView>()).Children.OfType<DashboardView>().Single().BindingContext;
             await Screen.Until(() => dashboard.Cards.OfType<OUTthereCardViewModel>().Any());
             var card = dashboard.Cards.OfType<OUTthereCardViewModel>().Single();
             Assert.True(card.CanReactivate);
@@ -281,12 +272,8 @@ namespace CaltaZo.Mobile.Tests
             var landing = (OUTthereLandingViewModel)(await host.WaitFor<OUTthereLandingView>()).BindingContext;
             landing.GetOUTthereCommand.Execute(null);
             var cover = (GetCoverViewModel)(await host.WaitFor<GetCoverView>()).BindingContext;
-            await Screen.Until(() => cover.Lookup != null || cover.CoverTotal != null);
-            cover.CoverAmountValue = 5;
-            cover.CoverDaysValue = 7;
-            Assert.Contains("195", cover.CoverTotal);
-            cover.AboutYourAdventureCommand.Execute(null);
-            return (host, (AboutYourAdventureViewModel)(await host.WaitFor<AboutYourAdventureView>()).BindingContext);
+            await Screen.Until(() => cover.Lookup != null);
+            return (host, cover);
         }
 
         // C6: refer a friend picked from the phone book.
