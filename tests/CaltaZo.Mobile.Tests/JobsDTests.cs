@@ -11,21 +11,26 @@ using CaltaZo.Mobile.Features.Client.Claims;
 using CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits;
 using CaltaZo.Mobile.Features.Client.Claims.VehicleIncident;
 using CaltaZo.Mobile.Features.Client.ClaimsTracker;
+using CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Host;
 using CaltaZo.Mobile.Services.Api;
+using CaltaZo.Mobile.Services.Vehicle.DigitalAssessment;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using Xunit;
+using static CaltaZo.Mobile.Tests.Camera;
 
 namespace CaltaZo.Mobile.Tests
 {
     // Section D: claims.
     public class JobsDTests
     {
-        private static async Task<(MobileHost Host, MenuViewModel Menu)> OpenMenuAsync()
+        const string Johan = "9007250124084", JohansPhone = "0837654321";
+
+        private static async Task<(MobileHost Host, MenuViewModel Menu)> OpenMenuAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
-            var host = await Phone.LogInAsync();
+            var host = await Phone.LogInAsync(idNumber, phoneNumber);
             var home = await host.WaitFor<HomeView>();
             var menu = home.Children.OfType<MenuView>().Single();
             home.CurrentPage = menu;
@@ -35,9 +40,9 @@ namespace CaltaZo.Mobile.Tests
         private static void Tap(MenuViewModel menu, string text) =>
             menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null);
 
-        private static async Task<(MobileHost Host, SelectClaimViewModel Claim)> OpenSelectClaimAsync()
+        private static async Task<(MobileHost Host, SelectClaimViewModel Claim)> OpenSelectClaimAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
-            var (host, menu) = await OpenMenuAsync();
+            var (host, menu) = await OpenMenuAsync(idNumber, phoneNumber);
             Tap(menu, "Submit a claim");
             var claim = (SelectClaimViewModel)(await host.WaitFor<SelectClaimView>()).BindingContext;
             await Screen.Until(() => claim.RiskItems.Any());
@@ -67,7 +72,7 @@ namespace CaltaZo.Mobile.Tests
             ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked();
         }
 
-        private static JArray Claims(MobileHost host) => (JArray)host.Network.FindClient("8503125123088")["Claims"];
+        private static JArray Claims(MobileHost host, string idNumber = "8503125123088") => (JArray)host.Network.FindClient(idNumber)["Claims"];
 
         // D1: pick what to claim for; the claim goes to the capture of its type.
         [Fact]
@@ -102,9 +107,9 @@ namespace CaltaZo.Mobile.Tests
         }
 
         /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the claim summary.</summary>
-        private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync()
+        private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
-            var (host, claim) = await OpenSelectClaimAsync();
+            var (host, claim) = await OpenSelectClaimAsync(idNumber, phoneNumber);
             claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null);
             ((VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext).ContinueCommand.Execute(null);
 
@@ -379,6 +384,41 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => Screen.Texts(chat).Contains("Please describe what happened."));
             Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST data/app/geyser"));
             Assert.Equal(claims, Claims(host).Count);
+        }
+
+        // D7: the digital assessment of the damaged vehicle, from the submitted claim's tracker: photos of each section, uploaded, then the assessment submitted.
+        [Fact]
+        public async Task AVehicleAssessmentUploadsEachSectionsPhotosOnceAndIsSubmitted()
+        {
+            var (host, summary) = await CaptureVehicleAccidentAsync(Johan, JohansPhone);
+            summary.ContinueCommand.Execute(null);
+            await Screen.Until(() => host.CurrentViewModel is VehicleIncidentProgressTrackerViewModel tracker && tracker.ReferenceNumber != null);
+            ((VehicleIncidentProgressTrackerViewModel)host.CurrentViewModel).StartDigitalAssessmentCommand.Execute(null);
+            ((AssessmentTipsViewModel)(await host.WaitFor<AssessmentTipsView>()).BindingContext).ContinueCommand.Execute(null);
+
+            var dashboard = (DigitalAssessmentDashboardViewModel)(await host.WaitFor<DigitalAssessmentDashboardView>()).BindingContext;
+            var sections = dashboard.ExternalItems.Concat(dashboard.InteriorItems).ToList();
+            foreach (var section in sections)
+            {
+                dashboard.ItemTappedCommand.Execute(section);
+                var upload = (DigitalAssessmentUploadViewModel)(await host.WaitFor<DigitalAssessmentUploadView>()).BindingContext;
+                foreach (var question in section.Questions)
+                {
+                    await TakePicture<DigitalAssessmentUploadView>(host, () => upload.TakePhotoCommand.Execute(question), Photo());
+                }
+                await Screen.Until(() => upload.IsAllRequiredDone);
+                upload.SubmitPhotosCommand.Execute(null);
+                await host.WaitFor<DigitalAssessmentDashboardView>();
+            }
+
+            await Screen.Until(() => dashboard.IsAllRequiredDone);
+            dashboard.ContinueCommand.Execute(null);
+            var success = (DigitalAssessmentSuccessViewModel)(await host.WaitFor<DigitalAssessmentSuccessView>()).BindingContext;
+            var claim = Claims(host, Johan).Last();
+            Assert.Equal((string)claim["ClaimNumber"], success.ClaimNumber);
+            Assert.All(sections, section => Assert.Equal(SectionStatus.UploadSuccessful, section.Status));
+            Assert.Equal(new[] { "assessment_1_11_0.jpg", "assessment_1_12_0.jpg", "assessment_2_21_0.jpg" }, claim["Assessment"]["Photos"].Select(photo => (string)photo["FileName"]));
+            Assert.Equal(2, (int)claim["Assessment"]["Status"]);
         }
 
         // D8: track a claim in the portal, opened with the session's token.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CaltaZo.Mobile.Controls.CameraPreview;
 using CaltaZo.Mobile.Features.Biometric;
 using CaltaZo.Mobile.Features.Client;
 using CaltaZo.Mobile.Features.Client.ChatFlow;
@@ -18,11 +17,11 @@ using CaltaZo.Mobile.Host;
 using SkiaSharp;
 using SysaTo.Core.Enums;
 using SysaTo.Droid.Telematics;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 using ZXing;
+using static CaltaZo.Mobile.Tests.Camera;
 
 namespace CaltaZo.Mobile.Tests
 {
@@ -389,26 +388,6 @@ namespace CaltaZo.Mobile.Tests
             var scan = (ScanLicenceDiskViewModel)(await host.WaitFor<ScanLicenceDiskView>()).BindingContext;
             await Screen.Until(() => scan.SelectedVehicle != null);
             return scan;
-        }
-
-        /// <summary>Opens the camera with the page's button, points it at the picture and presses the shutter.</summary>
-        private static async Task<TPage> TakePicture<TPage>(MobileHost host, Action openCamera, byte[] picture) where TPage : Page
-        {
-            openCamera();
-            var camera = await host.WaitFor<CameraPreviewView>();
-            CameraView.Pictures.Enqueue(picture);
-            ((CameraPreviewViewModel)camera.BindingContext).ScanCommand.Execute(camera.FindByName<CameraView>("CameraView"));
-            await Screen.Until(() => !(host.CurrentPage is CameraPreviewView));
-            return await host.WaitFor<TPage>();
-        }
-
-        private static byte[] Photo()
-        {
-            using (var bitmap = new SKBitmap(320, 240))
-            {
-                bitmap.Erase(SKColors.SteelBlue);
-                return bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray();
-            }
         }
 
         private static byte[] LicenceDiscPhoto(string text)

@@ -25,14 +25,13 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
 {
     /// <summary>
     /// One section of a digital vehicle assessment: a photo (or more) for each of its questions.
-    /// Continue marks the section ready and saves the assessment, which queues its upload, then
-    /// returns to the dashboard.
+    /// Continue marks the section ready and returns to the dashboard, whose save queues its
+    /// upload.
     /// </summary>
     public class DigitalAssessmentUploadViewModel : BaseViewModel, IInitialize
     {
         private readonly INavigationService _navigationService;
         private readonly IAnalyticsService _analyticsService;
-        private readonly DigitalVehicleAssessmentService _assessmentService;
         private readonly IFileUploadHelper _fileUploadHelper;
         private readonly ILocationService _locationService;
         private Dictionary<string, object> _analyticsParams = new Dictionary<string, object>();
@@ -41,12 +40,11 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
         private bool _noLicenceDisc;
 
         public DigitalAssessmentUploadViewModel(INavigationService navigationService, IAnalyticsService analyticsService,
-            DigitalVehicleAssessmentService assessmentService, IFileUploadHelper fileUploadHelper,
+            IFileUploadHelper fileUploadHelper,
             ILocationService locationService, IPopupNavigation popupNavigation) : base(popupNavigation)
         {
             _navigationService = navigationService;
             _analyticsService = analyticsService;
-            _assessmentService = assessmentService;
             _fileUploadHelper = fileUploadHelper;
             _locationService = locationService;
 
@@ -190,7 +188,6 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
                 SelectedSection.Status = SectionStatus.ReadyForUpload;
                 TrackQuestionEvent("vehicle_assessment_section_submit", null);
 
-                await _assessmentService.SaveAssessment(SelectedSection.Assessment);
                 await HideLoading();
                 await _navigationService.GoBackAsync();
             }
