@@ -126,6 +126,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var hub = await OpenMakeAChangeAsync(host);
+            Assert.Contains("Thandi", Screen.Texts(host.CurrentPage));
 
             Tap(hub.ChangeBankingDetailsCommand);
 
@@ -329,6 +330,22 @@ namespace CaltaZo.Mobile.Tests
 
             Assert.Equal("Please specify a valid name.", edit.Errors[nameof(edit.FirstName)]);
             Assert.IsType<EditContactDetailsView>(host.CurrentPage);
+        }
+
+        // E4: a client logged in with the ID number and the PIN closes the contact-details portal; the profile is reloaded.
+        [Fact]
+        public async Task ClientClosesTheContactDetailsPortalAndSeesTheProfileReloaded()
+        {
+            var host = await Phone.LogInAsync("9007250124084", "0837654321");
+            var profile = await OpenProfileAsync(host);
+            profile.ContactDetailsCommand.Execute(null);
+            var portal = (EmbeddedContactDetailsViewModel)(await host.WaitFor<EmbeddedContactDetailsView>()).BindingContext;
+            host.Network.FindClient("9007250124084")["FirstName"] = "Johannes";
+
+            Tap(portal.CloseButtonTappedCommand);
+
+            await host.WaitFor<ProfileView>();
+            await Screen.Until(() => Screen.Texts(host.CurrentPage).Contains("Johannes"));
         }
 
         // E8: a new bank account from the profile; the policy's debit moves to it after the PIN.

@@ -513,7 +513,7 @@ namespace CaltaZo.Mobile.Features
             _analyticsService.TrackEvent("make_a_change_open", new Dictionary<string, object> { { "location", "burger_menu" }, { "route", _combinedAnalyticsService.NavigationRoute } });
             // "burger_menu" is both the analytics location above and the route passed to the
             // change dashboard. Keep the two values in sync.
-            await _navigationService.NavigateAsync<MakeAChangeDashboardView>(new NavigationParameters { { "NavigationRoute", "burger_menu" } });
+            await _navigationService.NavigateAsync<MakeAChangeDashboardView>(new NavigationParameters { { "NavigationRoute", "burger_menu" }, { "ClientName", _userService.FirstName } });
         }
     }
 }

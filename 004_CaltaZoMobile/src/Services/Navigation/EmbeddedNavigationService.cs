@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Web;
 using Newtonsoft.Json;
 using CaltaZo.Mobile.Features.EmbeddedView;
+using CaltaZo.Mobile.Helpers;
 using CaltaZo.Mobile.Services.Api;
 using CaltaZo.Mobile.Services.Api.Account;
 using CaltaZo.Mobile.Services.TORRELIO;
@@ -17,15 +18,17 @@ namespace CaltaZo.Mobile.Services.Navigation
         private readonly UserService _userService;
         private readonly IAuthProvider _authProvider;
         private readonly AccountService _accountService;
+        private readonly SecureStorageService _secureStorageService;
 
         public EmbeddedNavigationService(ITorrelioService torrelioService, UserService userService, IAuthProvider authProvider,
-            AccountService accountService)
+            AccountService accountService, SecureStorageService secureStorageService)
         {
 
             _torrelioService = torrelioService;
             _userService = userService;
             _authProvider = authProvider;
             _accountService = accountService;
+            _secureStorageService = secureStorageService;
         }
         public Task<string> GetEmbeddedUrl(IEmbeddedWebViewViewModel viewModel)
         {
@@ -50,6 +53,7 @@ namespace CaltaZo.Mobile.Services.Navigation
                 var response = await _accountService.LoginRefresh(token.AuthCode, token.RefreshToken, false);
                 _authProvider.AccessToken = response?.AccessToken;
                 token.AccessToken = response?.AccessToken;
+                await _secureStorageService.SetValue("RefreshToken", response?.RefreshToken);
             }
             
             // Always takes the provider's token, so a refreshed token must already be stored

@@ -125,6 +125,7 @@ namespace CaltaZo.Mobile.Services.Api.Registration
             // The token is stored before returning so the next authenticated call carries it; on
             // failure the handler throws first and the old token stays.
             _authProvider.AccessToken = response.AccessToken;
+            _authProvider.ExpiryDate = System.DateTime.Now.AddSeconds(response.ExpiresIn);
             return response;
         }
 
@@ -139,6 +140,7 @@ namespace CaltaZo.Mobile.Services.Api.Registration
                 handleErrorStatusCode: (statusCode, body) => HandleOtpErrorStatusCode(statusCode));
 
             _authProvider.AccessToken = response.AccessToken;
+            _authProvider.ExpiryDate = System.DateTime.Now.AddSeconds(response.ExpiresIn);
             return response;
         }
 
