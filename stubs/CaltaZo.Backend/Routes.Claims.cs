@@ -1,5 +1,6 @@
 // Stand-in for the insurer's API: claims (captured natively or through server-driven flows), their documents and
-// lookups, the flow definitions themselves (006 models) and their step posts, and vehicle inspections and assessments.
+// lookups, the search lookups (suburbs, vet practices, the panic details' medical aid schemes), the flow definitions
+// themselves (006 models) and their step posts, and vehicle inspections and assessments.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,8 +39,12 @@ namespace CaltaZo.Backend
                 return Ok(new JObject { ["CauseCodes"] = new JArray(codes.SelectMany(code => Lookup("causeCodes")[code] as JArray ?? new JArray()).Select(x => x.DeepClone())) });
             });
             Get("claims/cancel/reasons/lookup/{flowCode}", c => Ok(new JArray(((JArray)Lookup("cancelReasons")).Where(r => Same((string)r["FlowCode"], c["flowCode"])))));
-            Get("lookup/suburbs", c => Ok(new JArray(((JArray)Lookup("suburbs")).Where(s => ((string)s["Name"]).Contains((c.Query.GetValueOrDefault("NameFilter") ?? "").Trim(), StringComparison.OrdinalIgnoreCase)))));
-            Get("lookups/routine-care-providers", c => Ok(new JArray(((JArray)Lookup("petPractices")).Where(p => ((string)p["Value"]).Contains((c.Query.GetValueOrDefault("searchQuery") ?? "").Trim(), StringComparison.OrdinalIgnoreCase)))));
+            // A search lookup: the items whose field holds the query parameter's text.
+            Func<string, string, string, Func<Call, Reply>> search = (lookup, field, query) =>
+                c => Ok(new JArray(((JArray)Lookup(lookup)).Where(x => ((string)x[field]).Contains((c.Query.GetValueOrDefault(query) ?? "").Trim(), StringComparison.OrdinalIgnoreCase))));
+            Get("lookup/suburbs", search("suburbs", "Name", "NameFilter"));
+            Get("lookups/routine-care-providers", search("petPractices", "Value", "searchQuery"));
+            Get("lookups/medical-aid-schemes", search("medicalAidSchemes", "SchemeName", "searchQuery"));
             Get("claims/windscreen/lookups/generic", c => Ok(Lookup("windscreen")));
             Get("claims/pet/diseases/lookup/{category}", c => Ok(Lookup("petDiseases")));
             Get("claims/pet/surgeries/lookup", c => Ok(Lookup("petSurgeries")));

@@ -13,6 +13,7 @@ using CaltaZo.Mobile.Features.Client.PanicAssistChatView;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Host;
 using Newtonsoft.Json.Linq;
+using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -294,7 +295,7 @@ namespace CaltaZo.Mobile.Tests
             Assert.Single((JArray)host.Network.FindClient(Johan)["PanicAssist"]["Invitees"]);
         }
 
-        // G10: a member changes their vehicle details for responders; after the confirm prompt the change is saved.
+        // G10: a member picks their medical aid from the search for responders; after the confirm prompt it is saved.
         [Fact]
         public async Task EditedPanicDetailsAreSaved()
         {
@@ -303,15 +304,17 @@ namespace CaltaZo.Mobile.Tests
             var edit = (PanicAssistEditDetailsViewModel)(await host.WaitFor<PanicAssistEditDetailsView>()).BindingContext;
             await Screen.Until(() => edit.VehicleMake == "Volkswagen");
 
-            edit.VehicleCommand.Execute(null);
-            edit.VehicleMake = "Toyota";
-            edit.VehicleRegistration = "CA 123-456";
+            edit.MedicalCommand.Execute(null);
+            edit.SelectMedicalAidCommand.Execute(null);
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            search.SearchTextChangedCommand.Execute("Disc");
+            await Screen.Until(() => search.SearchResults?.Count == 2);
+            search.ResultSelectedCommand.Execute(search.SearchResults.Cast<MedicalAidScheme>().Single(scheme => scheme.SchemeName == "Discus Health Medical Scheme"));
+            await host.WaitFor<PanicAssistEditDetailsView>();
             edit.SaveChangesCommandPrompt.Execute(null);
 
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Done"));
-            var panic = host.Network.FindClient(Johan)["PanicAssist"];
-            Assert.Equal("Toyota", (string)panic["vehicleMake"]);
-            Assert.Equal("CA 123-456", (string)panic["vehicleLicensePlate"]);
+            Assert.Equal("Discus Health Medical Scheme", (string)host.Network.FindClient(Johan)["PanicAssist"]["medicalAidScheme"]);
         }
 
         // G10's rule: a medical aid scheme of "OTHER" needs its name; nothing is saved without it.
