@@ -192,6 +192,19 @@ namespace CaltaZo.Mobile
             }
         }
 
+        /// <summary>
+        /// Back in the foreground with a session, a link stored meanwhile (a push tapped while the
+        /// app was in the background) is followed.
+        /// </summary>
+        protected override async void OnResume()
+        {
+            base.OnResume();
+            if (!string.IsNullOrEmpty(Container.Resolve<IAuthProvider>().AccessToken))
+            {
+                await Container.Resolve<DeepLinkingService>().NavigateToDeeplink();
+            }
+        }
+
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
             AppContainer = Container;

@@ -1,8 +1,9 @@
 // The start on this machine, standing in for 005_CaltaZoMobileDroid's MainActivity.OnCreate: logging, the
 // Xamarin.Forms platform, then LoadApplication(new App(new PlatformInitializer(...))). Tests start the app the
-// same way and drive it through the page shown.
+// same way and drive it through the page shown. ReceivePushInBackground stands in for 005's AppboyBroadcastReceiver.
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -108,6 +109,30 @@ namespace CaltaZo.Mobile.Host
             ((SuccessViewModel)donePage.BindingContext).ContinueCommand.Execute(null);
 
             reached(await WaitFor<HomeView>(20));
+        }
+
+        /// <summary>
+        /// A push with a link (<paramref name="uri"/>) tapped while the app is in the background: the app goes to sleep,
+        /// the link is stored as 005's AppboyBroadcastReceiver stores it when the app is not in the foreground, then
+        /// the app is resumed.
+        /// </summary>
+        public void ReceivePushInBackground(string uri)
+        {
+            App.SendSleep();
+            var deeplinkAndParameters = uri.Split('?');
+            if (deeplinkAndParameters[0].StartsWith(AppSettings.PushNotificationDeepLinkUriProtocol))
+            {
+                Preferences.Set(AppSettings.PushNotificationDeepLinkFeatureKey, deeplinkAndParameters[0].Substring(deeplinkAndParameters[0].LastIndexOf("/", StringComparison.Ordinal) + 1));
+                if (deeplinkAndParameters.Length > 1)
+                {
+                    Preferences.Set(AppSettings.PushNotificationDeepLinkParametersKey, deeplinkAndParameters[1]);
+                }
+
+                Preferences.Set(AppSettings.DeeplinkTimeReceivedKey, DateTime.Now.ToString(CultureInfo.CurrentUICulture));
+                Preferences.Set(AppSettings.PushNotificationDeepLinkSourceKey, "pushnotification");
+            }
+
+            App.SendResume();
         }
 
         /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>

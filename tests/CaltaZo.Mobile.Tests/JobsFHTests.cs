@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using CaltaZo.Mobile.Controls.CameraPreview;
 using CaltaZo.Mobile.Features.Biometric;
 using CaltaZo.Mobile.Features.Client;
+using CaltaZo.Mobile.Features.Client.Assist;
+using CaltaZo.Mobile.Features.Client.Banking;
 using CaltaZo.Mobile.Features.Client.ChatFlow;
 using CaltaZo.Mobile.Features.Client.Claims;
 using CaltaZo.Mobile.Features.Client.SmartDrive;
@@ -185,6 +187,28 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => Launcher.Opened.Any(uri => uri.AbsoluteUri.EndsWith("/nosuchlink")));
             Assert.Contains(host.Network.Requests, r => r.Contains("nosuchlink"));
             Assert.Same(selected, home.CurrentPage);
+        }
+
+        [Fact]
+        public async Task H1_ALinkOpenedBeforeLogInIsFollowedAfterLogIn()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            await host.WaitFor<LoginPage>();
+            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/HelpAtOut"));
+
+            await host.LogInWithIdNumberAsync("8503125123088");
+
+            await Screen.Until(() => host.CurrentPage is AssistView);
+        }
+
+        [Fact]
+        public async Task H1_APushReceivedInTheBackgroundIsFollowedOnResume()
+        {
+            var host = await Phone.LogInAsync();
+
+            host.ReceivePushInBackground("outapp://BankingDetails");
+
+            await host.WaitFor<BankingDetailsView>();
         }
 
         // H5: a short link to a portal page opens it inside the app, in the embedded web view.

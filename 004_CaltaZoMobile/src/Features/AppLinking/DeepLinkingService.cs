@@ -84,6 +84,13 @@ namespace CaltaZo.Mobile.Features.AppLinking
             var navigationSource = _localAppSettings.PushNotificationDeepLinkSource;
             var validDate = DateTime.TryParse(_localAppSettings.DeepLinkTimeReceived, out var timeCreated);
 
+            // The stored link is cleared before it is followed, whether or not it is used, so
+            // neither a later startup nor the home page a Dashboard link rebuilds replays it.
+            _localAppSettings.PushNotificationDeepLinkFeature = string.Empty;
+            _localAppSettings.PushNotificationDeepLinkParameters = string.Empty;
+            _localAppSettings.PushNotificationDeepLinkSource = string.Empty;
+            _localAppSettings.DeepLinkTimeReceived = string.Empty;
+
             // A link is honoured for five minutes: received at 10:00, it is still used at 10:05
             // and dropped at 10:05:01. A missing or unparseable time also drops it.
             if (!string.IsNullOrEmpty(feature) && validDate && timeCreated.AddMinutes(5) >= DateTime.Now)
@@ -91,13 +98,6 @@ namespace CaltaZo.Mobile.Features.AppLinking
                 TrackDeeplinkAnalytics(feature, navigationKeyParameters);
                 await NavigateToDeeplink(feature, navigationSource, navigationKeyParameters);
             }
-
-            // The stored link is cleared whether or not it was used, so a later startup does not
-            // replay it.
-            _localAppSettings.PushNotificationDeepLinkFeature = string.Empty;
-            _localAppSettings.PushNotificationDeepLinkParameters = string.Empty;
-            _localAppSettings.PushNotificationDeepLinkSource = string.Empty;
-            _localAppSettings.DeepLinkTimeReceived = string.Empty;
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using CaltaZo.Mobile.Services.Api.Notifications.Models;
 using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Services.AppConfiguration;
 using CaltaZo.Mobile.Services.ProductRules;
+using Prism.AppModel;
 using Prism.Events;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
@@ -28,7 +29,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
     /// its risks, then the OUTthere covers. Cards are rebuilt whenever the policy information or
     /// the notifications are refreshed.
     /// </summary>
-    public class DashboardViewModel : BaseViewModel, IInitializeAsync
+    public class DashboardViewModel : BaseViewModel, IInitializeAsync, IPageLifecycleAware
     {
         private readonly INavigationService _navigationService;
         private readonly IAnalyticsService _analyticsService;
@@ -39,6 +40,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
         private readonly IProductRuleFactory _productRuleFactory;
         private readonly DeepLinkingService _deepLinkingService;
         private bool _hasNoCards;
+        private bool _hasAppeared;
 
         public ObservableCollection<ICardViewModel> Cards { get; } = new ObservableCollection<ICardViewModel>();
         public ObservableCollection<UserNotification> Notifications { get; } = new ObservableCollection<UserNotification>();
@@ -87,6 +89,25 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
             }
 
             await RefreshNotifications();
+        }
+
+        /// <summary>
+        /// On its first appearance, with home and its tabs built, a link stored while logged out
+        /// or in the background is followed.
+        /// </summary>
+        public async void OnAppearing()
+        {
+            if (_hasAppeared)
+            {
+                return;
+            }
+
+            _hasAppeared = true;
+            await _deepLinkingService.NavigateToDeeplink();
+        }
+
+        public void OnDisappearing()
+        {
         }
 
         private async Task RefreshNotifications()
