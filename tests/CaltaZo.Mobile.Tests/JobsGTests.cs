@@ -382,7 +382,8 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal(new[] { "What is Panic Assistance?", "Who can I invite?" }, faqs.FAQs.Select(faq => faq.HeaderText));
         }
 
-        // G13: the renewal link opens the renewal page; its flow renews the subscription for a year and returns to panic assistance.
+        // G13: the renewal link opens the renewal page with the link's end date; its flow renews the subscription for a year
+        // and returns to panic assistance, where a main member still has MY MEMBERS.
         [Fact]
         public async Task RenewalLinkRenewsTheSubscription()
         {
@@ -390,16 +391,18 @@ namespace CaltaZo.Mobile.Tests
             var panic = host.Network.FindClient(Johan)["PanicAssist"];
             panic["IsInRenewalPeriod"] = true;
 
-            host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/PanicAssistantRenewal"));
-            var renewal = (PanicAssistRenewalViewModel)(await host.WaitFor<PanicAssistRenewalView>()).BindingContext;
-            renewal.ContinueCommand.Execute(null);
+            host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/PanicAssistantRenewal?SubscriptionEndDate=2026-12-31&IsMainMember=true"));
+            var page = await host.WaitFor<PanicAssistRenewalView>();
+            await Screen.Until(() => Screen.Texts(page).Contains(" 31 Dec 2026."));
+            ((PanicAssistRenewalViewModel)page.BindingContext).ContinueCommand.Execute(null);
             var chat = await host.WaitFor<ChatView>();
             await Tap(chat, "GET STARTED");
             await Tap(chat, "CONTINUE");
             await Tap(chat, "CONFIRM");
             await Tap(chat, "DONE");
 
-            await host.WaitFor<PanicAssistRegisteredLandingView>();
+            var landing = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            Assert.Contains(Elements(landing).OfType<Button>(), button => button.Text == "MY MEMBERS" && button.IsVisible);
             Assert.False((bool)panic["IsInRenewalPeriod"]);
             Assert.StartsWith("2027-11-30", (string)panic["SubscriptionEndDate"]);
         }

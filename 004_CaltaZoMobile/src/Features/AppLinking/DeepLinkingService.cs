@@ -126,6 +126,8 @@ namespace CaltaZo.Mobile.Features.AppLinking
             if (deepLinkUri != null)
             {
                 var parameter = Deeplinking.FeatureIndex.GetNavigationParametersForFeature(featureEnum, _navigationService);
+                foreach (var pair in ParseQueryString(parameters))
+                    parameter.Add(pair.Key, pair.Value);
 
                 // The dashboard resets navigation to the master-detail root instead of navigating
                 // to the view by name.
