@@ -55,6 +55,7 @@ namespace CaltaZo.Mobile.Host
                 .CreateLogger();
 
             FormsPlatform.Init();
+            PlaceGeocoder.Init();
             Application.ClearCurrent();
 
             var host = new MobileHost(phoneNumber);

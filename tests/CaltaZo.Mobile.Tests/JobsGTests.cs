@@ -104,20 +104,30 @@ namespace CaltaZo.Mobile.Tests
             Assert.Contains("RA900", web.StartUrl);
         }
 
-        // G3: home assistance at the phone's location: the request is stored and its case number shown.
+        // G3: home assistance at the phone's location: the request page shows the place's address, the request is
+        // stored and its case number shown.
         [Fact]
         public async Task HomeAssistanceRequestShowsTheCaseNumber()
         {
-            var (host, assist) = await OpenHelpAtOutAsync();
+            var johannesburg = Geolocation.DeviceLocation;
+            try
+            {
+                var (host, assist) = await OpenHelpAtOutAsync(beforeTheTab: () => Geolocation.DeviceLocation = new Location { Latitude = -25.7479, Longitude = 28.2293, Accuracy = 10 });
 
-            Tile(assist, "Home assistance").Command.Execute(null);
-            var request = (HomeAssistViewModel)(await host.WaitFor<HomeAssistView>()).BindingContext;
-            request.RequestAssistanceCommand.Execute(null);
+                Tile(assist, "Home assistance").Command.Execute(null);
+                var page = await host.WaitFor<HomeAssistView>();
+                Assert.Contains("Pretoria, Gauteng", Screen.Texts(page));
+                ((HomeAssistViewModel)page.BindingContext).RequestAssistanceCommand.Execute(null);
 
-            var success = await host.WaitFor<HomeAssistSuccessView>();
-            var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
-            Assert.Equal("Home", (string)stored["Request"]["AssistanceType"]);
-            await Screen.Until(() => Screen.Texts(success).Contains((string)stored["CaseNumber"]));
+                var success = await host.WaitFor<HomeAssistSuccessView>();
+                var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
+                Assert.Equal("Home", (string)stored["Request"]["AssistanceType"]);
+                await Screen.Until(() => Screen.Texts(success).Contains((string)stored["CaseNumber"]));
+            }
+            finally
+            {
+                Geolocation.DeviceLocation = johannesburg;
+            }
         }
 
         // G3's rule: without location permission no request can be made: the location failure page says why.
