@@ -127,7 +127,9 @@ namespace CaltaZo.Mobile.Features.AppLinking
             {
                 var parameter = Deeplinking.FeatureIndex.GetNavigationParametersForFeature(featureEnum, _navigationService);
                 foreach (var pair in ParseQueryString(parameters))
+                {
                     parameter.Add(pair.Key, pair.Value);
+                }
 
                 // The dashboard resets navigation to the master-detail root instead of navigating
                 // to the view by name.
