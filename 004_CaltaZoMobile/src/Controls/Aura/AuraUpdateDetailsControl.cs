@@ -23,35 +23,8 @@ namespace CaltaZo.Mobile.Controls.Aura
 
         public AuraUpdateDetailsControl()
         {
-            var tabs = new Grid { ColumnSpacing = 0 };
-            var lines = new BoxView[4];
-            string[] titles = { "Personal", "Vehicle", "Medical", "Emergency" };
-            BindableProperty[] commands = { PersonalCommandProperty, VehicleCommandProperty, MedicalCommandProperty, EmergencyCommandProperty };
-
-            for (var i = 0; i < titles.Length; i++)
-            {
-                var index = i;
-                lines[i] = new BoxView { HeightRequest = 3, Color = Color.FromHex("#00A651"), IsVisible = i == 0 };
-                var tab = new StackLayout
-                {
-                    Children = { new Label { Text = titles[i], FontSize = 14, HorizontalTextAlignment = TextAlignment.Center }, lines[i] }
-                };
-                tab.GestureRecognizers.Add(new TapGestureRecognizer
-                {
-                    Command = new Command(() =>
-                    {
-                        for (var j = 0; j < lines.Length; j++)
-                            lines[j].IsVisible = j == index;
-
-                        var command = (ICommand)GetValue(commands[index]);
-                        if (command?.CanExecute(null) == true)
-                            command.Execute(null);
-                    })
-                });
-                tabs.Children.Add(tab, i, 0);
-            }
-
-            Content = tabs;
+            Content = TabRow.Create(this, new[] { "Personal", "Vehicle", "Medical", "Emergency" },
+                new[] { PersonalCommandProperty, VehicleCommandProperty, MedicalCommandProperty, EmergencyCommandProperty }, 0);
         }
 
         public ICommand PersonalCommand

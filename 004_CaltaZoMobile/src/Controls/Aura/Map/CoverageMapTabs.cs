@@ -17,35 +17,8 @@ namespace CaltaZo.Mobile.Controls.Aura.Map
 
         public CoverageMapTabs()
         {
-            var tabs = new Grid { ColumnSpacing = 0 };
-            var lines = new BoxView[2];
-            string[] titles = { "Medical", "Armed response" };
-            BindableProperty[] commands = { MedicalCommandProperty, ArmedCommandProperty };
-
-            for (var i = 0; i < titles.Length; i++)
-            {
-                var index = i;
-                lines[i] = new BoxView { HeightRequest = 3, Color = Color.FromHex("#00A651"), IsVisible = false };
-                var tab = new StackLayout
-                {
-                    Children = { new Label { Text = titles[i], FontSize = 14, HorizontalTextAlignment = TextAlignment.Center }, lines[i] }
-                };
-                tab.GestureRecognizers.Add(new TapGestureRecognizer
-                {
-                    Command = new Command(() =>
-                    {
-                        for (var j = 0; j < lines.Length; j++)
-                            lines[j].IsVisible = j == index;
-
-                        var command = (ICommand)GetValue(commands[index]);
-                        if (command?.CanExecute(null) == true)
-                            command.Execute(null);
-                    })
-                });
-                tabs.Children.Add(tab, i, 0);
-            }
-
-            Content = tabs;
+            Content = TabRow.Create(this, new[] { "Medical", "Armed response" },
+                new[] { MedicalCommandProperty, ArmedCommandProperty }, -1);
         }
 
         public ICommand MedicalCommand
