@@ -1,9 +1,12 @@
 // Stand-in for the Xamarin.Forms Android platform (the renderers of 005_CaltaZoMobileDroid and Forms.Init):
-// there is no screen here, so this plays the platform's part for the shared app. The main thread runs inline,
-// timers run on the thread pool, named sizes are plain numbers; each page in the shown chain is marked
+// there is no screen here, so this plays the platform's part for the shared app. The app has one main thread, as on
+// a phone: it runs posted work one piece at a time, its SynchronizationContext brings the app's awaits back to it,
+// work from another thread is posted to it, and work that throws there ends the process.
+// Timers run on the thread pool, named sizes are plain numbers; each page in the shown chain is marked
 // platform-enabled and gets Appearing/Disappearing as the shown page changes, as a renderer does; alerts and
 // action sheets are recorded and answered as a person would: from a queue a caller fills, else accepted.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
@@ -33,6 +36,17 @@ namespace CaltaZo.Mobile.Host
         private static bool _initialized;
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Element, object> Watched = new System.Runtime.CompilerServices.ConditionalWeakTable<Element, object>();
         private static List<Page> _shown = new List<Page>();
+        private static readonly BlockingCollection<Action> MainThreadWork = new BlockingCollection<Action>();
+
+        // Android's main thread: what is posted to it runs in turn, and what throws there ends the process.
+        private static readonly Thread MainThread = new Thread(() =>
+        {
+            SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
+            foreach (var work in MainThreadWork.GetConsumingEnumerable())
+            {
+                work();
+            }
+        }) { IsBackground = true, Name = "main" };
 
         /// <summary>Alerts and action sheets shown, oldest first.</summary>
         public static List<ShownDialog> Dialogs { get; } = new List<ShownDialog>();
@@ -52,6 +66,8 @@ namespace CaltaZo.Mobile.Host
 
                 _initialized = true;
             }
+
+            MainThread.Start();
 
             Device.PlatformServices = new FormsPlatform();
             Device.SetIdiom(TargetIdiom.Phone);
@@ -151,6 +167,12 @@ namespace CaltaZo.Mobile.Host
         /// <summary>Sends Disappearing to pages no longer shown and Appearing to pages newly shown.</summary>
         public static void Refresh()
         {
+            if (Device.IsInvokeRequired)
+            {
+                Device.InvokeOnMainThreadAsync(Refresh).GetAwaiter().GetResult();
+                return;
+            }
+
             var chain = ShownChain();
             var old = _shown;
             _shown = chain;
@@ -167,13 +189,23 @@ namespace CaltaZo.Mobile.Host
             }
         }
 
-        public bool IsInvokeRequired => false;
+        public bool IsInvokeRequired => Thread.CurrentThread != MainThread;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
         public string RuntimePlatform => Device.Android;
 
-        public void BeginInvokeOnMainThread(Action action) => action();
+        public void BeginInvokeOnMainThread(Action action)
+        {
+            if (IsInvokeRequired)
+            {
+                MainThreadWork.Add(action);
+            }
+            else
+            {
+                action();
+            }
+        }
 
         public Ticker CreateTicker() => new ImmediateTicker();
 
@@ -280,6 +312,11 @@ namespace CaltaZo.Mobile.Host
             protected override void DisableTimer()
             {
             }
+        }
+
+        private class MainThreadContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback callback, object state) => MainThreadWork.Add(() => callback(state));
         }
 
         private class PhoneDeviceInfo : DeviceInfo

@@ -57,12 +57,15 @@ namespace CaltaZo.Mobile.Host
 
             FormsPlatform.Init();
             PlaceGeocoder.Init();
-            Application.ClearCurrent();
 
             var host = new MobileHost(phoneNumber);
-            host.App = new App(new HostPlatformInitializer(host));
-            FormsPlatform.Attach(host.App);
-            host.App.SendStart();
+            host.RunOnMainThread(() =>
+            {
+                Application.ClearCurrent();
+                host.App = new App(new HostPlatformInitializer(host));
+                FormsPlatform.Attach(host.App);
+                host.App.SendStart();
+            });
             return host;
         }
 
@@ -80,6 +83,9 @@ namespace CaltaZo.Mobile.Host
             return Start(phoneNumber);
         }
 
+        /// <summary>Runs the action on the app's main thread, where a person's taps arrive, and returns when it is done; what it throws is thrown here.</summary>
+        public void RunOnMainThread(Action action) => Xamarin.Forms.Device.InvokeOnMainThreadAsync(action).GetAwaiter().GetResult();
+
         /// <summary>
         /// Logs in as a person does with an ID number: the SMS PIN is taken as it arrives, biometric
         /// log-in is declined, then "done", up to home. Each page reached is handed to <paramref name="reached"/>.
@@ -90,24 +96,30 @@ namespace CaltaZo.Mobile.Host
             var loginPage = await WaitFor<LoginPage>();
             reached(loginPage);
             var login = (LoginPageViewModel)loginPage.BindingContext;
-            login.IdentityNumber = idNumber;
-            login.LoginWithCredentialsCommand.Execute(null);
+            RunOnMainThread(() =>
+            {
+                login.IdentityNumber = idNumber;
+                login.LoginWithCredentialsCommand.Execute(null);
+            });
 
             var otpPage = await WaitFor<OTPGenericView>();
             reached(otpPage);
             var otp = (OTPGenericViewModel)otpPage.BindingContext;
             await Until(() => otp.Pin == Network.LastCodeSentTo(PhoneNumber));
-            otp.SubmitOtpCommand.Execute(null);
+            RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
 
             var biometricsPage = await WaitFor<BiometricPromptView>();
             reached(biometricsPage);
             var biometrics = (BiometricPromptViewModel)biometricsPage.BindingContext;
-            biometrics.NotNowCommand.Execute(null);
-            biometrics.ContinueCommand.Execute(null);
+            RunOnMainThread(() =>
+            {
+                biometrics.NotNowCommand.Execute(null);
+                biometrics.ContinueCommand.Execute(null);
+            });
 
             var donePage = await WaitFor<SuccessView>();
             reached(donePage);
-            ((SuccessViewModel)donePage.BindingContext).ContinueCommand.Execute(null);
+            RunOnMainThread(() => ((SuccessViewModel)donePage.BindingContext).ContinueCommand.Execute(null));
 
             reached(await WaitFor<HomeView>(20));
         }
@@ -115,11 +127,11 @@ namespace CaltaZo.Mobile.Host
         /// <summary>
         /// A push with a link (<paramref name="uri"/>) tapped while the app is in the background: the app goes to sleep,
         /// the link is stored as 005's AppboyBroadcastReceiver stores it when the app is not in the foreground, then
-        /// the app is resumed.
+        /// the app is resumed. Sleep and resume reach the app on its main thread, as on a phone.
         /// </summary>
         public void ReceivePushInBackground(string uri)
         {
-            App.SendSleep();
+            RunOnMainThread(App.SendSleep);
             var deeplinkAndParameters = uri.Split('?');
             if (deeplinkAndParameters[0].StartsWith(AppSettings.PushNotificationDeepLinkUriProtocol))
             {
@@ -133,7 +145,7 @@ namespace CaltaZo.Mobile.Host
                 Preferences.Set(AppSettings.PushNotificationDeepLinkSourceKey, "pushnotification");
             }
 
-            App.SendResume();
+            RunOnMainThread(App.SendResume);
         }
 
         /// <summary>Waits until the page shown is a TPage, as a person waits for the screen to change.</summary>
@@ -148,11 +160,14 @@ namespace CaltaZo.Mobile.Host
             throw new TimeoutException($"Waited for {typeof(TPage).Name}; {CurrentPage?.GetType().Name ?? "no page"} is shown.");
         }
 
-        /// <summary>Waits until the condition holds, up to the given seconds; says whether it came to hold.</summary>
+        /// <summary>
+        /// Waits until the condition holds, up to the given seconds; says whether it came to hold. The condition is
+        /// read on the app's main thread, as the screen is drawn there.
+        /// </summary>
         public static async Task<bool> Until(Func<bool> condition, int seconds = 10)
         {
             var watch = Stopwatch.StartNew();
-            while (!condition())
+            while (!Xamarin.Forms.Device.InvokeOnMainThreadAsync(condition).GetAwaiter().GetResult())
             {
                 if (watch.Elapsed > TimeSpan.FromSeconds(seconds))
                 {

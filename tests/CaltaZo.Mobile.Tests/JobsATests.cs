@@ -30,18 +30,18 @@ namespace CaltaZo.Mobile.Tests
             var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
             await Screen.Until(() => host.Network.LastCodeSentTo(to) != null);
             otp.Pin = host.Network.LastCodeSentTo(to);
-            otp.SubmitOtpCommand.Execute(null);
+            host.RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
         }
 
         /// <summary>The end of every log-in: the biometric offer answered, "You're done!", then home.</summary>
         static async Task<HomeView> FinishAsync(MobileHost host, bool enableBiometrics = false)
         {
             var biometrics = await ShownAsync<BiometricPromptView, BiometricPromptViewModel>(host);
-            (enableBiometrics ? biometrics.EnableCommand : biometrics.NotNowCommand).Execute(null);
-            biometrics.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => (enableBiometrics ? biometrics.EnableCommand : biometrics.NotNowCommand).Execute(null));
+            host.RunOnMainThread(() => biometrics.ContinueCommand.Execute(null));
             var done = await ShownAsync<SuccessView, SuccessViewModel>(host);
             Assert.Equal("You're done!", done.Heading);
-            done.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => done.ContinueCommand.Execute(null));
             return await host.WaitFor<HomeView>(20);
         }
 
@@ -52,10 +52,10 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0821234567");
             var login = await LoginPageAsync(host);
 
-            login.OutIdCommand.Execute(null);
+            host.RunOnMainThread(() => login.OutIdCommand.Execute(null));
             login.Username = ThandiEmail;
             login.Password = "Caltazo2024";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             await FinishAsync(host);
             Assert.Contains("POST account/token/login", host.Network.Requests);
@@ -67,10 +67,10 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0821234567");
             var login = await LoginPageAsync(host);
 
-            login.OutIdCommand.Execute(null);
+            host.RunOnMainThread(() => login.OutIdCommand.Execute(null));
             login.Username = ThandiEmail;
             login.Password = "Wrong2024";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             await Screen.Until(() => login.IsErrorVisible);
             Assert.Equal("The information provided does not match our records.", login.ErrorMessage);
@@ -83,11 +83,11 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0821234567");
             var login = await LoginPageAsync(host);
             login.IdentityNumber = "8503125123088";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
             var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
             // The SMS fills the PIN in by itself.
             await Screen.Until(() => otp.Pin != null && otp.Pin == host.Network.LastCodeSentTo("0821234567"));
-            otp.SubmitOtpCommand.Execute(null);
+            host.RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
             await FinishAsync(host, enableBiometrics: true);
             return host;
         }
@@ -110,7 +110,7 @@ namespace CaltaZo.Mobile.Tests
             var home = await host.WaitFor<HomeView>();
             var menu = (MenuViewModel)home.Children.OfType<MenuView>().Single().BindingContext;
 
-            menu.LogoutPromptCommand.Execute(null);
+            host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
             await host.WaitFor<LoginPage>();
 
             await host.WaitFor<HomeView>(20);
@@ -125,7 +125,7 @@ namespace CaltaZo.Mobile.Tests
             var menu = (MenuViewModel)home.Children.OfType<MenuView>().Single().BindingContext;
             host.Device.BiometricScanSucceeds = false;
 
-            menu.LogoutPromptCommand.Execute(null);
+            host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
             await host.WaitFor<LoginPage>();
 
             await Task.Delay(500);
@@ -140,23 +140,23 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0821234567");
             var login = await LoginPageAsync(host);
             login.IdentityNumber = "8503125123088";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
             var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
 
-            otp.IncorrectDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => otp.IncorrectDetailsCommand.Execute(null));
             var callMe = await ShownAsync<CallMeBackView, CallMeBackViewModel>(host);
             callMe.Title = "Ms";
             callMe.Name = "Thandi";
             callMe.Surname = "Mokoena";
             callMe.Email = "thandi.new@example.com";
             callMe.MobileNumber = "0829998888";
-            callMe.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => callMe.SubmitCommand.Execute(null));
 
             var thanks = await ShownAsync<SuccessView, SuccessViewModel>(host);
             Assert.Equal("Thank you!", thanks.Heading);
             var request = host.Network.Store["callMeBackRequests"].Single()["Request"];
             Assert.Equal("0829998888", (string)request["MobileNumber"]);
-            thanks.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => thanks.ContinueCommand.Execute(null));
             await host.WaitFor<LoginPage>();
         }
 
@@ -165,19 +165,20 @@ namespace CaltaZo.Mobile.Tests
         public async Task ForgotPasswordSetsTheNewPasswordAfterTheEmailedPin()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            (await LoginPageAsync(host)).ForgotPasswordCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
             var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
             forgot.Username = ThandiEmail;
             forgot.Password = "Newpass2025";
             forgot.ConfirmPassword = "Newpass2025";
-            forgot.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
 
             await EnterCodeSentToAsync(host, ThandiEmail);
 
             var done = await ShownAsync<SuccessView, SuccessViewModel>(host);
             Assert.Equal("Password updated!", done.Heading);
             Assert.Equal("Newpass2025", (string)host.Network.FindClient(ThandiEmail)["Password"]);
-            done.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => done.ContinueCommand.Execute(null));
             await host.WaitFor<LoginPage>();
         }
 
@@ -185,12 +186,13 @@ namespace CaltaZo.Mobile.Tests
         public async Task ForgotPasswordForAnUnknownEmailSaysTheAccountWasNotFound()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            (await LoginPageAsync(host)).ForgotPasswordCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
             var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
             forgot.Username = "nobody@example.com";
             forgot.Password = "Newpass2025";
             forgot.ConfirmPassword = "Newpass2025";
-            forgot.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
 
             await Screen.Until(() => forgot.Errors[nameof(forgot.Username)] != null);
             Assert.StartsWith("Your account was not found.", forgot.Errors[nameof(forgot.Username)]);
@@ -201,17 +203,18 @@ namespace CaltaZo.Mobile.Tests
         public async Task CreateOutIdWithAnIdNumberMakesTheLoginAndLogsIn()
         {
             var host = MobileHost.StartOnNewPhone("0845550123");
-            (await LoginPageAsync(host)).CreateOUTIDCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.CreateOUTIDCommand.Execute(null));
             var register = await ShownAsync<RegisterWithPolicyOrIDView, RegisterWithPolicyOrIDViewModel>(host);
             register.IdentityNumber = "9202140852081";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
             await EnterCodeSentToAsync(host, "0845550123");
 
             var create = await ShownAsync<CreateOutIdView, CreateOutIdViewModel>(host);
             create.Email = "lerato.n@example.com";
             create.Password = "Lerato2025";
             create.ConfirmPassword = "Lerato2025";
-            create.CreateOutIdCommand.Execute(null);
+            host.RunOnMainThread(() => create.CreateOutIdCommand.Execute(null));
             await EnterCodeSentToAsync(host, "lerato.n@example.com");
 
             await FinishAsync(host);
@@ -225,10 +228,11 @@ namespace CaltaZo.Mobile.Tests
         public async Task SignUpWithAPolicyNumberLogsInAfterTheSmsPin()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.NoIdCommand.Execute(null));
             var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
             register.PolicyNumber = "ot10000017";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
             await EnterCodeSentToAsync(host, "0821234567");
 
             await FinishAsync(host);
@@ -239,12 +243,13 @@ namespace CaltaZo.Mobile.Tests
         public async Task APolicyNumberOfTheWrongFormIsRefusedBeforeAnyCall()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.NoIdCommand.Execute(null));
             var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
             var calls = host.Network.Requests.Count;
 
             register.PolicyNumber = "XY10000017";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
 
             await Screen.Until(() => register.Errors[nameof(register.PolicyNumber)] == "This is not a valid policy number");
             Assert.Equal(calls, host.Network.Requests.Count);
@@ -255,15 +260,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task AfterAPolicyNumberPinAClientWithoutAnIdNumberAddsOne()
         {
             var host = MobileHost.StartOnNewPhone("0847771234");
-            (await LoginPageAsync(host)).NoIdCommand.Execute(null);
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.NoIdCommand.Execute(null));
             var register = await ShownAsync<RegisterPolicyNumberView, RegisterPolicyNumberViewModel>(host);
             register.PolicyNumber = "OT10000041";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
             await EnterCodeSentToAsync(host, "0847771234");
 
             var addId = await ShownAsync<UpdateContactIdNumberView, UpdateContactIdNumberViewModel>(host);
             addId.IdentityNumber = "9506200124086";
-            addId.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => addId.ContinueCommand.Execute(null));
 
             await host.WaitFor<CreateOutIdView>(20);
             Assert.Equal("9506200124086", (string)host.Network.FindClient("OT10000041")["IdNumber"]);
@@ -276,7 +282,7 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0839990000");
             var login = await LoginPageAsync(host);
             login.IdentityNumber = "8801015009080";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             var register = await ShownAsync<RegisterNonClientView, RegisterNonClientViewModel>(host);
             register.FirstName = "Sam";
@@ -285,7 +291,7 @@ namespace CaltaZo.Mobile.Tests
             register.Email = "sam.botha@example.com";
             register.Password = "Welcome2025";
             register.ConfirmPassword = "Welcome2025";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
             await EnterCodeSentToAsync(host, "sam.botha@example.com");
 
             await FinishAsync(host);
@@ -300,7 +306,7 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0839990000");
             var login = await LoginPageAsync(host);
             login.IdentityNumber = "8801015009080";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
             var register = await ShownAsync<RegisterNonClientView, RegisterNonClientViewModel>(host);
             var calls = host.Network.Requests.Count;
 
@@ -310,7 +316,7 @@ namespace CaltaZo.Mobile.Tests
             register.Email = "sam.botha@example.com";
             register.Password = "Welcome2025";
             register.ConfirmPassword = "Welcome2025";
-            register.RegisterUserCommand.Execute(null);
+            host.RunOnMainThread(() => register.RegisterUserCommand.Execute(null));
 
             await Screen.Until(() => register.Errors[nameof(register.ContactNumber)] == "A valid Contact number number is required");
             Assert.Equal(calls, host.Network.Requests.Count);
@@ -330,14 +336,14 @@ namespace CaltaZo.Mobile.Tests
             try
             {
                 login.IdentityNumber = "9007250124084";
-                login.LoginWithCredentialsCommand.Execute(null);
+                host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
                 await EnterCodeSentToAsync(host, "0837654321");
 
                 var location = await ShownAsync<LocationFailureView, LocationFailureViewModel>(host);
                 Assert.Equal("We were unable to access your background location and motion & fitness activity", location.Heading);
-                location.OpenLocationSettingsCommand.Execute(null);
+                host.RunOnMainThread(() => location.OpenLocationSettingsCommand.Execute(null));
                 Assert.Contains("app settings", host.Device.Requests);
-                location.CancelCommand.Execute(null);
+                host.RunOnMainThread(() => location.CancelCommand.Execute(null));
 
                 await host.WaitFor<HomeView>(20);
             }

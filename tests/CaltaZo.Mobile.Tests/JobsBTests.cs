@@ -34,7 +34,7 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync(idNumber, phoneNumber);
             var home = await host.WaitFor<HomeView>();
             var page = home.Children.OfType<DashboardView>().Single();
-            home.CurrentPage = page;
+            host.RunOnMainThread(() => home.CurrentPage = page);
             var dashboard = (DashboardViewModel)page.BindingContext;
             await Screen.Until(() => dashboard.Cards.Any());
             return (host, page, dashboard);
@@ -47,16 +47,16 @@ namespace CaltaZo.Mobile.Tests
             element.LogicalChildren.SelectMany(child => (child is T match ? new[] { match } : new T[0]).Concat(All<T>(child)));
 
         /// <summary>Taps the last button on the page with the given text, once it is there.</summary>
-        private static async Task Click(Page page, string text)
+        private static async Task Click(MobileHost host, Page page, string text)
         {
             await Screen.Until(() => All<Button>(page).Any(button => button.Text == text));
-            ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked();
+            host.RunOnMainThread(() => ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked());
         }
 
         /// <summary>Taps the car's card on the dashboard and waits for its details.</summary>
         private static async Task<(VehicleDetailsView Page, VehicleDetailsViewModel Vehicle)> OpenTheCarAsync(MobileHost host, DashboardViewModel dashboard)
         {
-            Risk(dashboard, "2019 Toyota Corolla 1.6").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "2019 Toyota Corolla 1.6").GoToDetailsCommand.Execute(null));
             var page = await host.WaitFor<VehicleDetailsView>();
             var vehicle = (VehicleDetailsViewModel)page.BindingContext;
             await Screen.Until(() => vehicle.RegistrationNumber != null);
@@ -77,9 +77,9 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, _, dashboard) = await OpenDashboardAsync();
             var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
-            vehicle.UpdateDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => vehicle.UpdateDetailsCommand.Execute(null));
             var update = (UpdateVehicleDetailsViewModel)(await host.WaitFor<UpdateVehicleDetailsView>()).BindingContext;
-            update.ScanLicenseCommand.Execute(null);
+            host.RunOnMainThread(() => update.ScanLicenseCommand.Execute(null));
             var scanner = await host.WaitFor<ScannerView>();
             Assert.NotNull(All<ZXingScannerView>(scanner).Single().ProcessFrame(Pdf417(text)));
             await host.WaitFor<UpdateVehicleDetailsView>();
@@ -120,7 +120,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, _, dashboard) = await OpenDashboardAsync("9007250124084", "0837654321");
 
-            Risk(dashboard, "Household contents").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "Household contents").GoToDetailsCommand.Execute(null));
 
             var details = await host.WaitFor<ContentDetailsView>();
             await Screen.Until(() => Screen.Texts(details).Contains("Linked alarm"));
@@ -132,7 +132,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, _, dashboard) = await OpenDashboardAsync();
             ((JObject)host.Network.FindClient("8503125123088")["Risks"]).Remove("OT10000017/2");
 
-            Risk(dashboard, "12 Jacaranda Street, Parkhurst").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "12 Jacaranda Street, Parkhurst").GoToDetailsCommand.Execute(null));
 
             var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
             Assert.Equal("Your request could not be completed. Please try again.", error.Heading);
@@ -144,12 +144,12 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, _, dashboard) = await OpenDashboardAsync();
             var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
-            vehicle.UpdateDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => vehicle.UpdateDetailsCommand.Execute(null));
             var update = (UpdateVehicleDetailsViewModel)(await host.WaitFor<UpdateVehicleDetailsView>()).BindingContext;
             Assert.Equal("CA 123-456", update.LicenseNumber);
 
             update.LicenseNumber = "ca 987-654";
-            update.UpdateDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => update.UpdateDetailsCommand.Execute(null));
 
             var details = await host.WaitFor<VehicleDetailsView>();
             Assert.Equal("CA 987-654", (string)host.Network.FindClient("8503125123088")["Risks"]["OT10000017/1"]["RegistrationNumber"]);
@@ -171,7 +171,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, update) = await ScanOnTheUpdatePageAsync("not a licence disc");
             await Screen.Until(() => update.ChassisNumber == "");
 
-            update.UpdateDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => update.UpdateDetailsCommand.Execute(null));
 
             await Screen.Until(() => update.Errors[nameof(update.LicenseNumber)] == "A registration number is required.");
             Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST policy/vehicles/update"));
@@ -183,15 +183,15 @@ namespace CaltaZo.Mobile.Tests
         public async Task ANewMicrochipNumberIsSavedAndTheNextPaymentsShown()
         {
             var (host, _, dashboard) = await OpenDashboardAsync();
-            Risk(dashboard, "Bella").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "Bella").GoToDetailsCommand.Execute(null));
             var pet = (PetDetailsViewModel)(await host.WaitFor<PetDetailsView>()).BindingContext;
             await Screen.Until(() => pet.Information?.Microchip != null);
-            pet.EditMicrochipNumberCommand.Execute(null);
+            host.RunOnMainThread(() => pet.EditMicrochipNumberCommand.Execute(null));
             var update = (UpdatePetDetailsViewModel)(await host.WaitFor<UpdatePetDetailsView>()).BindingContext;
             Assert.Equal("Bella", update.PetName);
 
             update.MicrochipNumber = "985112004999999";
-            update.UpdatePetDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => update.UpdatePetDetailsCommand.Execute(null));
 
             var success = (PremiumReRateSuccessViewModel)(await host.WaitFor<PremiumReRateSuccessView>()).BindingContext;
             Assert.Equal("Success!", success.Heading);
@@ -202,15 +202,15 @@ namespace CaltaZo.Mobile.Tests
         public async Task AFirstMicrochipNumberForAPetWithNoneIsSavedAndTheNextPaymentsShown()
         {
             var (host, _, dashboard) = await OpenDashboardAsync("9007250124084", "0837654321");
-            Risk(dashboard, "Max").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "Max").GoToDetailsCommand.Execute(null));
             var pet = (PetDetailsViewModel)(await host.WaitFor<PetDetailsView>()).BindingContext;
             await Screen.Until(() => pet.Information != null);
-            pet.EditMicrochipNumberCommand.Execute(null);
+            host.RunOnMainThread(() => pet.EditMicrochipNumberCommand.Execute(null));
             var update = (UpdatePetDetailsViewModel)(await host.WaitFor<UpdatePetDetailsView>()).BindingContext;
             Assert.Null(update.MicrochipNumber);
 
             update.MicrochipNumber = "900164000123456";
-            update.UpdatePetDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => update.UpdatePetDetailsCommand.Execute(null));
 
             var success = (PremiumReRateSuccessViewModel)(await host.WaitFor<PremiumReRateSuccessView>()).BindingContext;
             Assert.Equal("Success!", success.Heading);
@@ -221,14 +221,14 @@ namespace CaltaZo.Mobile.Tests
         public async Task AMicrochipNumberWithSymbolsIsRefused()
         {
             var (host, _, dashboard) = await OpenDashboardAsync();
-            Risk(dashboard, "Bella").GoToDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => Risk(dashboard, "Bella").GoToDetailsCommand.Execute(null));
             var pet = (PetDetailsViewModel)(await host.WaitFor<PetDetailsView>()).BindingContext;
             await Screen.Until(() => pet.Information?.Microchip != null);
-            pet.EditMicrochipNumberCommand.Execute(null);
+            host.RunOnMainThread(() => pet.EditMicrochipNumberCommand.Execute(null));
             var update = (UpdatePetDetailsViewModel)(await host.WaitFor<UpdatePetDetailsView>()).BindingContext;
 
             update.MicrochipNumber = "9851-1200#";
-            update.UpdatePetDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => update.UpdatePetDetailsCommand.Execute(null));
 
             await Screen.Until(() => update.Errors[nameof(update.MicrochipNumber)] == "Microchip number must be alpha-numeric");
             Assert.IsType<UpdatePetDetailsView>(host.CurrentPage);
@@ -246,9 +246,9 @@ namespace CaltaZo.Mobile.Tests
             var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
             Assert.True(vehicle.ShowRiskStartDate);
 
-            vehicle.ChangeRiskStartDateCommand.Execute(null);
+            host.RunOnMainThread(() => vehicle.ChangeRiskStartDateCommand.Execute(null));
             var chat = await host.WaitFor<ChatView>();
-            await Click(chat, "GET STARTED");
+            await Click(host, chat, "GET STARTED");
             await Screen.Until(() => All<DatePicker>(chat).Any());
             return (host, chat, car);
         }
@@ -260,8 +260,8 @@ namespace CaltaZo.Mobile.Tests
             var (host, chat, car) = await ChangeTheCarsStartDateAsync();
 
             All<DatePicker>(chat).Last().Date = DateTime.Today.AddDays(20);
-            await Click(chat, "CONTINUE");
-            await Click(chat, "REQUEST CONFIRMATION");
+            await Click(host, chat, "CONTINUE");
+            await Click(host, chat, "REQUEST CONFIRMATION");
 
             var documents = (RequestDocumentsViewModel)(await host.WaitFor<RequestDocumentsView>()).BindingContext;
             Assert.Equal(DateTime.Today.AddDays(20).ToString("s"), (string)car["RiskStart"]);
@@ -278,14 +278,14 @@ namespace CaltaZo.Mobile.Tests
             var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
             Assert.True(vehicle.ShowMotorWarranty);
 
-            vehicle.SubmitMotorWarrantyCommand.Execute(null);
+            host.RunOnMainThread(() => vehicle.SubmitMotorWarrantyCommand.Execute(null));
             var sales = await host.WaitFor<SalesEmbeddedView>();
             var web = All<WebView>(sales).Single();
             Assert.Equal(quote, ((UrlWebViewSource)web.Source).Url);
             var policyReads = host.Network.Requests.Count(request => request == "GET policy");
 
             // The person accepts the warranty; the sales site then sends the browser to its acceptance page.
-            ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, "https://sales.insurer.example/motor-warranty/mw-successful-acceptance"));
+            host.RunOnMainThread(() => ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, "https://sales.insurer.example/motor-warranty/mw-successful-acceptance")));
 
             await host.WaitFor<DashboardView>();
             Assert.IsNotType<SalesEmbeddedView>(host.CurrentPage);
@@ -303,7 +303,7 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => dashboard.Cards.OfType<ProductCardViewModel>().Any(card => card.InsuranceType == InsuranceType.Life));
 
             var life = dashboard.Cards.OfType<ProductCardViewModel>().Single(card => card.InsuranceType == InsuranceType.Life);
-            ((System.Windows.Input.ICommand)life.FaceToFaceRisk.ManageMyPolicyCommand).Execute(null);
+            host.RunOnMainThread(() => ((System.Windows.Input.ICommand)life.FaceToFaceRisk.ManageMyPolicyCommand).Execute(null));
 
             var portal = (EmbeddedDeviceLinkingViewModel)(await host.WaitFor<EmbeddedDeviceLinkingView>()).BindingContext;
             await Screen.Until(() => portal.Cookies != null);
@@ -317,12 +317,12 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<(MobileHost Host, MessageDetailView Message)> OpenTheMessageAsync(string title)
         {
             var (host, _, _) = await OpenDashboardAsync();
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/MessageCenter"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/MessageCenter")));
 
             var centre = await host.WaitFor<MessageCenterView>();
             var cards = All<ListView>(centre).Single().ItemsSource.Cast<MessageCenterCard>().ToList();
             Assert.Equal(new[] { "Welcome to the app", "Going away?" }, cards.Select(card => card.Title));
-            ((MessageCenterViewModel)centre.BindingContext).NavigateToDetailViewCommand.Execute(cards.Single(card => card.Title == title));
+            host.RunOnMainThread(() => ((MessageCenterViewModel)centre.BindingContext).NavigateToDetailViewCommand.Execute(cards.Single(card => card.Title == title)));
             return (host, await host.WaitFor<MessageDetailView>());
         }
 
@@ -333,7 +333,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, message) = await OpenTheMessageAsync("Welcome to the app");
             Assert.Contains("See your policies, claim and get help in one place.", Screen.Texts(message));
 
-            ((MessageDetailViewModel)message.BindingContext).DeeplinkCommand.Execute(null);
+            host.RunOnMainThread(() => ((MessageDetailViewModel)message.BindingContext).DeeplinkCommand.Execute(null));
 
             await Screen.Until(() => host.CurrentPage is DashboardView);
         }
@@ -343,7 +343,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, message) = await OpenTheMessageAsync("Going away?");
 
-            ((MessageDetailViewModel)message.BindingContext).DeeplinkCommand.Execute(null);
+            host.RunOnMainThread(() => ((MessageDetailViewModel)message.BindingContext).DeeplinkCommand.Execute(null));
 
             await Screen.Until(() => Xamarin.Essentials.Browser.Opened.Any(opened => opened.Uri.AbsoluteUri == AppSettings.BaseCaltazoWebsiteUri + "holiday-offer"));
             Assert.Contains(host.Network.Requests, request => request.EndsWith("/holiday-offer"));
@@ -355,19 +355,19 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, _, dashboard) = await OpenDashboardAsync("9007250124084", "0837654321");
             await Screen.Until(() => dashboard.Notifications.Any(notice => notice.Title == "You missed a payment"));
-            dashboard.Notifications.Single(notice => notice.Title == "You missed a payment").PrimaryButtonCommand.Execute(null);
+            host.RunOnMainThread(() => dashboard.Notifications.Single(notice => notice.Title == "You missed a payment").PrimaryButtonCommand.Execute(null));
 
             var missed = (MissedPaymentsViewModel)(await host.WaitFor<MissedPaymentsView>()).BindingContext;
             await Screen.Until(() => missed.MissedPayments?.Count > 0);
-            missed.MakePaymentCommand.Execute(missed.MissedPayments.Single(payment => payment.PolicyNumber == "OT10000025"));
+            host.RunOnMainThread(() => missed.MakePaymentCommand.Execute(missed.MissedPayments.Single(payment => payment.PolicyNumber == "OT10000025")));
             var platforms = (PaymentPlatformSelectionViewModel)(await host.WaitFor<PaymentPlatformSelectionView>()).BindingContext;
-            platforms.PaymentSelectedCommand.Execute(platforms.PaymentOptions.Single());
+            host.RunOnMainThread(() => platforms.PaymentSelectedCommand.Execute(platforms.PaymentOptions.Single()));
 
             var payment = await host.WaitFor<EmbeddedWebView>();
             var web = All<WebView>(payment).Single();
             Assert.Equal("https://payments.insurer.example/pay/OT10000025/ACB2025", ((UrlWebViewSource)web.Source).Url);
             // The person pays by card; the payment site then sends the browser to its success page.
-            ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, "https://payments.insurer.example/processing-payment/success"));
+            host.RunOnMainThread(() => ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, "https://payments.insurer.example/processing-payment/success")));
 
             await host.WaitFor<FeedbackView>();
             Assert.True(missed.PaymentComplete);

@@ -33,27 +33,27 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync();
             var home = await host.WaitFor<HomeView>();
             var menu = home.Children.OfType<MenuView>().Single();
-            home.CurrentPage = menu;
+            host.RunOnMainThread(() => home.CurrentPage = menu);
             await host.WaitFor<MenuView>();
             return (host, (MenuViewModel)menu.BindingContext);
         }
 
-        private static void Tap(MenuViewModel menu, string text) =>
-            menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null);
+        private static void Tap(MobileHost host, MenuViewModel menu, string text) =>
+            host.RunOnMainThread(() => menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null));
 
         // C1: get a policy document e-mailed.
         [Fact]
         public async Task GetADocumentEmailsThePolicyScheduleToTheRecipient()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Get a document");
+            Tap(host, menu, "Get a document");
             var documents = (RequestDocumentsViewModel)(await host.WaitFor<RequestDocumentsView>()).BindingContext;
 
             documents.SelectedPolicy ??= documents.PolicySource.First();
             documents.SelectedDocumentType = documents.DocumentTypeSource.Single(document => document.Key == "FAC");
             documents.SelectedProduct ??= documents.ProductSource.First();
             documents.Recipients[0].EmailAddress = "thandi@example.com";
-            documents.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => documents.SubmitRequestCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Your document is on its way!", done.Heading);
@@ -64,13 +64,13 @@ namespace CaltaZo.Mobile.Tests
         public async Task GetADocumentWithoutAnEmailAddressSendsNothing()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Get a document");
+            Tap(host, menu, "Get a document");
             var documents = (RequestDocumentsViewModel)(await host.WaitFor<RequestDocumentsView>()).BindingContext;
             documents.SelectedPolicy ??= documents.PolicySource.First();
             documents.SelectedDocumentType = documents.DocumentTypeSource.Single(document => document.Key == "FAC");
             documents.SelectedProduct ??= documents.ProductSource.First();
 
-            documents.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => documents.SubmitRequestCommand.Execute(null));
 
             await Screen.Until(() => documents.Recipients[0].Errors[nameof(Recipient.EmailAddress)] == "An email address is required");
             Assert.IsType<RequestDocumentsView>(host.CurrentPage);
@@ -82,14 +82,14 @@ namespace CaltaZo.Mobile.Tests
         public async Task GetAQuoteForCarAndHomeSendsALead()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Get a quote");
+            Tap(host, menu, "Get a quote");
             var select = (SelectQuoteViewModel)(await host.WaitFor<SelectQuoteView>()).BindingContext;
-            select.Items.Single(item => item.Text == "Car and Home").TappedCommand.Execute(null);
-            select.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => select.Items.Single(item => item.Text == "Car and Home").TappedCommand.Execute(null));
+            host.RunOnMainThread(() => select.ContinueCommand.Execute(null));
 
             var quote = (QuoteMeViewModel)(await host.WaitFor<QuoteMeView>()).BindingContext;
             Assert.True(quote.CarAndHomeSelected);
-            quote.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => quote.SubmitRequestCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             var lead = ((JArray)host.Network.Store["leads"]).Last();
@@ -102,10 +102,10 @@ namespace CaltaZo.Mobile.Tests
         public async Task GetAQuoteWithoutChoosingATypeStaysOnThePage()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Get a quote");
+            Tap(host, menu, "Get a quote");
             var select = (SelectQuoteViewModel)(await host.WaitFor<SelectQuoteView>()).BindingContext;
 
-            select.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => select.ContinueCommand.Execute(null));
 
             await Screen.Until(() => select.Errors[nameof(select.SelectedItem)] == "Please select a quote type");
             Assert.IsType<SelectQuoteView>(host.CurrentPage);
@@ -118,7 +118,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, life) = await OpenLifeQuoteAsync();
             life.Age = "35";
 
-            life.LifeQuoteRequestCommand.Execute(null);
+            host.RunOnMainThread(() => life.LifeQuoteRequestCommand.Execute(null));
 
             var confirmation = (LifeQuoteConfirmationViewModel)(await host.WaitFor<LifeQuoteConfirmationView>()).BindingContext;
             Assert.Contains("260", confirmation.MonthlyPremium);
@@ -133,7 +133,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, life) = await OpenLifeQuoteAsync();
             life.Age = "70";
 
-            life.LifeQuoteRequestCommand.Execute(null);
+            host.RunOnMainThread(() => life.LifeQuoteRequestCommand.Execute(null));
 
             await Screen.Until(() => life.Errors[nameof(life.Age)] == "Please enter a valid age between 18 - 64 years");
             Assert.DoesNotContain(host.Network.Requests, request => request.Contains("premiumcalc") || request.Contains("leads/quote"));
@@ -142,7 +142,7 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<(MobileHost Host, LifeQuoteViewModel Life)> OpenLifeQuoteAsync()
         {
             var host = await Phone.LogInAsync();
-            host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/LifeQuote"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/LifeQuote")));
             var life = (LifeQuoteViewModel)(await host.WaitFor<LifeQuoteView>()).BindingContext;
             life.AnnualIncome = "400000";
             life.Height = "175";
@@ -161,11 +161,11 @@ namespace CaltaZo.Mobile.Tests
             var item = await OpenAddAnItemAsync(host, menu);
             item.ItemModel = "ThinkPad X1";
             item.SumOUTsured = "25000";
-            item.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => item.SubmitCommand.Execute(null));
 
             var quote = (QuoteViewModel)(await host.WaitFor<QuoteView>()).BindingContext;
             Assert.Equal(25m, decimal.Parse(new string(quote.Premium.Where(char.IsDigit).ToArray())) / 100m);
-            quote.AcceptCommand.Execute(null);
+            host.RunOnMainThread(() => quote.AcceptCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Thank you!", done.Heading);
@@ -181,7 +181,7 @@ namespace CaltaZo.Mobile.Tests
             item.ItemModel = "ThinkPad X1";
             item.SumOUTsured = "500";
 
-            item.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => item.SubmitCommand.Execute(null));
 
             await Screen.Until(() => item.Errors[nameof(item.SumOUTsured)] == "Please enter an amount between R1500 and R999999");
             Assert.DoesNotContain(host.Network.Requests, request => request.Contains("risks/oth/quote"));
@@ -189,12 +189,12 @@ namespace CaltaZo.Mobile.Tests
 
         private static async Task<AddAnItemViewModel> OpenAddAnItemAsync(MobileHost host, MenuViewModel menu)
         {
-            Tap(menu, "Insure a new item");
+            Tap(host, menu, "Insure a new item");
             var categories = (CategoryViewModel)(await host.WaitFor<CategoryView>()).BindingContext;
             await Screen.Until(() => categories.CategoryInformation.Any());
-            categories.HandleSelectedItemCommand.Execute(categories.CategoryInformation.SelectMany(group => group).Single(category => category.Description == "Electronics"));
+            host.RunOnMainThread(() => categories.HandleSelectedItemCommand.Execute(categories.CategoryInformation.SelectMany(group => group).Single(category => category.Description == "Electronics")));
             var subcategories = (SubcategoryViewModel)(await host.WaitFor<SubcategoryView>()).BindingContext;
-            subcategories.HandleSelectedItemCommand.Execute(subcategories.SubcategoryInformation.Single(subcategory => subcategory.Description == "Laptop"));
+            host.RunOnMainThread(() => subcategories.HandleSelectedItemCommand.Execute(subcategories.SubcategoryInformation.Single(subcategory => subcategory.Description == "Laptop")));
             return (AddAnItemViewModel)(await host.WaitFor<AddAnItemView>()).BindingContext;
         }
 
@@ -207,21 +207,21 @@ namespace CaltaZo.Mobile.Tests
             cover.CoverAmountValue = 10;
             cover.CoverDaysValue = 7;
             Assert.Equal("R 390.00", cover.CoverTotal);
-            cover.WhatAmICoveredForCommand.Execute(null);
+            host.RunOnMainThread(() => cover.WhatAmICoveredForCommand.Execute(null));
             var perils = await host.WaitFor<WhatAmICoveredForView>();
             Assert.Contains("R 1,000,000.00", Screen.Texts(perils));
-            ((WhatAmICoveredForViewModel)perils.BindingContext).GetCoveredCommand.Execute(null);
+            host.RunOnMainThread(() => ((WhatAmICoveredForViewModel)perils.BindingContext).GetCoveredCommand.Execute(null));
 
             var adventure = (AboutYourAdventureViewModel)(await host.WaitFor<AboutYourAdventureView>()).BindingContext;
             var photo = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
             Plugin.Media.CrossMedia.Queued.Enqueue(new Plugin.Media.Abstractions.MediaFile(photo));
             Plugin.Media.CrossMedia.Queued.Enqueue(new Plugin.Media.Abstractions.MediaFile(photo));
-            adventure.TakeFirstImageCommand.Execute(null);
-            adventure.TakeSecondImageCommand.Execute(null);
-            adventure.SelectedDateValidationCommand.Execute(new List<CalendarDate> { new CalendarDate(System.DateTime.Today.AddDays(3)) });
+            host.RunOnMainThread(() => adventure.TakeFirstImageCommand.Execute(null));
+            host.RunOnMainThread(() => adventure.TakeSecondImageCommand.Execute(null));
+            host.RunOnMainThread(() => adventure.SelectedDateValidationCommand.Execute(new List<CalendarDate> { new CalendarDate(System.DateTime.Today.AddDays(3)) }));
             adventure.SelectedRelationship = adventure.Relationships.Single(relationship => relationship.Key == "SPO");
-            adventure.GoToBeneficiaryCommand.Execute(null);
+            host.RunOnMainThread(() => adventure.GoToBeneficiaryCommand.Execute(null));
 
             var beneficiary = (BeneficiaryViewModel)(await host.WaitFor<BeneficiaryView>()).BindingContext;
             beneficiary.Name = "Sipho";
@@ -229,17 +229,17 @@ namespace CaltaZo.Mobile.Tests
             beneficiary.MobileNumber = "0831112222";
             beneficiary.EmailAddress = "sipho@example.com";
             beneficiary.Birthdate = new System.DateTime(1987, 5, 1);
-            beneficiary.GoToConfirmationCommand.Execute(null);
+            host.RunOnMainThread(() => beneficiary.GoToConfirmationCommand.Execute(null));
 
             var summary = (PurchaseSummaryViewModel)(await host.WaitFor<PurchaseSummaryView>()).BindingContext;
-            summary.GetPolicyCodeCommand.Execute(null);
+            host.RunOnMainThread(() => summary.GetPolicyCodeCommand.Execute(null));
             var payment = (PayUViewModel)(await host.WaitFor<PayUView>()).BindingContext;
             Assert.False(string.IsNullOrEmpty(payment.URL));
             var bought = host.Network.FindClient("9007250124084")["PolicyInformation"]["OutThere"]["OutThereProducts"].Last();
             Assert.Equal(1000000m, (decimal)bought["CoverAmount"]);
             Assert.Equal("Sipho", (string)bought["BeneficiaryFirstName"]);
 
-            payment.GetPaymentStatusCommand.Execute(null);
+            host.RunOnMainThread(() => payment.GetPaymentStatusCommand.Execute(null));
             await host.WaitFor<RequestPendingView>();
         }
 
@@ -248,11 +248,11 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, cover) = await OpenGetCoverAsync();
             cover.CoverDaysValue = 7;
-            cover.AboutYourAdventureCommand.Execute(null);
+            host.RunOnMainThread(() => cover.AboutYourAdventureCommand.Execute(null));
             var adventure = (AboutYourAdventureViewModel)(await host.WaitFor<AboutYourAdventureView>()).BindingContext;
             adventure.SelectedRelationship = adventure.Relationships.First();
 
-            adventure.GoToBeneficiaryCommand.Execute(null);
+            host.RunOnMainThread(() => adventure.GoToBeneficiaryCommand.Execute(null));
 
             await Screen.Until(() => adventure.Errors[nameof(adventure.SelectedDates)] == "Please select a start date");
             Assert.IsType<AboutYourAdventureView>(host.CurrentPage);
@@ -267,10 +267,10 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => dashboard.Cards.OfType<OUTthereCardViewModel>().Any());
             var card = dashboard.Cards.OfType<OUTthereCardViewModel>().Single();
             Assert.True(card.CanReactivate);
-            card.ReactivateCoverCommand.Execute(null);
+            host.RunOnMainThread(() => card.ReactivateCoverCommand.Execute(null));
 
             var landing = (OUTthereLandingViewModel)(await host.WaitFor<OUTthereLandingView>()).BindingContext;
-            landing.GetOUTthereCommand.Execute(null);
+            host.RunOnMainThread(() => landing.GetOUTthereCommand.Execute(null));
             var cover = (GetCoverViewModel)(await host.WaitFor<GetCoverView>()).BindingContext;
             await Screen.Until(() => cover.Lookup != null);
             return (host, cover);
@@ -281,16 +281,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task ReferAFriendFromContactsSendsAReferralLead()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Refer and earn");
+            Tap(host, menu, "Refer and earn");
             var refer = (ReferAFriendViewModel)(await host.WaitFor<ReferAFriendView>()).BindingContext;
             Xamarin.Essentials.Contacts.Queued.Enqueue(new Xamarin.Essentials.Contact
             {
                 GivenName = "Sipho", FamilyName = "Dlamini", Phones = { new Xamarin.Essentials.ContactPhone("0831112222") }
             });
-            refer.ShowContactsCommand.Execute(null);
+            host.RunOnMainThread(() => refer.ShowContactsCommand.Execute(null));
             await Screen.Until(() => refer.Name == "Sipho");
             refer.CarInsuranceSelected = true;
-            refer.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => refer.SubmitRequestCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Thank you!", done.Heading);
@@ -304,13 +304,13 @@ namespace CaltaZo.Mobile.Tests
         public async Task ReferAFriendWithoutAProductSendsNothing()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Refer and earn");
+            Tap(host, menu, "Refer and earn");
             var refer = (ReferAFriendViewModel)(await host.WaitFor<ReferAFriendView>()).BindingContext;
             refer.Name = "Sipho";
             refer.Surname = "Dlamini";
             refer.MobileNumber = "0831112222";
 
-            refer.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => refer.SubmitRequestCommand.Execute(null));
 
             await Screen.Until(() => refer.Errors[nameof(refer.Products)] == "Please select a product");
             Assert.DoesNotContain(host.Network.Requests, request => request.Contains("leads/referral"));
@@ -321,12 +321,12 @@ namespace CaltaZo.Mobile.Tests
         public async Task RateTheAppWithFiveStarsSendsTheFeedbackAndAsksForAStoreReview()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Rate the app");
+            Tap(host, menu, "Rate the app");
             var feedback = (FeedbackViewModel)(await host.WaitFor<FeedbackView>()).BindingContext;
             var eventsBefore = Microsoft.AppCenter.Analytics.Analytics.Events.Count;
             feedback.SetRatingAndUpdateWordLists(5);
             feedback.FeedbackWords.First().Toggled = true;
-            feedback.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => feedback.SubmitCommand.Execute(null));
 
             await host.WaitFor<SuccessView>();
             Assert.Contains(Microsoft.AppCenter.Analytics.Analytics.Events.Skip(eventsBefore), e => e.Name == "app_feedback" && e.Properties["Rating"] == "5");
@@ -337,10 +337,10 @@ namespace CaltaZo.Mobile.Tests
         public async Task RateTheAppWithoutStarsIsRefused()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Rate the app");
+            Tap(host, menu, "Rate the app");
             var feedback = (FeedbackViewModel)(await host.WaitFor<FeedbackView>()).BindingContext;
 
-            feedback.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => feedback.SubmitCommand.Execute(null));
 
             await Screen.Until(() => feedback.Errors[nameof(feedback.StarRating)] == "Rating is required");
             Assert.IsType<FeedbackView>(host.CurrentPage);
@@ -352,16 +352,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task SettingsTurnBiometricLogInOnAndOff()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Settings");
+            Tap(host, menu, "Settings");
             var settings = (SettingsViewModel)(await host.WaitFor<SettingsView>()).BindingContext;
             Assert.False(settings.EnableToggled);
 
-            settings.FingerprintToggledCommand.Execute(null);
+            host.RunOnMainThread(() => settings.FingerprintToggledCommand.Execute(null));
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Success"));
             Assert.True(settings.EnableToggled);
             Assert.NotNull(host.Device.BiometricToken);
 
-            settings.FingerprintToggledCommand.Execute(null);
+            host.RunOnMainThread(() => settings.FingerprintToggledCommand.Execute(null));
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Disable biometric login"));
             Assert.False(settings.EnableToggled);
             Assert.Null(host.Device.BiometricToken);
@@ -371,13 +371,13 @@ namespace CaltaZo.Mobile.Tests
         public async Task SettingsTurningBiometricsOffAnsweredNoKeepsThemOn()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Settings");
+            Tap(host, menu, "Settings");
             var settings = (SettingsViewModel)(await host.WaitFor<SettingsView>()).BindingContext;
-            settings.FingerprintToggledCommand.Execute(null);
+            host.RunOnMainThread(() => settings.FingerprintToggledCommand.Execute(null));
             await Screen.Until(() => settings.EnableToggled);
             FormsPlatform.Answers.Enqueue(false);
 
-            settings.FingerprintToggledCommand.Execute(null);
+            host.RunOnMainThread(() => settings.FingerprintToggledCommand.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Disable biometric login"));
             Assert.True(settings.EnableToggled);
@@ -389,7 +389,7 @@ namespace CaltaZo.Mobile.Tests
         public async Task TermsAndConditionsOpenTheTermsPage()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Terms and conditions");
+            Tap(host, menu, "Terms and conditions");
 
             var page = await host.WaitFor<SmartDriveWebView>();
             var web = page.Content is WebView view ? view : ((Layout<View>)page.Content).Children.OfType<WebView>().Single();
@@ -401,11 +401,11 @@ namespace CaltaZo.Mobile.Tests
         public async Task InvestWithSytaNexOpensTheSytaNexApp()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Invest with SytaNex");
+            Tap(host, menu, "Invest with SytaNex");
             var sytaNex = (SytaNexLandingViewModel)(await host.WaitFor<SytaNexLandingView>()).BindingContext;
             Assert.Equal(3, sytaNex.Slides.Count);
 
-            sytaNex.GetSytaNexCommand.Execute(null);
+            host.RunOnMainThread(() => sytaNex.GetSytaNexCommand.Execute(null));
 
             await Screen.Until(() => host.Device.Requests.Contains("launch " + AppSettings.SytaNexApp.AndroidAppUrl));
         }
@@ -414,11 +414,11 @@ namespace CaltaZo.Mobile.Tests
         public async Task InvestWithSytaNexAnsweredNoOpensNothing()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Invest with SytaNex");
+            Tap(host, menu, "Invest with SytaNex");
             var sytaNex = (SytaNexLandingViewModel)(await host.WaitFor<SytaNexLandingView>()).BindingContext;
             FormsPlatform.Answers.Enqueue(false);
 
-            sytaNex.GetSytaNexCommand.Execute(null);
+            host.RunOnMainThread(() => sytaNex.GetSytaNexCommand.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Answers.Count == 0);
             Assert.DoesNotContain(host.Device.Requests, request => request.StartsWith("launch"));
@@ -430,7 +430,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, menu) = await OpenMenuAsync();
 
-            menu.LogoutPromptCommand.Execute(null);
+            host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
 
             await host.WaitFor<LoginPage>();
             Assert.IsType<NavigationPage>(host.App.MainPage);
@@ -444,7 +444,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, menu) = await OpenMenuAsync();
             FormsPlatform.Answers.Enqueue(false);
 
-            menu.LogoutPromptCommand.Execute(null);
+            host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Answers.Count == 0);
             Assert.IsType<MenuView>(host.CurrentPage);

@@ -33,17 +33,17 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync(idNumber, phoneNumber);
             var home = await host.WaitFor<HomeView>();
             var menu = home.Children.OfType<MenuView>().Single();
-            home.CurrentPage = menu;
+            host.RunOnMainThread(() => home.CurrentPage = menu);
             return (host, (MenuViewModel)menu.BindingContext);
         }
 
-        private static void Tap(MenuViewModel menu, string text) =>
-            menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null);
+        private static void Tap(MobileHost host, MenuViewModel menu, string text) =>
+            host.RunOnMainThread(() => menu.Items.Concat(menu.SecondaryItems).Single(item => item.Text == text).Command.Execute(null));
 
         private static async Task<(MobileHost Host, SelectClaimViewModel Claim)> OpenSelectClaimAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
             var (host, menu) = await OpenMenuAsync(idNumber, phoneNumber);
-            Tap(menu, "Submit a claim");
+            Tap(host, menu, "Submit a claim");
             var claim = (SelectClaimViewModel)(await host.WaitFor<SelectClaimView>()).BindingContext;
             await Screen.Until(() => claim.RiskItems.Any());
             return (host, claim);
@@ -66,10 +66,10 @@ namespace CaltaZo.Mobile.Tests
         }
 
         /// <summary>Taps the last button on the page with the given text, once it is there.</summary>
-        private static async Task Click(Page page, string text)
+        private static async Task Click(MobileHost host, Page page, string text)
         {
             await Screen.Until(() => All<Button>(page).Any(button => button.Text == text));
-            ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked();
+            host.RunOnMainThread(() => ((IButtonController)All<Button>(page).Last(button => button.Text == text)).SendClicked());
         }
 
         private static JArray Claims(MobileHost host, string idNumber = "8503125123088") => (JArray)host.Network.FindClient(idNumber)["Claims"];
@@ -81,9 +81,9 @@ namespace CaltaZo.Mobile.Tests
             var (host, claim) = await OpenSelectClaimAsync();
 
             Assert.Equal(new[] { "Burst geyser", "Vehicle accident" }, claim.QuickListItems.Select(item => item.Text));
-            claim.RiskItems.Single(item => item.RiskCode == "CON").TappedCommand.Execute(null);
+            host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "CON").TappedCommand.Execute(null));
             Assert.True(claim.ContinueButtonEnabled);
-            claim.ContinueCommand.Execute(false);
+            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
 
             var chat = await host.WaitFor<ChatView>();
             Assert.Equal("Submit a claim", chat.Title);
@@ -97,10 +97,10 @@ namespace CaltaZo.Mobile.Tests
             var (host, claim) = await OpenSelectClaimAsync();
             var item = claim.RiskItems.Single(risk => risk.RiskCode == "CON");
 
-            item.TappedCommand.Execute(null);
-            item.TappedCommand.Execute(null);
+            host.RunOnMainThread(() => item.TappedCommand.Execute(null));
+            host.RunOnMainThread(() => item.TappedCommand.Execute(null));
             Assert.False(claim.ContinueButtonEnabled);
-            claim.ContinueCommand.Execute(false);
+            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
 
             await Task.Delay(500);
             Assert.IsType<SelectClaimView>(host.CurrentPage);
@@ -110,49 +110,50 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
             var (host, claim) = await OpenSelectClaimAsync(idNumber, phoneNumber);
-            claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null);
-            ((VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
+            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
+            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
 
             var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
             date.IncidentDate = DateTime.Today.AddDays(-1);
             date.IncidentTime = new TimeSpan(17, 30, 0);
             date.StreetAddress = "3 Seventh Avenue";
-            date.SearchSuburbCommand.Execute(null);
+            host.RunOnMainThread(() => date.SearchSuburbCommand.Execute(null));
             var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
-            search.SearchTextChangedCommand.Execute("Parkh");
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkh"));
             await Screen.Until(() => search.SearchResults?.Count == 1);
-            search.ResultSelectedCommand.Execute(search.SearchResults[0]);
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
             await Screen.Until(() => date.Suburb != null);
-            date.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => date.ContinueCommand.Execute(null));
 
             var usage = (VehicleIncidentUsageDetailViewModel)(await host.WaitFor<VehicleIncidentUsageDetailView>()).BindingContext;
-            usage.WasParkedCommand.Execute(null);
+            host.RunOnMainThread(() => usage.WasParkedCommand.Execute(null));
             usage.SelectedRegularDriver = usage.RegularDriverDetails.First(person => person.DisplayName.StartsWith("Myself"));
             usage.IsPrivateVehicle = "true";
-            usage.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => usage.ContinueCommand.Execute(null));
 
             var parties = (VehicleIncidentOtherPartiesViewModel)(await host.WaitFor<VehicleIncidentOtherPartiesView>()).BindingContext;
-            parties.ToggleIsOtherPeopleInvolvedInAccidentNoCommand.Execute(null);
-            parties.ToggleIsOtherAnimalInvolvedInAccidentNoCommand.Execute(null);
-            parties.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => parties.ToggleIsOtherPeopleInvolvedInAccidentNoCommand.Execute(null));
+            host.RunOnMainThread(() => parties.ToggleIsOtherAnimalInvolvedInAccidentNoCommand.Execute(null));
+            host.RunOnMainThread(() => parties.ContinueCommand.Execute(null));
 
             var description = (VehicleIncidentDescriptionViewModel)(await host.WaitFor<VehicleIncidentDescriptionView>()).BindingContext;
             description.SelectedScenario = description.Scenarios.First();
             description.IncidentDescription = "I reversed into a pole at the shops";
-            description.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => description.ContinueCommand.Execute(null));
 
             var damages = (VehicleIncidentDamagesCausedViewModel)(await host.WaitFor<VehicleIncidentDamagesCausedView>()).BindingContext;
-            damages.NoDamageCommand.Execute(null);
-            damages.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => damages.NoDamageCommand.Execute(null));
+            host.RunOnMainThread(() => damages.ContinueCommand.Execute(null));
 
             var drivable = (VehicleIncidentDrivableViewModel)(await host.WaitFor<VehicleIncidentDrivableView>()).BindingContext;
-            drivable.VehicleDoesNotNeedTowingCommand.Execute(null);
+            host.RunOnMainThread(() => drivable.VehicleDoesNotNeedTowingCommand.Execute(null));
             drivable.SelectedRepairSuburb = drivable.RepairSuburbs.First();
-            drivable.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => drivable.ContinueCommand.Execute(null));
 
             var contact = (VehicleIncidentContactPersonViewModel)(await host.WaitFor<VehicleIncidentContactPersonView>()).BindingContext;
-            contact.MyselfCommand.Execute(null);
-            contact.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
+            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
 
             var summary = (VehicleIncidentSubmitClaimViewModel)(await host.WaitFor<VehicleIncidentSubmitClaimView>()).BindingContext;
             return (host, summary);
@@ -168,7 +169,7 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal("Incomplete", (string)draft["Status"]);
             Assert.False(string.IsNullOrEmpty(summary.ExcessPayable));
 
-            summary.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => summary.ContinueCommand.Execute(null));
 
             await Screen.Until(() => host.CurrentViewModel is VehicleIncidentProgressTrackerViewModel tracker && tracker.ReferenceNumber != null);
             var tracker = (VehicleIncidentProgressTrackerViewModel)host.CurrentViewModel;
@@ -181,15 +182,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task AVehicleAccidentInTheFutureIsRefusedAndSavesNoDraft()
         {
             var (host, claim) = await OpenSelectClaimAsync();
-            claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null);
-            ((VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
+            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
+            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
             var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
             var claims = Claims(host).Count;
 
             date.IncidentDate = DateTime.Today.AddDays(1);
             date.IncidentTime = new TimeSpan(8, 0, 0);
             date.StreetAddress = "3 Seventh Avenue";
-            date.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => date.ContinueCommand.Execute(null));
 
             await Screen.Until(() => date.Errors[nameof(date.IncidentDate)] == "Future date and time not allowed");
             Assert.IsType<VehicleIncidentDateView>(host.CurrentPage);
@@ -201,11 +203,11 @@ namespace CaltaZo.Mobile.Tests
         public async Task AVehicleAccidentClaimWithdrawnWithAReasonIsMarkedWithdrawn()
         {
             var (host, summary) = await CaptureVehicleAccidentAsync();
-            summary.CancelCommand.Execute(null);
+            host.RunOnMainThread(() => summary.CancelCommand.Execute(null));
 
             var reason = (CancelClaimReasonViewModel)(await host.WaitFor<CancelClaimReasonView>()).BindingContext;
             reason.SelectedReason = reason.CancelReasons.First();
-            reason.CancelCommand.Execute(null);
+            host.RunOnMainThread(() => reason.CancelCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Claim withdrawn", done.Heading);
@@ -216,10 +218,10 @@ namespace CaltaZo.Mobile.Tests
         public async Task AVehicleAccidentClaimIsNotWithdrawnWithoutAReason()
         {
             var (host, summary) = await CaptureVehicleAccidentAsync();
-            summary.CancelCommand.Execute(null);
+            host.RunOnMainThread(() => summary.CancelCommand.Execute(null));
             var reason = (CancelClaimReasonViewModel)(await host.WaitFor<CancelClaimReasonView>()).BindingContext;
 
-            reason.CancelCommand.Execute(null);
+            host.RunOnMainThread(() => reason.CancelCommand.Execute(null));
 
             await Screen.Until(() => reason.Errors[nameof(reason.SelectedReason)] == "Please select a reason");
             Assert.Equal("Incomplete", (string)Claims(host).Last()["Status"]);
@@ -229,58 +231,59 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<(MobileHost Host, PetVisitsTreatmentDetailsViewModel Treatment)> CapturePetVetVisitAsync()
         {
             var (host, claim) = await OpenSelectClaimAsync();
-            claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null);
-            claim.ContinueCommand.Execute(false);
-            ((VetVisitProgressViewModel)(await host.WaitFor<VetVisitProgressView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null));
+            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
+            var progress = (VetVisitProgressViewModel)(await host.WaitFor<VetVisitProgressView>()).BindingContext;
+            host.RunOnMainThread(() => progress.ContinueCommand.Execute(null));
 
             var details = (PetVisitsClaimBasicDetailsViewModel)(await host.WaitFor<PetVisitsClaimBasicDetailsView>()).BindingContext;
             details.IncidentDate = DateTime.Today.AddDays(-2);
             details.IncidentDescription = "Bella kept scratching her ear";
-            details.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => details.ContinueCommand.Execute(null));
 
             var address = (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext;
-            address.SearchCommand.Execute(null);
+            host.RunOnMainThread(() => address.SearchCommand.Execute(null));
             var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
-            search.SearchTextChangedCommand.Execute("Parkhurst");
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkhurst"));
             await Screen.Until(() => search.SearchResults?.Count == 1);
-            search.ResultSelectedCommand.Execute(search.SearchResults[0]);
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
             await Screen.Until(() => address.PetPracticeLookupItem != null);
-            address.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => address.ContinueCommand.Execute(null));
 
             var treatment = (PetVisitsTreatmentDetailsViewModel)(await host.WaitFor<PetVisitsTreatmentDetailsView>()).BindingContext;
-            treatment.AddNewDiagnosisCommand.Execute(null);
+            host.RunOnMainThread(() => treatment.AddNewDiagnosisCommand.Execute(null));
             var diagnosis = (PetVisitsAddDiagnosisViewModel)(await host.WaitFor<PetVisitsAddDiagnosisView>()).BindingContext;
             await Screen.Until(() => diagnosis.FilteredItems.Any());
-            diagnosis.FilteredListItemTappedCommand.Execute(diagnosis.FilteredItems.Single(item => item.Key == "EAR"));
-            diagnosis.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => diagnosis.FilteredListItemTappedCommand.Execute(diagnosis.FilteredItems.Single(item => item.Key == "EAR")));
+            host.RunOnMainThread(() => diagnosis.ContinueCommand.Execute(null));
             await Screen.Until(() => treatment.DisplayedSelectedDiagnoses?.Any() == true);
-            treatment.ToggleAdmittedCommandNo.Execute(null);
-            treatment.ToggleSurgeryCommandNo.Execute(null);
+            host.RunOnMainThread(() => treatment.ToggleAdmittedCommandNo.Execute(null));
+            host.RunOnMainThread(() => treatment.ToggleSurgeryCommandNo.Execute(null));
             return (host, treatment);
         }
 
         /// <summary>Types the digits one by one into the page's amount field, as a person does (the field reads them as cents).</summary>
-        private static void TypeAmount(Page page, string digits)
+        private static void TypeAmount(MobileHost host, Page page, string digits)
         {
             var entry = All<CurrencyTransparentEntry>(page).Single();
             foreach (var digit in digits)
             {
-                entry.Text += digit;
+                host.RunOnMainThread(() => entry.Text += digit);
             }
         }
 
         /// <summary>From the treatment page on: the contact person and no documents yet, up to the claim's summary.</summary>
         private static async Task<PetVetVisitSummaryViewModel> ContinueToPetClaimSummaryAsync(MobileHost host, PetVisitsTreatmentDetailsViewModel treatment)
         {
-            treatment.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
             var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
-            contact.MyselfCommand.Execute(null);
-            contact.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
+            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
 
             var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
-            documents.ToggleInvoiceNoCommand.Execute(null);
-            documents.ToggleClaimsFormNoCommand.Execute(null);
-            documents.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => documents.ToggleInvoiceNoCommand.Execute(null));
+            host.RunOnMainThread(() => documents.ToggleClaimsFormNoCommand.Execute(null));
+            host.RunOnMainThread(() => documents.ContinueCommand.Execute(null));
 
             return (PetVetVisitSummaryViewModel)(await host.WaitFor<PetVetVisitSummaryView>()).BindingContext;
         }
@@ -290,14 +293,14 @@ namespace CaltaZo.Mobile.Tests
         public async Task APetVetVisitClaimIsSubmittedAndItsReferenceShown()
         {
             var (host, treatment) = await CapturePetVetVisitAsync();
-            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "125000");
+            TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "125000");
             var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
             await Screen.Until(() => summary.ClaimAmount != null);
             var draft = Claims(host).Last();
             Assert.Equal("4", (string)draft["RiskKey"]);
             Assert.Equal("Incomplete", (string)draft["Status"]);
 
-            summary.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => summary.SubmitCommand.Execute(null));
 
             var finished = await host.WaitFor<PetVisitsFinishedProgressTrackerView>();
             await Screen.Until(() => Screen.Texts(finished).Contains((string)draft["ClaimNumber"]));
@@ -310,16 +313,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task APetVetVisitClaimGoesNoFurtherWithoutAnAnswerOnTheInvoice()
         {
             var (host, treatment) = await CapturePetVetVisitAsync();
-            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
-            treatment.ContinueCommand.Execute(null);
+            TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
             var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
-            contact.MyselfCommand.Execute(null);
-            contact.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
+            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
             var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
             var claims = Claims(host).Count;
 
-            documents.ToggleClaimsFormNoCommand.Execute(null);
-            documents.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => documents.ToggleClaimsFormNoCommand.Execute(null));
+            host.RunOnMainThread(() => documents.ContinueCommand.Execute(null));
 
             await Screen.Until(() => documents.Errors[nameof(documents.IsInvoiceSelected)] == "Please select an invoice option");
             Assert.IsType<PetVisitsClaimDocumentsView>(host.CurrentPage);
@@ -331,15 +334,15 @@ namespace CaltaZo.Mobile.Tests
         public async Task APetClaimCancelledWithAReasonIsWithdrawn()
         {
             var (host, treatment) = await CapturePetVetVisitAsync();
-            TypeAmount(await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
             var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
             await Screen.Until(() => summary.ClaimAmount != null);
 
-            summary.CancelCommand.Execute(null);
+            host.RunOnMainThread(() => summary.CancelCommand.Execute(null));
             var cancel = (PetVetVisitsCancelViewModel)(await host.WaitFor<PetVetVisitsCancelView>()).BindingContext;
             await Screen.Until(() => cancel.CancelReasons?.Any() == true);
             cancel.SelectedCancelReason = cancel.CancelReasons.First();
-            cancel.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => cancel.SubmitCommand.Execute(null));
 
             await host.WaitFor<ClaimCanceledView>();
             Assert.Equal("Withdrawn", (string)Claims(host).Last()["Status"]);
@@ -351,15 +354,15 @@ namespace CaltaZo.Mobile.Tests
         public async Task AGeyserClaimCapturedInTheFlowIsLodgedAndItsNumberShown()
         {
             var (host, claim) = await OpenSelectClaimAsync();
-            claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null);
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null));
             var chat = await host.WaitFor<ChatView>();
-            await Click(chat, "GET STARTED");
+            await Click(host, chat, "GET STARTED");
 
             await Screen.Until(() => All<Entry>(chat).Any() && All<Picker>(chat).Any());
-            All<Entry>(chat).Last().Text = "The geyser burst and flooded the ceiling";
+            host.RunOnMainThread(() => All<Entry>(chat).Last().Text = "The geyser burst and flooded the ceiling");
             All<Picker>(chat).Last().SelectedIndex = 0;
-            await Click(chat, "CONTINUE");
-            await Click(chat, "SUBMIT");
+            await Click(host, chat, "CONTINUE");
+            await Click(host, chat, "SUBMIT");
 
             await Screen.Until(() => Screen.Texts(chat).Any(text => text.StartsWith("CL")));
             var lodged = Claims(host).Last();
@@ -372,14 +375,14 @@ namespace CaltaZo.Mobile.Tests
         public async Task AGeyserClaimWithoutADescriptionSaysWhatIsMissingAndPostsNothing()
         {
             var (host, claim) = await OpenSelectClaimAsync();
-            claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null);
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null));
             var chat = await host.WaitFor<ChatView>();
-            await Click(chat, "GET STARTED");
+            await Click(host, chat, "GET STARTED");
             await Screen.Until(() => All<Picker>(chat).Any());
             All<Picker>(chat).Last().SelectedIndex = 0;
             var claims = Claims(host).Count;
 
-            await Click(chat, "CONTINUE");
+            await Click(host, chat, "CONTINUE");
 
             await Screen.Until(() => Screen.Texts(chat).Contains("Please describe what happened."));
             Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST data/app/geyser"));
@@ -391,28 +394,29 @@ namespace CaltaZo.Mobile.Tests
         public async Task AVehicleAssessmentUploadsEachSectionsPhotosOnceAndIsSubmitted()
         {
             var (host, summary) = await CaptureVehicleAccidentAsync(Johan, JohansPhone);
-            summary.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => summary.ContinueCommand.Execute(null));
             await Screen.Until(() => host.CurrentViewModel is VehicleIncidentProgressTrackerViewModel tracker && tracker.ReferenceNumber != null);
-            ((VehicleIncidentProgressTrackerViewModel)host.CurrentViewModel).StartDigitalAssessmentCommand.Execute(null);
-            ((AssessmentTipsViewModel)(await host.WaitFor<AssessmentTipsView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => ((VehicleIncidentProgressTrackerViewModel)host.CurrentViewModel).StartDigitalAssessmentCommand.Execute(null));
+            var tips = (AssessmentTipsViewModel)(await host.WaitFor<AssessmentTipsView>()).BindingContext;
+            host.RunOnMainThread(() => tips.ContinueCommand.Execute(null));
 
             var dashboard = (DigitalAssessmentDashboardViewModel)(await host.WaitFor<DigitalAssessmentDashboardView>()).BindingContext;
             var sections = dashboard.ExternalItems.Concat(dashboard.InteriorItems).ToList();
             foreach (var section in sections)
             {
-                dashboard.ItemTappedCommand.Execute(section);
+                host.RunOnMainThread(() => dashboard.ItemTappedCommand.Execute(section));
                 var upload = (DigitalAssessmentUploadViewModel)(await host.WaitFor<DigitalAssessmentUploadView>()).BindingContext;
                 foreach (var question in section.Questions)
                 {
                     await TakePicture<DigitalAssessmentUploadView>(host, () => upload.TakePhotoCommand.Execute(question), Photo());
                 }
                 await Screen.Until(() => upload.IsAllRequiredDone);
-                upload.SubmitPhotosCommand.Execute(null);
+                host.RunOnMainThread(() => upload.SubmitPhotosCommand.Execute(null));
                 await host.WaitFor<DigitalAssessmentDashboardView>();
             }
 
             await Screen.Until(() => dashboard.IsAllRequiredDone);
-            dashboard.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => dashboard.ContinueCommand.Execute(null));
             var success = (DigitalAssessmentSuccessViewModel)(await host.WaitFor<DigitalAssessmentSuccessView>()).BindingContext;
             var claim = Claims(host, Johan).Last();
             Assert.Equal((string)claim["ClaimNumber"], success.ClaimNumber);
@@ -426,7 +430,7 @@ namespace CaltaZo.Mobile.Tests
         public async Task TrackAClaimOpensThePortalsClaimsTrackerWithTheSession()
         {
             var (host, menu) = await OpenMenuAsync();
-            Tap(menu, "Track a claim");
+            Tap(host, menu, "Track a claim");
 
             var tracker = (EmbeddedClaimsTrackerViewModel)(await host.WaitFor<EmbeddedClaimsTrackerView>()).BindingContext;
             await Screen.Until(() => tracker.Cookies != null);

@@ -22,20 +22,20 @@ namespace CaltaZo.Mobile.Tests
     // Jobs E1 to E10: the profile, changes a person makes to their details, and banking.
     public class JobsETests
     {
-        private static void Tap(System.Windows.Input.ICommand command) => command.Execute(null);
+        private static void Tap(MobileHost host, System.Windows.Input.ICommand command) => host.RunOnMainThread(() => command.Execute(null));
 
         /// <summary>Taps the menu tab of home, as a person does.</summary>
         private static MenuViewModel OpenMenu(MobileHost host)
         {
             var home = FormsPlatform.ShownChain().OfType<HomeView>().Single();
             var menu = home.Children.OfType<MenuView>().Single();
-            home.CurrentPage = menu;
+            host.RunOnMainThread(() => home.CurrentPage = menu);
             return (MenuViewModel)menu.BindingContext;
         }
 
         private static async Task<ProfileViewModel> OpenProfileAsync(MobileHost host)
         {
-            OpenMenu(host).UserProfileCommand.Execute(null);
+            host.RunOnMainThread(() => OpenMenu(host).UserProfileCommand.Execute(null));
             return (ProfileViewModel)(await host.WaitFor<ProfileView>()).BindingContext;
         }
 
@@ -43,7 +43,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var menu = OpenMenu(host);
             await Screen.Until(() => menu.Items?.Any(item => item.Text == "Make a change") == true);
-            menu.Items.Single(item => item.Text == "Make a change").Command.Execute(null);
+            host.RunOnMainThread(() => menu.Items.Single(item => item.Text == "Make a change").Command.Execute(null));
             return (MakeAChangeDashboardViewModel)(await host.WaitFor<MakeAChangeDashboardView>()).BindingContext;
         }
 
@@ -52,15 +52,16 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = MobileHost.StartOnNewPhone(phoneNumber);
             var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
-            login.OutIdCommand.Execute(null);
+            host.RunOnMainThread(() => login.OutIdCommand.Execute(null));
             login.Username = email;
             login.Password = password;
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             var biometrics = (BiometricPromptViewModel)(await host.WaitFor<BiometricPromptView>()).BindingContext;
-            biometrics.NotNowCommand.Execute(null);
-            biometrics.ContinueCommand.Execute(null);
-            ((SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => biometrics.NotNowCommand.Execute(null));
+            host.RunOnMainThread(() => biometrics.ContinueCommand.Execute(null));
+            var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
+            host.RunOnMainThread(() => done.ContinueCommand.Execute(null));
             await host.WaitFor<HomeView>(20);
             return host;
         }
@@ -68,7 +69,7 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<BankingDetailsViewModel> OpenBankingAsync(MobileHost host)
         {
             var profile = await OpenProfileAsync(host);
-            profile.MenuItems.Single(item => item.IsBankingCard).ViewOrEditCommand.Execute(null);
+            host.RunOnMainThread(() => profile.MenuItems.Single(item => item.IsBankingCard).ViewOrEditCommand.Execute(null));
             var banking = (BankingDetailsViewModel)(await host.WaitFor<BankingDetailsView>()).BindingContext;
             await Screen.Until(() => banking.Cards?.Count > 0 && banking.PremiumCollectionItems != null);
             return banking;
@@ -80,7 +81,7 @@ namespace CaltaZo.Mobile.Tests
             var otp = (OTPGenericViewModel)(await host.WaitFor<OTPGenericView>()).BindingContext;
             await Screen.Until(() => host.Network.LastCodeSentTo(sentTo) != null);
             otp.Pin = host.Network.LastCodeSentTo(sentTo);
-            otp.SubmitOtpCommand.Execute(null);
+            host.RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
         }
 
         // E1: the profile shows the name; DE-REGISTER sends the request, shows its number and signs out.
@@ -91,10 +92,10 @@ namespace CaltaZo.Mobile.Tests
             var profile = await OpenProfileAsync(host);
             Assert.Contains("Thandi", Screen.Texts(host.CurrentPage));
 
-            profile.DeRegisterProfileCommmand.Execute(null);
+            host.RunOnMainThread(() => profile.DeRegisterProfileCommmand.Execute(null));
             var dialog = (CustomDialogViewModel)((ContentPage)host.CurrentPage).Content.BindingContext;
             Assert.Equal("DE-REGISTER", dialog.SecondaryButtonText);
-            dialog.SecondaryButtonCommand.Execute(null);
+            host.RunOnMainThread(() => dialog.SecondaryButtonCommand.Execute(null));
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             var request = (Newtonsoft.Json.Linq.JObject)host.Network.Store["deregistrationRequests"].Single();
@@ -102,7 +103,7 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal((string)request["MessageNumber"], success.ReferenceNumber);
             Assert.Equal("Mokoena", (string)request["Request"]["customerSurname"]);
 
-            success.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => success.ContinueCommand.Execute(null));
             await host.WaitFor<LoginPage>();
         }
 
@@ -112,9 +113,9 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
 
-            profile.DeRegisterProfileCommmand.Execute(null);
+            host.RunOnMainThread(() => profile.DeRegisterProfileCommmand.Execute(null));
             var dialog = (CustomDialogViewModel)((ContentPage)host.CurrentPage).Content.BindingContext;
-            dialog.PrimaryButtonCommand.Execute(null);
+            host.RunOnMainThread(() => dialog.PrimaryButtonCommand.Execute(null));
 
             await host.WaitFor<ProfileView>();
             Assert.Null(host.Network.Store["deregistrationRequests"]);
@@ -128,7 +129,7 @@ namespace CaltaZo.Mobile.Tests
             var hub = await OpenMakeAChangeAsync(host);
             Assert.Contains("Thandi", Screen.Texts(host.CurrentPage));
 
-            Tap(hub.ChangeBankingDetailsCommand);
+            Tap(host, hub.ChangeBankingDetailsCommand);
 
             var banking = (BankingDetailsViewModel)(await host.WaitFor<BankingDetailsView>()).BindingContext;
             await Screen.Until(() => banking.Cards?.Count == 1);
@@ -141,15 +142,15 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var hub = await OpenMakeAChangeAsync(host);
-            Tap(hub.RequestACallCommand);
+            Tap(host, hub.RequestACallCommand);
 
             var form = (RequestAChangeViewModel)(await host.WaitFor<RequestAChangeView>()).BindingContext;
             await Screen.Until(() => form.LookupReceived);
-            form.SelectedPolicy = form.PolicySource.First(p => p.Key == "OT10000017");
-            form.SelectedRisk = form.RiskSource.First(r => r.Key.StartsWith("VEH"));
-            form.SelectedChange = form.ChangeSource.Single(c => c.Key == "VUSE");
+            host.RunOnMainThread(() => form.SelectedPolicy = form.PolicySource.First(p => p.Key == "OT10000017"));
+            host.RunOnMainThread(() => form.SelectedRisk = form.RiskSource.First(r => r.Key.StartsWith("VEH")));
+            host.RunOnMainThread(() => form.SelectedChange = form.ChangeSource.Single(c => c.Key == "VUSE"));
             form.Notes = "I now drive to work";
-            form.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitRequestCommand.Execute(null));
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             var lead = host.Network.Store["leads"].Single();
@@ -164,13 +165,13 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var hub = await OpenMakeAChangeAsync(host);
-            Tap(hub.RequestACallCommand);
+            Tap(host, hub.RequestACallCommand);
 
             var form = (RequestAChangeViewModel)(await host.WaitFor<RequestAChangeView>()).BindingContext;
             await Screen.Until(() => form.LookupReceived);
             form.SelectedPolicy = form.PolicySource.First();
             form.SelectedRisk = form.RiskSource.First();
-            form.SubmitRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitRequestCommand.Execute(null));
 
             Assert.Equal("Change is required.", form.Errors[nameof(form.SelectedChange)]);
             Assert.Null(host.Network.Store["leads"]);
@@ -182,18 +183,18 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.ChangeUserNameCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ChangeUserNameCommand.Execute(null));
 
             var form = (ResetUserNameViewModel)(await host.WaitFor<ResetUserNameView>()).BindingContext;
             form.NewEmailAddress = "thandi.m@example.org";
             form.ConfirmNewEmailAddress = "thandi.m@example.org";
-            form.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitUpdateRequestCommand.Execute(null));
             await EnterPinAsync(host, "thandi.m@example.org");
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Username changed", success.Heading);
             Assert.Equal("thandi.m@example.org", (string)host.Network.FindClient("8503125123088")["Username"]);
-            success.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => success.ContinueCommand.Execute(null));
             await host.WaitFor<LoginPage>();
         }
 
@@ -202,12 +203,12 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.ChangeUserNameCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ChangeUserNameCommand.Execute(null));
 
             var form = (ResetUserNameViewModel)(await host.WaitFor<ResetUserNameView>()).BindingContext;
             form.NewEmailAddress = "thandi.m@example.org";
             form.ConfirmNewEmailAddress = "thandi.n@example.org";
-            form.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitUpdateRequestCommand.Execute(null));
 
             Assert.Equal("Email addresses do not match", form.Errors[nameof(form.ConfirmNewEmailAddress)]);
             Assert.DoesNotContain(host.Network.Requests, r => r.Contains("username/change"));
@@ -219,19 +220,19 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.ChangePasswordCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ChangePasswordCommand.Execute(null));
 
             var form = (ResetPasswordViewModel)(await host.WaitFor<ResetPasswordView>()).BindingContext;
             form.OldPassword = "Caltazo2024";
             form.NewPassword = "NewSecret2025!";
             form.ConfirmNewPassword = "NewSecret2025!";
-            form.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitUpdateRequestCommand.Execute(null));
             await EnterPinAsync(host, "thandi.mokoena@example.com");
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Password updated!", success.Heading);
             Assert.Equal("NewSecret2025!", (string)host.Network.FindClient("8503125123088")["Password"]);
-            success.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => success.ContinueCommand.Execute(null));
             await host.WaitFor<LoginPage>();
         }
 
@@ -240,13 +241,13 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.ChangePasswordCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ChangePasswordCommand.Execute(null));
 
             var form = (ResetPasswordViewModel)(await host.WaitFor<ResetPasswordView>()).BindingContext;
             form.OldPassword = "NotMyPassword1";
             form.NewPassword = "NewSecret2025!";
             form.ConfirmNewPassword = "NewSecret2025!";
-            form.SubmitUpdateRequestCommand.Execute(null);
+            host.RunOnMainThread(() => form.SubmitUpdateRequestCommand.Execute(null));
 
             await Screen.Until(() => form.Errors[nameof(form.OldPassword)] == "Password is incorrect");
             Assert.Equal("Caltazo2024", (string)host.Network.FindClient("8503125123088")["Password"]);
@@ -258,17 +259,17 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var banking = await OpenBankingAsync(host);
-            banking.EditBankingDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => banking.EditBankingDetailsCommand.Execute(null));
 
             var edit = (EditBankingDetailsViewModel)(await host.WaitFor<EditBankingDetailsView>()).BindingContext;
             await Screen.Until(() => edit.SelectedBank != null);
             edit.SelectedBank = edit.Banks.Single(b => b.DisplayValue == "Baobab Bank");
             edit.SelectedAccountType = edit.AccountTypes.Single(t => t.DisplayValue == "Savings");
             edit.AccountNumber = "62001234567";
-            edit.NextCommand.Execute(null);
+            host.RunOnMainThread(() => edit.NextCommand.Execute(null));
 
             var confirm = (EditBankingDetailsConfirmationViewModel)(await host.WaitFor<EditBankingDetailsConfirmationView>()).BindingContext;
-            confirm.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => confirm.SubmitCommand.Execute(null));
             await EnterPinAsync(host, "0821234567");
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
@@ -284,12 +285,12 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var banking = await OpenBankingAsync(host);
-            banking.EditBankingDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => banking.EditBankingDetailsCommand.Execute(null));
 
             var edit = (EditBankingDetailsViewModel)(await host.WaitFor<EditBankingDetailsView>()).BindingContext;
             await Screen.Until(() => edit.SelectedBank != null);
             edit.AccountNumber = "123";
-            edit.NextCommand.Execute(null);
+            host.RunOnMainThread(() => edit.NextCommand.Execute(null));
 
             var warning = await host.WaitFor<WarningView>();
             Assert.Contains("Your bank account details are invalid.", Screen.Texts(warning));
@@ -302,15 +303,15 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await LogInWithOutIdAsync("sipho.dlamini@example.com", "Ubuntu2024", "0829876543");
             var profile = await OpenProfileAsync(host);
-            profile.ContactDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ContactDetailsCommand.Execute(null));
 
             var edit = (EditContactDetailsViewModel)(await host.WaitFor<EditContactDetailsView>()).BindingContext;
             Assert.Equal("Sipho", edit.FirstName);
             edit.MobileNumber = "0731112222";
-            edit.NextCommand.Execute(null);
+            host.RunOnMainThread(() => edit.NextCommand.Execute(null));
 
             var confirm = (EditContactDetailsConfirmationViewModel)(await host.WaitFor<EditContactDetailsConfirmationView>()).BindingContext;
-            confirm.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => confirm.SubmitCommand.Execute(null));
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Details changed", success.Heading);
@@ -322,11 +323,11 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await LogInWithOutIdAsync("sipho.dlamini@example.com", "Ubuntu2024", "0829876543");
             var profile = await OpenProfileAsync(host);
-            profile.ContactDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ContactDetailsCommand.Execute(null));
 
             var edit = (EditContactDetailsViewModel)(await host.WaitFor<EditContactDetailsView>()).BindingContext;
             edit.FirstName = "";
-            edit.NextCommand.Execute(null);
+            host.RunOnMainThread(() => edit.NextCommand.Execute(null));
 
             Assert.Equal("Please specify a valid name.", edit.Errors[nameof(edit.FirstName)]);
             Assert.IsType<EditContactDetailsView>(host.CurrentPage);
@@ -338,11 +339,11 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync("9007250124084", "0837654321");
             var profile = await OpenProfileAsync(host);
-            profile.ContactDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => profile.ContactDetailsCommand.Execute(null));
             var portal = (EmbeddedContactDetailsViewModel)(await host.WaitFor<EmbeddedContactDetailsView>()).BindingContext;
             host.Network.FindClient("9007250124084")["FirstName"] = "Johannes";
 
-            Tap(portal.CloseButtonTappedCommand);
+            Tap(host, portal.CloseButtonTappedCommand);
 
             await host.WaitFor<ProfileView>();
             await Screen.Until(() => Screen.Texts(host.CurrentPage).Contains("Johannes"));
@@ -354,7 +355,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.MenuItems.Single(item => item.IsBankingCard).AddNewBankCommand.Execute(null);
+            host.RunOnMainThread(() => profile.MenuItems.Single(item => item.IsBankingCard).AddNewBankCommand.Execute(null));
 
             var add = (AddBankingDetailsViewModel)(await host.WaitFor<AddBankingDetailsView>()).BindingContext;
             await Screen.Until(() => add.IDTypes != null);
@@ -364,15 +365,15 @@ namespace CaltaZo.Mobile.Tests
             add.IDNumber = "8503125123088";
             add.AccountHolderName = "T Mokoena";
             add.AccountNumber = "4700123456";
-            add.NavigateToLinkProductsCommand.Execute(null);
+            host.RunOnMainThread(() => add.NavigateToLinkProductsCommand.Execute(null));
 
             var link = (BankingDetailsLinkProductsViewModel)(await host.WaitFor<BankingDetailsLinkProductsView>()).BindingContext;
             await Screen.Until(() => link.Products.Any(p => p.PolicyProductKey == "OT10000017*OUM"));
             link.Products.Single(p => p.PolicyProductKey == "OT10000017*OUM").Toggled = true;
-            link.NextCommand.Execute(null);
+            host.RunOnMainThread(() => link.NextCommand.Execute(null));
 
             var confirm = (BankingDetailsLinkProductConfirmationViewModel)(await host.WaitFor<BankingDetailsLinkProductConfirmationView>()).BindingContext;
-            Tap(confirm.SubmitCommand);
+            Tap(host, confirm.SubmitCommand);
             await EnterPinAsync(host, "0821234567");
 
             var success = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
@@ -387,7 +388,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var profile = await OpenProfileAsync(host);
-            profile.MenuItems.Single(item => item.IsBankingCard).AddNewBankCommand.Execute(null);
+            host.RunOnMainThread(() => profile.MenuItems.Single(item => item.IsBankingCard).AddNewBankCommand.Execute(null));
 
             var add = (AddBankingDetailsViewModel)(await host.WaitFor<AddBankingDetailsView>()).BindingContext;
             await Screen.Until(() => add.IDTypes != null);
@@ -397,11 +398,11 @@ namespace CaltaZo.Mobile.Tests
             add.IDNumber = "8503125123088";
             add.AccountHolderName = "T Mokoena";
             add.AccountNumber = "4700123456";
-            add.NavigateToLinkProductsCommand.Execute(null);
+            host.RunOnMainThread(() => add.NavigateToLinkProductsCommand.Execute(null));
 
             var link = (BankingDetailsLinkProductsViewModel)(await host.WaitFor<BankingDetailsLinkProductsView>()).BindingContext;
             await Screen.Until(() => link.Products.Any());
-            link.NextCommand.Execute(null);
+            host.RunOnMainThread(() => link.NextCommand.Execute(null));
 
             var warning = await host.WaitFor<WarningView>();
             Assert.Contains("Please select one or more products from above.", Screen.Texts(warning));
@@ -414,19 +415,19 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var banking = await OpenBankingAsync(host);
-            banking.NavigateToChangeDebitOrderCommand.Execute(null);
+            host.RunOnMainThread(() => banking.NavigateToChangeDebitOrderCommand.Execute(null));
 
             var select = (SelectProductViewModel)(await host.WaitFor<SelectProductView>()).BindingContext;
-            select.SelectedProductCommand.Execute(select.PremiumCollectionItems.Single());
-            select.NextCommand.Execute(null);
+            host.RunOnMainThread(() => select.SelectedProductCommand.Execute(select.PremiumCollectionItems.Single()));
+            host.RunOnMainThread(() => select.NextCommand.Execute(null));
 
             var day = (SelectDebitOrderViewModel)(await host.WaitFor<SelectDebitOrderView>()).BindingContext;
             await Screen.Until(() => day.CurrentOptimalDate == "25");
-            day.SetToggled.Execute("ToggledOptimalDate");
-            day.NextCommand.Execute(null);
+            host.RunOnMainThread(() => day.SetToggled.Execute("ToggledOptimalDate"));
+            host.RunOnMainThread(() => day.NextCommand.Execute(null));
 
             var confirm = (ChangeDebitOrderConfirmationViewModel)(await host.WaitFor<ChangeDebitOrderConfirmationView>()).BindingContext;
-            confirm.NextCommand.Execute(null);
+            host.RunOnMainThread(() => confirm.NextCommand.Execute(null));
 
             await host.WaitFor<ChangeDebitOrderSuccessView>();
             var product = host.Network.FindClient("8503125123088")["BankInfos"][0]["ProductInfo"].Single();
@@ -441,7 +442,7 @@ namespace CaltaZo.Mobile.Tests
             var banking = await OpenBankingAsync(host);
             var asked = FormsPlatform.Dialogs.Count;
 
-            banking.NavigateToChangeDebitOrderCommand.Execute(null);
+            host.RunOnMainThread(() => banking.NavigateToChangeDebitOrderCommand.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Dialogs.Count > asked);
             Assert.StartsWith("Sorry, there are already changes pending on this account.", FormsPlatform.Dialogs.Last().Message);

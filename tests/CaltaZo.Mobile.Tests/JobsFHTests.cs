@@ -47,7 +47,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var home = await host.WaitFor<HomeView>();
             var tab = home.Children.OfType<SmartDriveView>().First();
-            home.CurrentPage = tab;
+            host.RunOnMainThread(() => home.CurrentPage = tab);
             return await host.WaitFor<SmartDriveView>();
         }
 
@@ -59,17 +59,17 @@ namespace CaltaZo.Mobile.Tests
             var tab = await OpenSmartDriveTab(host);
             var landing = (SmartDriveLandingViewModel)Assert.IsType<SmartDriveLandingView>(tab.Content).BindingContext;
 
-            landing.JoinSmartDriveCommand.Execute(null);
+            host.RunOnMainThread(() => landing.JoinSmartDriveCommand.Execute(null));
             var join = (JoinSmartDriveViewModel)(await host.WaitFor<JoinSmartDriveView>()).BindingContext;
             Assert.True(join.PolicyVehicle);
             join.HasAcceptedTsCs = true;
-            join.LinkVehicleCommand.Execute(null);
+            host.RunOnMainThread(() => join.LinkVehicleCommand.Execute(null));
 
             var success = await host.WaitFor<JoinSmartDriveSuccessView>();
             Assert.Contains("Congratulations Thandi", Screen.Texts(success));
             Assert.True((bool)host.Network.FindClient("8503125123088")["SmartDriveRegistered"]);
             Assert.True(Telematics().IsMonitoring);
-            ((JoinSmartDriveSuccessViewModel)success.BindingContext).ViewDashboardCommand.Execute(null);
+            host.RunOnMainThread(() => ((JoinSmartDriveSuccessViewModel)success.BindingContext).ViewDashboardCommand.Execute(null));
             await Screen.Until(() => tab.Content is ScoreCardView);
         }
 
@@ -78,10 +78,10 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var tab = await OpenSmartDriveTab(host);
-            ((SmartDriveLandingViewModel)tab.Content.BindingContext).JoinSmartDriveCommand.Execute(null);
+            host.RunOnMainThread(() => ((SmartDriveLandingViewModel)tab.Content.BindingContext).JoinSmartDriveCommand.Execute(null));
             var join = (JoinSmartDriveViewModel)(await host.WaitFor<JoinSmartDriveView>()).BindingContext;
 
-            join.LinkVehicleCommand.Execute(null);
+            host.RunOnMainThread(() => join.LinkVehicleCommand.Execute(null));
 
             await Screen.Until(() => join.Errors[nameof(join.HasAcceptedTsCs)] == "You have to agree to the terms and conditions.");
             Assert.IsType<JoinSmartDriveView>(host.CurrentPage);
@@ -111,7 +111,7 @@ namespace CaltaZo.Mobile.Tests
             var tab = await OpenSmartDriveTab(host);
             var scores = (ScoreCardViewModel)tab.Content.BindingContext;
 
-            scores.RefreshCommand.Execute(null);
+            host.RunOnMainThread(() => scores.RefreshCommand.Execute(null));
 
             await Screen.Until(() => scores.ProgressMessage.Length > 0);
             Assert.True(scores.ShowSettingsWarning);
@@ -125,12 +125,12 @@ namespace CaltaZo.Mobile.Tests
             var tab = await OpenSmartDriveTab(host);
             host.Device.BatteryOptimizationsEnabled = true;
 
-            ((ScoreCardViewModel)tab.Content.BindingContext).NavigateToSmartDriveSettingsCommand.Execute(null);
+            host.RunOnMainThread(() => ((ScoreCardViewModel)tab.Content.BindingContext).NavigateToSmartDriveSettingsCommand.Execute(null));
             var settings = (SmartDriveSettingsViewModel)(await host.WaitFor<SmartDriveSettingsView>()).BindingContext;
             Assert.True(settings.ShouldShowBatteryOptimisation);
             Assert.False(settings.ShouldShowLocationSettings);
 
-            settings.OpenBatteryOptimisationSettingsCommand.Execute(null);
+            host.RunOnMainThread(() => settings.OpenBatteryOptimisationSettingsCommand.Execute(null));
             await host.WaitFor<CaltaZo.Mobile.Features.Client.SmartDrive.Permissions.BatteryOptimizationsIntroView>();
         }
 
@@ -141,9 +141,9 @@ namespace CaltaZo.Mobile.Tests
             var host = await LogInAsSmartDriveDriver();
             var tab = await OpenSmartDriveTab(host);
 
-            ((ScoreCardViewModel)tab.Content.BindingContext).DeregisterCommand.Execute(null);
+            host.RunOnMainThread(() => ((ScoreCardViewModel)tab.Content.BindingContext).DeregisterCommand.Execute(null));
             var deregister = (DeregisterViewModel)(await host.WaitFor<DeregisterView>()).BindingContext;
-            deregister.DeregisterCommand.Execute(null);
+            host.RunOnMainThread(() => deregister.DeregisterCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Deregistration complete.", done.Heading);
@@ -184,7 +184,7 @@ namespace CaltaZo.Mobile.Tests
 
                 var notice = Assert.IsType<UnsupportedView>(tab.Content);
                 Assert.Contains("SmartDrive needs a newer version of Google Play services.", Screen.Texts(notice));
-                await Click(tab, "Update Google Play services");
+                await Click(host, tab, "Update Google Play services");
                 Assert.True(All<Button>(notice).Single().IsVisible);
                 await Screen.Until(() => Launcher.Opened.Any(uri => uri.AbsoluteUri == "https://play.google.com/store/apps/details?id=com.google.android.gms&hl=en_ZA"));
             }
@@ -201,7 +201,7 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync();
             var home = await host.WaitFor<HomeView>();
 
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/SmartDrive"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/SmartDrive")));
 
             await Screen.Until(() => home.CurrentPage is SmartDriveView);
         }
@@ -213,7 +213,7 @@ namespace CaltaZo.Mobile.Tests
             var home = await host.WaitFor<HomeView>();
             var selected = home.CurrentPage;
 
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/nosuchlink"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/nosuchlink")));
 
             await Screen.Until(() => Launcher.Opened.Any(uri => uri.AbsoluteUri.EndsWith("/nosuchlink")));
             Assert.Contains(host.Network.Requests, r => r.Contains("nosuchlink"));
@@ -225,7 +225,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
             await host.WaitFor<LoginPage>();
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/HelpAtOut"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/HelpAtOut")));
 
             await host.LogInWithIdNumberAsync("8503125123088");
 
@@ -248,7 +248,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
 
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/portal"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/portal")));
 
             var page = await host.WaitFor<EmbeddedWebView>();
             Assert.Equal("https://dev-my.insurer.example/policies/documents", ((EmbeddedWebViewModel)page.BindingContext).StartUrl);
@@ -259,11 +259,11 @@ namespace CaltaZo.Mobile.Tests
         public async Task H5_APhoneNumberLinkInTheWebPageOpensTheDialerNotThePage()
         {
             var host = await Phone.LogInAsync();
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/portal"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/portal")));
             var web = (await host.WaitFor<EmbeddedWebView>()).FindByName<WebView>("WebView");
 
             var tap = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = "tel:0800000002" }, "tel:0800000002");
-            ((IWebViewController)web).SendNavigating(tap);
+            host.RunOnMainThread(() => ((IWebViewController)web).SendNavigating(tap));
 
             Assert.True(tap.Cancel);
             await Screen.Until(() => Launcher.Opened.Any(uri => uri.AbsoluteUri == "tel:0800000002"));
@@ -277,7 +277,7 @@ namespace CaltaZo.Mobile.Tests
             var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
             var opened = Launcher.Opened.Count;
 
-            login.CallCaltazo.Execute(null);
+            host.RunOnMainThread(() => login.CallCaltazo.Execute(null));
 
             var now = DateTime.Now.TimeOfDay;
             var expected = now >= TimeSpan.FromHours(8) && now <= TimeSpan.FromHours(18) ? "tel:0800000002" : "tel:0800000003";
@@ -291,11 +291,11 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, chat) = await StartAContentsClaimFlow();
 
-            await Click(chat, "GET STARTED", first: true);
+            await Click(host, chat, "GET STARTED", first: true);
             await Screen.Until(() => Screen.Texts(chat).Contains("We are sorry to hear about your loss. Let's get your claim started."));
-            await Click(chat, "GET STARTED");
+            await Click(host, chat, "GET STARTED");
             await Screen.Until(() => Screen.Texts(chat).Contains("Let's capture the details."));
-            await Click(chat, "CONTINUE");
+            await Click(host, chat, "CONTINUE");
 
             await Screen.Until(() => Screen.Texts(chat).Contains("Tell us about your loss."));
             Assert.Contains("POST data/app/generic-claim/generic_claim_intro/switch", host.Network.Requests);
@@ -306,16 +306,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task H2_CancelAsksAreYouSureAndLeavesOnlyOnYes()
         {
             var (host, chat) = await StartAContentsClaimFlow();
-            await Click(chat, "GET STARTED");
+            await Click(host, chat, "GET STARTED");
             await Screen.Until(() => Screen.Texts(chat).Contains("Tell us about your loss."));
 
             FormsPlatform.Answers.Enqueue(false);
-            await Click(chat, "CANCEL");
+            await Click(host, chat, "CANCEL");
             await Screen.Until(() => FormsPlatform.Dialogs.Any(d => d.Message == "Are you sure?"));
             Assert.IsType<ChatView>(host.CurrentPage);
 
             FormsPlatform.Answers.Enqueue(true);
-            await Click(chat, "CANCEL");
+            await Click(host, chat, "CANCEL");
             await host.WaitFor<SelectClaimView>();
             Assert.DoesNotContain(host.Network.Requests, r => r.StartsWith("POST data/app/generic-claim/generic_claim/"));
         }
@@ -324,11 +324,11 @@ namespace CaltaZo.Mobile.Tests
         private static async Task<(MobileHost Host, ChatView Chat)> StartAContentsClaimFlow()
         {
             var host = await Phone.LogInAsync();
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/SubmitAClaim"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/SubmitAClaim")));
             var claim = (SelectClaimViewModel)(await host.WaitFor<SelectClaimView>()).BindingContext;
             await Screen.Until(() => claim.RiskItems.Any());
-            claim.RiskItems.Single(item => item.RiskCode == "CON").TappedCommand.Execute(null);
-            claim.ContinueCommand.Execute(false);
+            host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "CON").TappedCommand.Execute(null));
+            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
             return (host, await host.WaitFor<ChatView>());
         }
 
@@ -349,11 +349,11 @@ namespace CaltaZo.Mobile.Tests
         }
 
         /// <summary>Taps the last (or first) button on the page with the given text, once it is there.</summary>
-        private static async Task Click(Page page, string text, bool first = false)
+        private static async Task Click(MobileHost host, Page page, string text, bool first = false)
         {
             await Screen.Until(() => All<Button>(page).Any(button => button.Text == text));
             var buttons = All<Button>(page).Where(button => button.Text == text);
-            ((IButtonController)(first ? buttons.First() : buttons.Last())).SendClicked();
+            host.RunOnMainThread(() => ((IButtonController)(first ? buttons.First() : buttons.Last())).SendClicked());
         }
 
         // The disc of Thandi's Corolla (OT10000017/1) as its PDF417 barcode reads.
@@ -391,13 +391,13 @@ namespace CaltaZo.Mobile.Tests
             var host = await Phone.LogInAsync();
             var scan = await StartVehicleInspection(host);
             var scanned = (SuccessViewModel)(await TakePicture<SuccessView>(host, () => scan.ScanLicenceDiskCommand.Execute(null), LicenceDiscPhoto(CorollaDisc))).BindingContext;
-            scanned.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => scanned.ContinueCommand.Execute(null));
 
             var odometer = (AddOdometerReadingViewModel)(await host.WaitFor<AddOdometerReadingView>()).BindingContext;
             odometer.OdometerReading = 84210;
             await TakePicture<AddOdometerReadingView>(host, () => odometer.TakePhotoCommand.Execute(null), Photo());
             await Screen.Until(() => odometer.ImageSource != null);
-            odometer.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => odometer.ContinueCommand.Execute(null));
 
             var views = (AddVehicleViewPicturesViewModel)(await host.WaitFor<AddVehicleViewPicturesView>()).BindingContext;
             Assert.Equal(new[] { "Front", "Back", "Left side", "Right side" }, views.Pictures.Select(p => p.Label));
@@ -406,11 +406,11 @@ namespace CaltaZo.Mobile.Tests
                 await TakePicture<AddVehicleViewPicturesView>(host, () => views.TakePhotoCommand.Execute(picture), Photo());
                 await Screen.Until(() => picture.Photo != null);
             }
-            views.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => views.ContinueCommand.Execute(null));
 
             var summary = (VehicleSummaryViewModel)(await host.WaitFor<VehicleSummaryView>()).BindingContext;
             Assert.Equal("CA123456", summary.VehicleRegistration);
-            summary.SubmitCommand.Execute(null);
+            host.RunOnMainThread(() => summary.SubmitCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>(20)).BindingContext;
             await Screen.Until(() => done.Heading == "Vehicle inspection completed");
@@ -427,10 +427,11 @@ namespace CaltaZo.Mobile.Tests
         {
             var host = await Phone.LogInAsync();
             var scan = await StartVehicleInspection(host);
-            ((SuccessViewModel)(await TakePicture<SuccessView>(host, () => scan.ScanLicenceDiskCommand.Execute(null), LicenceDiscPhoto(CorollaDisc))).BindingContext).ContinueCommand.Execute(null);
+            var scanned = (SuccessViewModel)(await TakePicture<SuccessView>(host, () => scan.ScanLicenceDiskCommand.Execute(null), LicenceDiscPhoto(CorollaDisc))).BindingContext;
+            host.RunOnMainThread(() => scanned.ContinueCommand.Execute(null));
             var odometer = (AddOdometerReadingViewModel)(await host.WaitFor<AddOdometerReadingView>()).BindingContext;
 
-            odometer.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => odometer.ContinueCommand.Execute(null));
 
             await Screen.Until(() => odometer.Errors[nameof(odometer.OdometerReading)] == "An odometer reading is required.");
             Assert.IsType<AddOdometerReadingView>(host.CurrentPage);
@@ -438,9 +439,9 @@ namespace CaltaZo.Mobile.Tests
 
         private static async Task<ScanLicenceDiskViewModel> StartVehicleInspection(MobileHost host)
         {
-            host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/VehicleInspection"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/VehicleInspection")));
             var landing = (VehicleInspectionLandingPageViewModel)(await host.WaitFor<VehicleInspectionLandingPageView>()).BindingContext;
-            landing.StartVehicleInspectionCommand.Execute(null);
+            host.RunOnMainThread(() => landing.StartVehicleInspectionCommand.Execute(null));
             var scan = (ScanLicenceDiskViewModel)(await host.WaitFor<ScanLicenceDiskView>()).BindingContext;
             await Screen.Until(() => scan.SelectedVehicle != null);
             return scan;
@@ -464,16 +465,17 @@ namespace CaltaZo.Mobile.Tests
             host.Network.FindClient("8503125123088")["SmartDriveRegistered"] = true;
             var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
             login.IdentityNumber = "8503125123088";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             var otp = (OTPGenericViewModel)(await host.WaitFor<OTPGenericView>()).BindingContext;
             await Screen.Until(() => !string.IsNullOrEmpty(otp.Pin));
-            otp.SubmitOtpCommand.Execute(null);
+            host.RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
 
             var biometrics = (BiometricPromptViewModel)(await host.WaitFor<BiometricPromptView>()).BindingContext;
-            biometrics.NotNowCommand.Execute(null);
-            biometrics.ContinueCommand.Execute(null);
-            ((SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => biometrics.NotNowCommand.Execute(null));
+            host.RunOnMainThread(() => biometrics.ContinueCommand.Execute(null));
+            var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
+            host.RunOnMainThread(() => done.ContinueCommand.Execute(null));
             await host.WaitFor<HomeView>(20);
             return host;
         }

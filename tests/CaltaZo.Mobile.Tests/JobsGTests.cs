@@ -31,7 +31,7 @@ namespace CaltaZo.Mobile.Tests
             beforeTheTab?.Invoke();
             var home = await host.WaitFor<HomeView>();
             var tab = home.Children.OfType<AssistView>().Single();
-            home.CurrentPage = tab;
+            host.RunOnMainThread(() => home.CurrentPage = tab);
             var assist = (AssistViewModel)tab.BindingContext;
             await Screen.Until(() => assist.AssistTypesList != null);
             return (host, assist);
@@ -41,19 +41,22 @@ namespace CaltaZo.Mobile.Tests
             new[] { element }.Concat(element.LogicalChildren.ToList().SelectMany(Elements));
 
         /// <summary>Taps the button on the page that shows the text, as a person does in a flow.</summary>
-        static async Task Tap(Page page, string text)
+        static async Task Tap(MobileHost host, Page page, string text)
         {
             Button button = null;
             await Screen.Until(() => (button = Elements(page).OfType<Button>().LastOrDefault(b => b.Text == text && b.IsEnabled)) != null);
-            if (button.Command != null) button.Command.Execute(button.CommandParameter);
-            else ((IButtonController)button).SendClicked();
+            host.RunOnMainThread(() =>
+            {
+                if (button.Command != null) button.Command.Execute(button.CommandParameter);
+                else ((IButtonController)button).SendClicked();
+            });
         }
 
         /// <summary>Opens the panic tile on the Help@OUT tab as a registered member: the registered landing page.</summary>
         static async Task<(MobileHost Host, PanicAssistRegisteredLandingViewModel Landing)> OpenPanicAssistanceAsync()
         {
             var (host, assist) = await OpenHelpAtOutAsync(Johan, JohansPhone);
-            Tile(assist, "Panic assistance").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Panic assistance").Command.Execute(null));
             var landing = (PanicAssistRegisteredLandingViewModel)(await host.WaitFor<PanicAssistRegisteredLandingView>()).BindingContext;
             return (host, landing);
         }
@@ -81,9 +84,9 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, assist) = await OpenHelpAtOutAsync();
 
-            Tile(assist, "Roadside assistance").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Roadside assistance").Command.Execute(null));
             var road = (RoadAssistViewModel)(await host.WaitFor<RoadAssistView>()).BindingContext;
-            road.RequestAssistanceCommand.Execute(null);
+            host.RunOnMainThread(() => road.RequestAssistanceCommand.Execute(null));
 
             var success = await host.WaitFor<RoadAssistSuccessView>();
             var request = Stored(host, "8503125123088", "AssistanceRequests").Single();
@@ -99,7 +102,7 @@ namespace CaltaZo.Mobile.Tests
             ((JArray)(host.Network.FindClient("8503125123088")["AssistanceRequests"] = new JArray())).Add(
                 new JObject { ["CaseNumber"] = "RA900", ["Request"] = new JObject { ["AssistanceType"] = "Roadside" } });
 
-            Tile(assist, "Roadside assistance").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Roadside assistance").Command.Execute(null));
 
             var web = (EmbeddedWebViewModel)(await host.WaitFor<EmbeddedWebView>()).BindingContext;
             Assert.Contains("RA900", web.StartUrl);
@@ -115,10 +118,10 @@ namespace CaltaZo.Mobile.Tests
             {
                 var (host, assist) = await OpenHelpAtOutAsync(beforeTheTab: () => Geolocation.DeviceLocation = new Location { Latitude = -25.7479, Longitude = 28.2293, Accuracy = 10 });
 
-                Tile(assist, "Home assistance").Command.Execute(null);
+                host.RunOnMainThread(() => Tile(assist, "Home assistance").Command.Execute(null));
                 var page = await host.WaitFor<HomeAssistView>();
                 Assert.Contains("Pretoria, Gauteng", Screen.Texts(page));
-                ((HomeAssistViewModel)page.BindingContext).RequestAssistanceCommand.Execute(null);
+                host.RunOnMainThread(() => ((HomeAssistViewModel)page.BindingContext).RequestAssistanceCommand.Execute(null));
 
                 var success = await host.WaitFor<HomeAssistSuccessView>();
                 var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
@@ -139,7 +142,7 @@ namespace CaltaZo.Mobile.Tests
             {
                 // The person said no to location, so the tab has never had a position.
                 var (host, assist) = await OpenHelpAtOutAsync(beforeTheTab: () => Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied);
-                Tile(assist, "Home assistance").Command.Execute(null);
+                host.RunOnMainThread(() => Tile(assist, "Home assistance").Command.Execute(null));
 
                 var failure = (LocationFailureViewModel)(await host.WaitFor<LocationFailureView>()).BindingContext;
                 Assert.Equal("In order to use this feature, please enable your location services.", failure.Message);
@@ -157,9 +160,9 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, assist) = await OpenHelpAtOutAsync();
 
-            Tile(assist, "Request a pointsman").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Request a pointsman").Command.Execute(null));
             var pointsman = (PointsmanViewModel)(await host.WaitFor<PointsmanView>()).BindingContext;
-            pointsman.RequestAssistanceCommand.Execute(null);
+            host.RunOnMainThread(() => pointsman.RequestAssistanceCommand.Execute(null));
 
             await host.WaitFor<PointsmanSuccessView>();
             var stored = Stored(host, "8503125123088", "AssistanceRequests").Single();
@@ -173,10 +176,10 @@ namespace CaltaZo.Mobile.Tests
             var (host, assist) = await OpenHelpAtOutAsync();
             Browser.Opened.Clear();
 
-            Tile(assist, "Home maintenance providers").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Home maintenance providers").Command.Execute(null));
             var disclaimer = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("Find a Home Maintenance provider", disclaimer.Heading);
-            disclaimer.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => disclaimer.ContinueCommand.Execute(null));
 
             await Screen.Until(() => Browser.Opened.Any());
             Assert.StartsWith("https://serviceproviders.insurer.example/connect?client=U0000", Browser.Opened.Single().Uri.ToString());
@@ -187,19 +190,19 @@ namespace CaltaZo.Mobile.Tests
         public async Task JoiningPanicAssistanceRegistersTheMainMember()
         {
             var (host, assist) = await OpenHelpAtOutAsync();
-            Tile(assist, "Panic assistance").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Panic assistance").Command.Execute(null));
             var intro = (PanicAssistIntroViewModel)(await host.WaitFor<PanicAssistIntroView>()).BindingContext;
             await Screen.Until(() => intro.AnnualSubscriptionCost == "R599 per year");
 
-            intro.GetPanicAssistanceMemberCommand.Execute(null);
+            host.RunOnMainThread(() => intro.GetPanicAssistanceMemberCommand.Execute(null));
             var chat = await host.WaitFor<ChatView>();
-            await Tap(chat, "GET STARTED");
+            await Tap(host, chat, "GET STARTED");
             await Screen.Until(() => Elements(chat).OfType<Picker>().Any());
             Elements(chat).OfType<Picker>().Single().SelectedIndex = 0;
-            foreach (var entry in Elements(chat).OfType<Entry>()) entry.Text = "Toyota";
-            await Tap(chat, "CONTINUE");
-            await Tap(chat, "CONFIRM");
-            await Tap(chat, "DONE");
+            foreach (var entry in Elements(chat).OfType<Entry>()) host.RunOnMainThread(() => entry.Text = "Toyota");
+            await Tap(host, chat, "CONTINUE");
+            await Tap(host, chat, "CONFIRM");
+            await Tap(host, chat, "DONE");
 
             await host.WaitFor<PanicAssistTestView>();
             var panic = host.Network.FindClient("8503125123088")["PanicAssist"];
@@ -214,7 +217,7 @@ namespace CaltaZo.Mobile.Tests
             var (host, assist) = await OpenHelpAtOutAsync();
             ((JObject)host.Network.Store["lookups"]).Remove("panicAssistSettings");
 
-            Tile(assist, "Panic assistance").Command.Execute(null);
+            host.RunOnMainThread(() => Tile(assist, "Panic assistance").Command.Execute(null));
 
             var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
             Assert.Equal("Panic Assist", error.PageTitle);
@@ -228,9 +231,9 @@ namespace CaltaZo.Mobile.Tests
             var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
             var button = (AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext;
 
-            button.RequestAssistanceCommand.Execute(null);
+            host.RunOnMainThread(() => button.RequestAssistanceCommand.Execute(null));
             var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            emergency.ArmedResponseCommand.Execute(null);
+            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
 
             var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
             Assert.Equal("Help is on the way. Please answer when we call.", map.Message);
@@ -247,16 +250,17 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
             var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
-            ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null);
-            ((EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext).MedicalResponseCommand.Execute(null);
+            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            host.RunOnMainThread(() => emergency.MedicalResponseCommand.Execute(null));
             var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
             var callout = Stored(host, Johan, "Callouts").Single();
             ((JArray)callout["Events"]).Add(new JObject { ["Id"] = 1, ["Event"] = new JObject { ["Body"] = "Are you hurt?", ["Role"] = "controller" } });
 
-            map.ChatCommand.Execute(null);
+            host.RunOnMainThread(() => map.ChatCommand.Execute(null));
             var chat = (PanicAssistChatViewModel)(await host.WaitFor<Features.Client.PanicAssistChatView.PanicAssistChatView>()).BindingContext;
             await Screen.Until(() => chat.Messages.Any(message => message.Text == "Are you hurt?"));
-            chat.OnSendCommand.Execute("I am fine, thank you");
+            host.RunOnMainThread(() => chat.OnSendCommand.Execute("I am fine, thank you"));
 
             await Screen.Until(() => callout["Events"].Any(e => (string)e["Event"]["Body"] == "I am fine, thank you" && (string)e["Event"]["Role"] == "customer"));
         }
@@ -266,18 +270,18 @@ namespace CaltaZo.Mobile.Tests
         public async Task MainMemberInvitesAContact()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            landing.ManageMembersCommand.Execute(null);
+            host.RunOnMainThread(() => landing.ManageMembersCommand.Execute(null));
             var members = (PanicAssistManageMembersViewModel)(await host.WaitFor<PanicAssistManageMembersView>()).BindingContext;
             await Screen.Until(() => members.PendingInvites?.Any() == true);
 
-            members.AddMemberCommand.Execute(null);
+            host.RunOnMainThread(() => members.AddMemberCommand.Execute(null));
             var invite = (PanicAssistSendInviteViewModel)(await host.WaitFor<PanicAssistSendInviteView>()).BindingContext;
             Contacts.Queued.Enqueue(new Contact { GivenName = "Sipho", FamilyName = "Dlamini", Phones = { new ContactPhone("+27 82 555 0199") } });
-            invite.AddContactCommand.Execute(null);
+            host.RunOnMainThread(() => invite.AddContactCommand.Execute(null));
             await Screen.Until(() => invite.InvitedMembersList.Count == 1);
-            invite.ConfirmSendInviteCommand.Execute(null);
+            host.RunOnMainThread(() => invite.ConfirmSendInviteCommand.Execute(null));
             var confirm = (InviteConfirmationViewModel)(await host.WaitFor<InviteConfirmationView>()).BindingContext;
-            confirm.DoneCommand.Execute(null);
+            host.RunOnMainThread(() => confirm.DoneCommand.Execute(null));
 
             var invitees = (JArray)host.Network.FindClient(Johan)["PanicAssist"]["Invitees"];
             await Screen.Until(() => invitees.Any(i => (string)i["Name"] == "Sipho"));
@@ -289,16 +293,16 @@ namespace CaltaZo.Mobile.Tests
         public async Task InviteWithoutAFullNumberIsNotSent()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            landing.ManageMembersCommand.Execute(null);
+            host.RunOnMainThread(() => landing.ManageMembersCommand.Execute(null));
             var members = (PanicAssistManageMembersViewModel)(await host.WaitFor<PanicAssistManageMembersView>()).BindingContext;
             await Screen.Until(() => members.PendingInvites?.Any() == true);
-            members.AddMemberCommand.Execute(null);
+            host.RunOnMainThread(() => members.AddMemberCommand.Execute(null));
             var invite = (PanicAssistSendInviteViewModel)(await host.WaitFor<PanicAssistSendInviteView>()).BindingContext;
             Contacts.Queued.Enqueue(new Contact { GivenName = "Sipho", FamilyName = "Dlamini", Phones = { new ContactPhone("082 555") } });
-            invite.AddContactCommand.Execute(null);
+            host.RunOnMainThread(() => invite.AddContactCommand.Execute(null));
             await Screen.Until(() => invite.InvitedMembersList.Count == 1);
 
-            invite.ConfirmSendInviteCommand.Execute(null);
+            host.RunOnMainThread(() => invite.ConfirmSendInviteCommand.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Message == "Please make sure all invitee information has been filled in."));
             Assert.IsType<PanicAssistSendInviteView>(host.CurrentPage);
@@ -310,18 +314,18 @@ namespace CaltaZo.Mobile.Tests
         public async Task EditedPanicDetailsAreSaved()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            landing.EditDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => landing.EditDetailsCommand.Execute(null));
             var edit = (PanicAssistEditDetailsViewModel)(await host.WaitFor<PanicAssistEditDetailsView>()).BindingContext;
             await Screen.Until(() => edit.VehicleMake == "Volkswagen");
 
-            edit.MedicalCommand.Execute(null);
-            edit.SelectMedicalAidCommand.Execute(null);
+            host.RunOnMainThread(() => edit.MedicalCommand.Execute(null));
+            host.RunOnMainThread(() => edit.SelectMedicalAidCommand.Execute(null));
             var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
-            search.SearchTextChangedCommand.Execute("Disc");
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Disc"));
             await Screen.Until(() => search.SearchResults?.Count == 2);
-            search.ResultSelectedCommand.Execute(search.SearchResults.Cast<MedicalAidScheme>().Single(scheme => scheme.SchemeName == "Discus Health Medical Scheme"));
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults.Cast<MedicalAidScheme>().Single(scheme => scheme.SchemeName == "Discus Health Medical Scheme")));
             await host.WaitFor<PanicAssistEditDetailsView>();
-            edit.SaveChangesCommandPrompt.Execute(null);
+            host.RunOnMainThread(() => edit.SaveChangesCommandPrompt.Execute(null));
 
             await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Done"));
             Assert.Equal("Discus Health Medical Scheme", (string)host.Network.FindClient(Johan)["PanicAssist"]["medicalAidScheme"]);
@@ -332,14 +336,14 @@ namespace CaltaZo.Mobile.Tests
         public async Task OtherMedicalAidNeedsItsName()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            landing.EditDetailsCommand.Execute(null);
+            host.RunOnMainThread(() => landing.EditDetailsCommand.Execute(null));
             var edit = (PanicAssistEditDetailsViewModel)(await host.WaitFor<PanicAssistEditDetailsView>()).BindingContext;
             await Screen.Until(() => edit.VehicleMake == "Volkswagen");
             var calls = host.Network.Requests.Count;
 
-            edit.MedicalCommand.Execute(null);
+            host.RunOnMainThread(() => edit.MedicalCommand.Execute(null));
             edit.MedicalAidScheme = "OTHER";
-            edit.SaveChangesCommandPrompt.Execute(null);
+            host.RunOnMainThread(() => edit.SaveChangesCommandPrompt.Execute(null));
 
             await Screen.Until(() => edit.Errors[nameof(edit.OtherSchemeName)] == "Please specify medical aid scheme");
             Assert.DoesNotContain(FormsPlatform.Dialogs, dialog => dialog.Title == "SAVE CHANGES");
@@ -352,7 +356,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
 
-            landing.CoverageAreasCommand.Execute(null);
+            host.RunOnMainThread(() => landing.CoverageAreasCommand.Execute(null));
 
             var map = (PanicAssistCoverageMapViewModel)(await host.WaitFor<PanicAssistCoverageMapView>()).BindingContext;
             await Screen.Until(() => map.CoverageAreas?.MedicalPolygons?.Count == 2);
@@ -368,7 +372,7 @@ namespace CaltaZo.Mobile.Tests
             try
             {
                 Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied;
-                landing.CoverageAreasCommand.Execute(null);
+                host.RunOnMainThread(() => landing.CoverageAreasCommand.Execute(null));
 
                 var map = (PanicAssistCoverageMapViewModel)(await host.WaitFor<PanicAssistCoverageMapView>()).BindingContext;
                 await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "No location"));
@@ -386,10 +390,10 @@ namespace CaltaZo.Mobile.Tests
         public async Task PanicFaqsShowTheQuestions()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            landing.TestCommand.Execute(null);
+            host.RunOnMainThread(() => landing.TestCommand.Execute(null));
             var test = (PanicAssistTestViewModel)(await host.WaitFor<PanicAssistTestView>()).BindingContext;
 
-            test.FAQsCommand.Execute(null);
+            host.RunOnMainThread(() => test.FAQsCommand.Execute(null));
 
             var faqs = (PanicAssistFAQsViewModel)(await host.WaitFor<PanicAssistFAQsView>()).BindingContext;
             Assert.Equal(new[] { "What is Panic Assistance?", "Who can I invite?" }, faqs.FAQs.Select(faq => faq.HeaderText));
@@ -404,15 +408,15 @@ namespace CaltaZo.Mobile.Tests
             var panic = host.Network.FindClient(Johan)["PanicAssist"];
             panic["IsInRenewalPeriod"] = true;
 
-            host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/PanicAssistantRenewal?SubscriptionEndDate=2026-12-31&IsMainMember=true"));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new System.Uri("https://go.insurer.example/PanicAssistantRenewal?SubscriptionEndDate=2026-12-31&IsMainMember=true")));
             var page = await host.WaitFor<PanicAssistRenewalView>();
             await Screen.Until(() => Screen.Texts(page).Contains(" 31 Dec 2026."));
-            ((PanicAssistRenewalViewModel)page.BindingContext).ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => ((PanicAssistRenewalViewModel)page.BindingContext).ContinueCommand.Execute(null));
             var chat = await host.WaitFor<ChatView>();
-            await Tap(chat, "GET STARTED");
-            await Tap(chat, "CONTINUE");
-            await Tap(chat, "CONFIRM");
-            await Tap(chat, "DONE");
+            await Tap(host, chat, "GET STARTED");
+            await Tap(host, chat, "CONTINUE");
+            await Tap(host, chat, "CONFIRM");
+            await Tap(host, chat, "DONE");
 
             var landing = await host.WaitFor<PanicAssistRegisteredLandingView>();
             Assert.Contains(Elements(landing).OfType<Button>(), button => button.Text == "MY MEMBERS" && button.IsVisible);

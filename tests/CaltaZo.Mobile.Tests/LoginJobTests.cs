@@ -32,21 +32,21 @@ namespace CaltaZo.Mobile.Tests
             var login = (LoginPageViewModel)(await host.WaitFor<LoginPage>()).BindingContext;
 
             login.IdentityNumber = "8503125123088";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             var otp = (OTPGenericViewModel)(await host.WaitFor<OTPGenericView>()).BindingContext;
             await Screen.Until(() => !string.IsNullOrEmpty(otp.Pin));
             Assert.Equal(host.Network.LastCodeSentTo("0821234567"), otp.Pin);
-            otp.SubmitOtpCommand.Execute(null);
+            host.RunOnMainThread(() => otp.SubmitOtpCommand.Execute(null));
 
             // The phone can scan a fingerprint, so the app offers biometric log-in first: not now.
             var biometrics = (BiometricPromptViewModel)(await host.WaitFor<BiometricPromptView>()).BindingContext;
-            biometrics.NotNowCommand.Execute(null);
-            biometrics.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => biometrics.NotNowCommand.Execute(null));
+            host.RunOnMainThread(() => biometrics.ContinueCommand.Execute(null));
 
             var done = (SuccessViewModel)(await host.WaitFor<SuccessView>()).BindingContext;
             Assert.Equal("You're done!", done.Heading);
-            done.ContinueCommand.Execute(null);
+            host.RunOnMainThread(() => done.ContinueCommand.Execute(null));
 
             var home = await host.WaitFor<HomeView>(20);
             var dashboard = Assert.IsType<DashboardView>(home.Children.First());
@@ -61,7 +61,7 @@ namespace CaltaZo.Mobile.Tests
             var calls = host.Network.Requests.Count;
 
             login.IdentityNumber = "8503125123089";
-            login.LoginWithCredentialsCommand.Execute(null);
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
 
             await Screen.Until(() => login.Errors[nameof(login.IdentityNumber)] == "This is not a valid RSA ID number");
             Assert.IsType<LoginPage>(host.CurrentPage);
