@@ -158,14 +158,17 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
             {
                 Log.Error(e, "Uploading Files Failed");
             }
+
+            try
+            {
+                // The assessment is read back from the store so the caller gets Paths, Points and
+                // Files rebuilt in Number order.
+                return GetAssessmentByClaimNumber(assessment.ClaimNumber);
+            }
             finally
             {
                 s_mutex.ReleaseMutex();
             }
-
-            // The assessment is read back from the store so the caller gets Paths, Points and
-            // Files rebuilt in Number order.
-            return GetAssessmentByClaimNumber(assessment.ClaimNumber);
         }
 
         public async Task CompleteAssessment(string claimNumber, string riskKey)
@@ -180,8 +183,16 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                 });
                 // The local status is set only after the service accepts the submission. If the
                 // submission throws, the assessment stays as it was.
-                _digitalAssessmentRepository.GetAssessmentByClaimNumber(claimNumber).Status = Assessment.AssessmentStatus.Completed;
-                await _digitalAssessmentRepository.SaveChangesAsync();
+                s_mutex.WaitOne();
+                try
+                {
+                    _digitalAssessmentRepository.GetAssessmentByClaimNumber(claimNumber).Status = Assessment.AssessmentStatus.Completed;
+                    await _digitalAssessmentRepository.SaveChangesAsync();
+                }
+                finally
+                {
+                    s_mutex.ReleaseMutex();
+                }
             }
             catch (Exception e)
             {
