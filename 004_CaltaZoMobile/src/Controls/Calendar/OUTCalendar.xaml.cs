@@ -15,7 +15,7 @@ namespace CaltaZo.Mobile.Controls.Calendar
         public static readonly BindableProperty EndDateProperty = BindableProperty.Create(nameof(EndDate), typeof(DateTime), typeof(DateTime), DateTime.Now.AddDays(30), BindingMode.TwoWay);
         public static readonly BindableProperty DisplayedMonthProperty = BindableProperty.Create(nameof(DisplayedMonth), typeof(int), typeof(int), DateTime.Today.Month, BindingMode.TwoWay);
         public static readonly BindableProperty SelectedDateProperty = BindableProperty.Create(nameof(SelectedDate), typeof(DateTime?), typeof(DateTime?), null, BindingMode.TwoWay);
-        public static readonly BindableProperty SelectionRangeProperty = BindableProperty.Create(nameof(SelectionRange), typeof(int), typeof(int),  1, BindingMode.TwoWay);
+        public static readonly BindableProperty SelectionRangeProperty = BindableProperty.Create(nameof(SelectionRange), typeof(int), typeof(int),  1, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((OUTCalendar)b)._selectionRange = (int)n);
 
         DateTime _activeDisplayDateTime;
         DateTime _activeDisplayEndDateTime;
