@@ -72,6 +72,7 @@ namespace CaltaZo.Mobile.Controls.CarouselView
         private double _lastScrollPosition;
         private Direction _lastDirection;
         private readonly List<CarouselViewVector> _vectors;
+        private Timer _scrollTimer;
 
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(
             propertyName: "ItemsSource",
@@ -166,7 +167,7 @@ namespace CaltaZo.Mobile.Controls.CarouselView
             {
                 Scrolled += OnScrolled;
                 var mre = new AutoResetEvent(false);
-                var timer = new Timer(CheckScrollCallback, mre, 500, 250);
+                _scrollTimer = new Timer(CheckScrollCallback, mre, 500, 250);
             }
 
             _isSnapping = false;
@@ -332,7 +333,7 @@ namespace CaltaZo.Mobile.Controls.CarouselView
             // Card widths derive from Width, so a resize rebuilds every card.
             if (propertyName == "Width")
             {
-                ProcessItemsSourcePropertyChanged();
+                ItemsSourcePropertyChanged(null, null);
             }
         }
 
