@@ -59,8 +59,8 @@ namespace CaltaZo.Mobile.Controls.Feedback
             var badWordsString = new List<string>();
             // New list instances, not cleared ones, so SetProperty raises change notifications for
             // the bound lists.
-            GoodWords = new List<CommentViewModel>();
-            BadWords = new List<CommentViewModel>();
+            var goodWords = new List<CommentViewModel>();
+            var badWords = new List<CommentViewModel>();
             // Only a rating of exactly 3 uses the neutral phrase sets.
             if (StarRating == 3)
             {
@@ -74,13 +74,16 @@ namespace CaltaZo.Mobile.Controls.Feedback
             }
             foreach (var item in goodWordsString)
             {
-                GoodWords.Add(new CommentViewModel { Text = item });
+                goodWords.Add(new CommentViewModel { Text = item });
             }
 
             foreach (var item in badWordsString)
             {
-                BadWords.Add(new CommentViewModel { Text = item });
+                badWords.Add(new CommentViewModel { Text = item });
             }
+
+            GoodWords = goodWords;
+            BadWords = badWords;
         }
 
         /// <summary>
