@@ -17,7 +17,8 @@ namespace CaltaZo.Mobile.Controls.Feedback.RatingsView
                                               returnType: typeof(int),
                                               declaringType: typeof(RatingsView),
                                               defaultValue: 0,
-                                              defaultBindingMode: BindingMode.TwoWay);
+                                              defaultBindingMode: BindingMode.TwoWay,
+                                              propertyChanged: (bindable, oldValue, newValue) => ((RatingsView)bindable).StarSelected((int)newValue));
 
         public System.Windows.Input.ICommand StarSelectedCommand { get; set; }
 
