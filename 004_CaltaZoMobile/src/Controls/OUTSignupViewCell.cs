@@ -52,9 +52,9 @@ namespace CaltaZo.Mobile.Controls
             // Bound by name to the row item's Description; no text shows if the item lacks it.
             label.SetBinding(Label.TextProperty, "Description");
 
-            // WidthRequest of 0 leaves the image's width to the layout and EndAndExpand, which
+            // WidthRequest of -1 leaves the image's width to the layout and EndAndExpand, which
             // pushes it to the right edge.
-            signupImage = new Image { HorizontalOptions = LayoutOptions.EndAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, HeightRequest = 20, WidthRequest = 0 };
+            signupImage = new Image { HorizontalOptions = LayoutOptions.EndAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, HeightRequest = 20, WidthRequest = -1 };
             signupImage.SetBinding(Image.SourceProperty, "SelectionImage");
 
             ParentStack.Children.Add(label);
