@@ -52,6 +52,8 @@ namespace CaltaZo.Mobile.Features.AppLinking
                 ||
                 (caltazo301RedirectHttpResponseMessage.StatusCode != System.Net.HttpStatusCode.OK
                 &&
+                caltazo301RedirectHttpResponseMessage.StatusCode != System.Net.HttpStatusCode.MovedPermanently
+                &&
                 caltazo301RedirectHttpResponseMessage.StatusCode != System.Net.HttpStatusCode.Found))
             {
                 Log.Error("Forward location not found for short url {GoOUTBaseUrl}{Feature}", AppSettings.GoOUTBaseUrl, feature);
