@@ -95,7 +95,10 @@ namespace CaltaZo.Mobile.Features.AppLinking
             // and dropped at 10:05:01. A missing or unparseable time also drops it.
             if (!string.IsNullOrEmpty(feature) && validDate && timeCreated.AddMinutes(5) >= DateTime.Now)
             {
-                TrackDeeplinkAnalytics(feature, navigationKeyParameters);
+                if (string.IsNullOrEmpty(navigationKeyParameters))
+                {
+                    TrackDeeplinkAnalytics(feature, navigationKeyParameters);
+                }
                 await NavigateToDeeplink(feature, navigationSource, navigationKeyParameters);
             }
         }
