@@ -69,7 +69,11 @@ namespace CaltaZo.Mobile.Features.Client.Assist
         public AssistFailureViewEnum AssistFailureView
         {
             get => _assistFailureView;
-            set => SetProperty(ref _assistFailureView, value);
+            set
+            {
+                if (SetProperty(ref _assistFailureView, value))
+                    RaisePropertyChanged(nameof(ShowLocation));
+            }
         }
 
         /// <summary>
