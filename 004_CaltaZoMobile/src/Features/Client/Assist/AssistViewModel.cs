@@ -389,7 +389,22 @@ public class AssistViewModel : BaseViewModel, IInitializeAsync, IActiveAware, IN
 
             await ShowLoading("Loading...");
 
-            var isMainMember = await _panicAssistUserService.IsPanicAssistanceMainMember();
+            bool isMainMember;
+
+            try
+            {
+                isMainMember = await _panicAssistUserService.IsPanicAssistanceMainMember();
+            }
+            catch (Exception e)
+            {
+                Log.Error(e, "Failed while attempting to retrieve panic assistance main member status");
+
+                await HideLoading();
+
+                await _navigationService.ShowErrorAsync(e, "Panic Assist", behaviour: PageBehaviour.Pop);
+
+                return;
+            }
             
             await HideLoading();
             
@@ -536,10 +551,9 @@ public class AssistViewModel : BaseViewModel, IInitializeAsync, IActiveAware, IN
         IsActiveChanged?.Invoke(this, EventArgs.Empty);
 
         // Refreshes location only when the first group holds more than one tile. AssistTypesList
-        // is set only by CreateLayout, so this throws if the tab becomes active before
-        // InitializeAsync has built the list, and First() throws on an empty collection. The
-        // exception is raised inside an async void handler and is not caught here.
-        if (AssistTypesList.First().Count > 1)
+        // is set only by CreateLayout, so the refresh is skipped if the tab becomes active before
+        // InitializeAsync has built the list, or when the collection is empty.
+        if (AssistTypesList?.FirstOrDefault()?.Count > 1)
         {
             await RefreshLocation();
         }
