@@ -174,6 +174,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers
             }
             catch (Exception exception)
             {
+                await HideLoading();
                 await _navigationService.ShowErrorAsync(exception,"Remove invitee");
             }
         }
@@ -280,7 +281,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist.ManageMembers
                         { "Heading", "Unable to send invite." },
                         { "Message", response.Message },
                         { "OnContinue", new Func<INavigationService, Task>((INavigationService navigationService) => {
-                            return _navigationService.GoBackAsync();
+                            return navigationService.GoBackAsync();
                         }) },
                     });
                 }
