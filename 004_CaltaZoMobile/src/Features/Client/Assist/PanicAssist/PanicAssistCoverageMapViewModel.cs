@@ -146,8 +146,8 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         public void Initialize(INavigationParameters parameters)
         {
             _analyticsService.TrackScreen("Panic Coverage Map Screen", GetType());
-            // Read here, before OnNavigatedTo runs, so that returning to this screen skips the
-            // alert and analytics.
+            // Read here, before OnNavigatedTo runs, and again in OnNavigatedTo because Initialize
+            // is not called when returning to this screen, so returning skips the alert and analytics.
             _isBackNavigation = parameters.GetNavigationMode() == NavigationMode.Back;
             IsTorrelio = _torrelioService.IsTorrelioAvailable();
         }
@@ -221,7 +221,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             CoverageAreas = result;
             // The polygon list is copied, so later reassignments by the tap handlers never change
             // MedicalPolygons itself.
-            CoverageAreas.Polygons = new List<Polygon>(CoverageAreas.MedicalPolygons);
+            CoverageAreas.Polygons = new List<Polygon>(ArmedTappedBool ? CoverageAreas.ArmedPolygons : CoverageAreas.MedicalPolygons);
             _eventAggregator.GetEvent<CoverageMapUpdatedEvent>().Publish(CoverageAreas);
             // Only true while the medical view is selected. For example, medical available but
             // armed selected gives false.
@@ -259,11 +259,11 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         private async Task GetLocationAndCoverageAreas()
         {
             await ShowLoading("Loading coverage areas...");
-            await RefreshLocation();
-            await GetCoverageAreas();
-            await HideLoading();
             try
             {
+                await RefreshLocation();
+                await GetCoverageAreas();
+                await HideLoading();
                 if (_isBackNavigation)
                 {
                     return;
@@ -280,7 +280,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             }
             catch (Exception ex)
             {
-                // Only exceptions from the alert and coverage analytics reach this handler.
+                // Exceptions from loading location and areas, the alert and coverage analytics reach this handler.
                 Log.Error(ex, "PanicAssistCoverageMapViewModel -> GetLocationAndCoverageAreas exception: {@Error}", ex.Message);
 
                 // The relative path replaces this page with the error page rather than stacking it
@@ -343,6 +343,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         /// </summary>
         public async void OnNavigatedTo(INavigationParameters parameters)
         {
+            _isBackNavigation = parameters.GetNavigationMode() == NavigationMode.Back;
             await GetLocationAndCoverageAreas();
         }
     }
