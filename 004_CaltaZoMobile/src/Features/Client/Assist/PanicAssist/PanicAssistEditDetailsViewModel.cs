@@ -525,7 +525,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         }
 
         /// <summary>
-        /// A failure here is only logged, so the screen stays open with empty fields. The fields
+        /// A failure here is logged, shown and thrown again, so the screen does not open. The fields
         /// are assigned through their setters while _viewCreated is still false, so ViewUpdated
         /// stays unchanged.
         /// </summary>
@@ -592,6 +592,8 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             catch (Exception e)
             {
                 Serilog.Log.Error(e, "Get user information from aura");
+                await _navigationService.ShowErrorAsync(e, "Edit details panic assist", null, null, PageBehaviour.Pop);
+                throw;
             }
         }
 
