@@ -8,7 +8,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.Pointsman
 {
     [ExcludeFromCodeCoverage]
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class PointsmanSuccessView : ContentView
+    public partial class PointsmanSuccessView : ContentPage
     {
         /// <summary>
         /// XAML is compiled at build time, so markup errors surface when building, not on display.
