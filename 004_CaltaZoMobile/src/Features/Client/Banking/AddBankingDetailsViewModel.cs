@@ -307,7 +307,7 @@ namespace CaltaZo.Mobile.Features.Client.Banking
                                     InstituteName = SelectedBank.DisplayValue,
                                 }
                             },
-                            { "IdNumber", IsRSAID ? IDNumber : OtherIDNumber},
+                            { "IdNumber", IsRSAID || !IsIdVisible ? IDNumber : OtherIDNumber},
                             { "IdType", SelectedIDType.Key }
                         });
                         break;
