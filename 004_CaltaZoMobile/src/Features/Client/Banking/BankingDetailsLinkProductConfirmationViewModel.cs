@@ -256,6 +256,11 @@ namespace CaltaZo.Mobile.Features.Client.Banking
 				await HideLoading();
 				await _navigationService.ShowErrorAsync("", "OTP", $"In order to proceed your contact details needs to be updated. Please call our call centre on {(_policyService.ContainsNamibianPolicy ? AppSettings.TelephoneNumbers.NamPhoneClientCare : AppSettings.TelephoneNumbers.PhoneClientCare)} or use the in-app call option.");
 			}
+			catch (Exception ex)
+			{
+				await HideLoading();
+				await _navigationService.ShowErrorAsync(ex, "OTP", "Error sending otp for bank linking update");
+			}
 		}
 
 		async Task SubmitOtp(string pinId, string verificationCode)
