@@ -86,7 +86,7 @@ namespace CaltaZo.Mobile.Features.Client.ChatFlow
         }
 
         /// <summary>
-        /// This setter is the only place _analyticsService is assigned. Every tracking call in this
+        /// The constructor and this setter assign _analyticsService. Every tracking call in this
         /// class is skipped while it is null.
         /// </summary>
         public IAnalyticsService AnalyticsService
@@ -99,6 +99,7 @@ namespace CaltaZo.Mobile.Features.Client.ChatFlow
             IPopupNavigation popupNavigation)
             : base(popupNavigation)
         {
+            _analyticsService = analyticsService;
             ContinueAndCloseCommand = new Command(ContinueAndClose);
             PaymentValueBinding = new PaymentValueBinding();
         }
