@@ -134,7 +134,13 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
         public ICommand CancelCommand { get; }
         public ICommand SubmitCommand { get; }
 
-        public ICommand CallCaltazo { get; set; }
+        private ICommand _callCaltazo;
+
+        public ICommand CallCaltazo
+        {
+            get => _callCaltazo;
+            set => SetProperty(ref _callCaltazo, value);
+        }
 
         public ICommand TooltipCommand { get; set; }
 
@@ -241,9 +247,9 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             // "5000.00". If parsing fails, balanceAmount stays 0 and the raw text is shown.
             ClaimBalance = double.TryParse(r.BenefitBalance, out var balanceAmount) ? $"{balanceAmount / 100:#.00}" : r.BenefitBalance;
 
-            // Compares the balance left in balanceAmount after parsing with the displayed claim
+            // Compares the parsed balance, converted to rands, with the displayed claim
             // amount. The flag is only ever set to true here, never reset.
-            if (balanceAmount - Convert.ToDouble(ClaimAmount) < 0)
+            if (balanceAmount / 100 - Convert.ToDouble(ClaimAmount) < 0)
             {
                 IsClaimLessThanAvailable = true;
             }
@@ -287,15 +293,21 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
         private async Task Submit()
         {
             await ShowLoading();
-            // As in cancel, the status key is dropped before the submit event is tracked.
-            _petClaimsCaptureService.AnalyticsParameters.Remove("claimstatus");
-            _analyticsService.TrackEvent("submit_flow_claim", _petClaimsCaptureService.AnalyticsParameters);
-            // The finished screen is opened only after submission completes, and it receives the
-            // same risk so it can show the matching policy.
-            await _petClaimsCaptureService.SubmitClaim();
-            await _navigationService.NavigateAsync<PetVisitsFinishedProgressTrackerView>(new NavigationParameters { { "SelectedRisk", _selectedRisk } });
-            // The loading indicator is hidden after navigating away.
-            await HideLoading();
+            try
+            {
+                // As in cancel, the status key is dropped before the submit event is tracked.
+                _petClaimsCaptureService.AnalyticsParameters.Remove("claimstatus");
+                _analyticsService.TrackEvent("submit_flow_claim", _petClaimsCaptureService.AnalyticsParameters);
+                // The finished screen is opened only after submission completes, and it receives the
+                // same risk so it can show the matching policy.
+                await _petClaimsCaptureService.SubmitClaim();
+                await _navigationService.NavigateAsync<PetVisitsFinishedProgressTrackerView>(new NavigationParameters { { "SelectedRisk", _selectedRisk } });
+            }
+            finally
+            {
+                // The loading indicator is hidden after navigating away.
+                await HideLoading();
+            }
         }
 
         private async Task ShowToolTip()
