@@ -86,23 +86,32 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             await ShowLoading();
             // Checks the [Required] rule on SelectedCancelReason; when it fails, nothing is
             // tracked or submitted and the loading indicator is still hidden below.
-            if (ValidateProperties())
+            try
             {
-                // Written into the shared capture service's parameter dictionary, so later events
-                // sent with these parameters also carry the finished status and chosen reason.
-                _petClaimsCaptureService.AnalyticsParameters["claimstatus"] = "FIN";
-                _petClaimsCaptureService.AnalyticsParameters["selectedwithdrawreason"] = SelectedCancelReason.SummitCode;
+                if (ValidateProperties())
+                {
+                    // Written into the shared capture service's parameter dictionary, so later events
+                    // sent with these parameters also carry the finished status and chosen reason.
+                    _petClaimsCaptureService.AnalyticsParameters["claimstatus"] = "FIN";
+                    _petClaimsCaptureService.AnalyticsParameters["selectedwithdrawreason"] = SelectedCancelReason.SummitCode;
 
-                // Tracked before the withdrawal call, so the confirm event is recorded even if
-                // submission then throws.
-                _analyticsService.TrackEvent("pet_claim_cancel_confirm", _petClaimsCaptureService.AnalyticsParameters);
-                await _petClaimsCaptureService.SubmitClaimWithdrawal(SelectedCancelReason.SummitCode);
-                // Reached only after the withdrawal call completes without throwing; an exception
-                // from it skips the navigation and the HideLoading call below.
-                await _navigationService.NavigateAsync<ClaimCanceledView>();
+                    // Tracked before the withdrawal call, so the confirm event is recorded even if
+                    // submission then throws.
+                    _analyticsService.TrackEvent("pet_claim_cancel_confirm", _petClaimsCaptureService.AnalyticsParameters);
+                    await _petClaimsCaptureService.SubmitClaimWithdrawal(SelectedCancelReason.SummitCode);
+                    // Reached only after the withdrawal call completes without throwing; an exception
+                    // from it skips the navigation and is shown as an error dialog instead.
+                    await _navigationService.NavigateAsync<ClaimCanceledView>();
+                }
             }
-
-            await HideLoading();
+            catch (System.Exception ex)
+            {
+                await _navigationService.ShowErrorAsync("Error", "Error", ex.Message);
+            }
+            finally
+            {
+                await HideLoading();
+            }
         }
 
         private async Task OnBack()
