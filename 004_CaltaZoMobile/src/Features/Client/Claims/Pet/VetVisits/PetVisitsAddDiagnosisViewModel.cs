@@ -226,7 +226,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             }
 
             // If the lookup fails, the error is shown and AllItems stays as it was, empty on first
-            // load. SetSelected then throws on any preselected item.
+            // load. SetSelected then skips any preselected item it cannot find.
             await GetLookup();
 
             if (SelectedItems != null)
@@ -251,8 +251,12 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
                 }
 
                 // Marks the fresh lookup instances so that previously chosen diagnoses show as
-                // selected. This throws if a passed-in key is missing from the lookup.
-                AllItems.First(x => x.Key == selectedItem.Key).IsSelected = true;
+                // selected. A passed-in key missing from the lookup is skipped.
+                var lookupItem = AllItems.FirstOrDefault(x => x.Key == selectedItem.Key);
+                if (lookupItem != null)
+                {
+                    lookupItem.IsSelected = true;
+                }
             }
         }
 
