@@ -226,11 +226,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
                     return;
                 }
 
-                // Which details are submitted depends on whether a suburb with a province is set,
-                // not on SelectedFirstAddress. With one, the manually entered vet goes through
-                // with an empty practice key; without one, only the looked-up practice key is
-                // sent.
-                if (Suburb != null && !string.IsNullOrEmpty(Suburb.Province))
+                // Which details are submitted depends on SelectedFirstAddress. When it is set, the
+                // manually entered vet goes through with an empty practice key; otherwise only the
+                // looked-up practice key is sent.
+                if (SelectedFirstAddress)
                 {
                     _petClaimsCaptureService.SubmitVetDetails(string.Empty, VetName, AddressContactNumber, Suburb.Code);
                 }
