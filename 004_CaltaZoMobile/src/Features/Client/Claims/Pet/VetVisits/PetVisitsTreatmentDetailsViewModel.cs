@@ -279,7 +279,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             {
                 // Only the ticked surgeries are saved. When the pet was not operated on, ticked
                 // ones are still sent as they are.
-                var selectedSurgeries = Surgeries.Where(x => x.IsSelected)?.ToList();
+                var selectedSurgeries = Surgeries?.Where(x => x.IsSelected).ToList();
 
                 // Parsed with the invariant culture, so the device locale does not change how the
                 // amount is read.
@@ -427,7 +427,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             // attribute checks run.
             if (WasOperated)
             {
-                if (!Surgeries.Any(x => x.IsSelected))
+                if (Surgeries?.Any(x => x.IsSelected) != true)
                 {
                     SetPropertyError(nameof(SelectedSurgeriesError), "Please select a surgery");
                 }
