@@ -270,8 +270,12 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         {
             var damage = GetDamageFromComponent(arg);
             // GetDamageFromComponent returns null when no lookup entry has this element name, and
-            // AddOrRemoveDamages reads the damage's IsSelected before any check, so the component
-            // name must match an ElementName in DamagesLookup.
+            // AddOrRemoveDamages reads the damage's IsSelected before any check, so a component
+            // with no matching ElementName in DamagesLookup is ignored.
+            if (damage == null)
+            {
+                return;
+            }
             AddOrRemoveDamages(damage);
         }
 
