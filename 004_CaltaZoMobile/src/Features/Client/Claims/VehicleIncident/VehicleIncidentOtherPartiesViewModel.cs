@@ -263,8 +263,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             if (SelectedOtherAnimalsParties == true
                                 && PartyDetail.OtherPeopleAnimalInvolvedInAccidentDetails != null)
             {
-                // This covers a request whose metadata came in without a list and where
-                // SetupOtherParties did not run because the answer for other people was No.
+                // This covers a metadata entry that still has no list at this point.
                 if (VehicleAccidentClaimSubmitRequest.Risks.First().MetaData.First().OtherPartyDetails == null)
                 {
                     VehicleAccidentClaimSubmitRequest.Risks.First().MetaData.First().OtherPartyDetails = new List<VehicleAccidentOtherPartyDetail>();
@@ -297,7 +296,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         /// <summary>
         /// Replaces, rather than merges, any OtherPartyDetails already on the first metadata entry.
         /// Index is one-based in list order, so three people get 1, 2 and 3. With a No answer or a
-        /// null list, the existing list is left untouched.
+        /// null list, the existing list is replaced with an empty one.
         /// </summary>
         private void SetupOtherParties()
         {
@@ -323,6 +322,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                     });
 
                 VehicleAccidentClaimSubmitRequest.Risks.First().MetaData.First().OtherPartyDetails = new List<VehicleAccidentOtherPartyDetail>(otherPartyDetails);
+            }
+            else
+            {
+                VehicleAccidentClaimSubmitRequest.Risks.First().MetaData.First().OtherPartyDetails = new List<VehicleAccidentOtherPartyDetail>();
             }
         }
 
@@ -504,11 +507,15 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         public void RemovePerson(OtherPeopleInvolvedInAccidentDetail otherPeopleInvolvedInAccidentDetail)
         {
             PartyDetail.OtherPeopleInvolvedInAccidentDetails.Remove(PartyDetail.OtherPeopleInvolvedInAccidentDetails.FirstOrDefault(x => x.Id == otherPeopleInvolvedInAccidentDetail.Id));
+            if (PartyDetail.OtherPeopleInvolvedInAccidentDetails.Count == 0)
+                OtherPersonError1 = null;
         }
 
         public void RemoveAnimalPerson(PartyAnimalDetail otherPeopleAnimalInvolvedInAccidentDetail)
         {
             PartyDetail.OtherPeopleAnimalInvolvedInAccidentDetails.Remove(PartyDetail.OtherPeopleAnimalInvolvedInAccidentDetails.FirstOrDefault(x => x.Id == otherPeopleAnimalInvolvedInAccidentDetail.Id));
+            if (PartyDetail.OtherPeopleAnimalInvolvedInAccidentDetails.Count == 0)
+                OtherPersonError2 = null;
         }
 
         /// <summary>
