@@ -54,6 +54,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         private VehicleAccidentDriverDetail _driverDetail = new VehicleAccidentDriverDetail();
         private VehicleAccidentDriverDetail _regularDriverDetail = new VehicleAccidentDriverDetail();
         private bool _hasPermissions;
+        private ICommand _callOutCommand;
         private readonly IContactsService _contactListService;
         private readonly INavigationService _navigationService;
         private readonly VehicleIncidentService _vehicleIncidentService;
@@ -196,7 +197,11 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 
         public ICommand WasParkedCommand { get; }
         public ICommand WasDrivenCommand { get; }
-        public ICommand CallOutCommand { get; set; }
+        public ICommand CallOutCommand
+        {
+            get => _callOutCommand;
+            set => SetProperty(ref _callOutCommand, value);
+        }
         public ICommand AddDriverFromPhonebookCommand { get; }
         public ICommand AddRegularDriverFromPhonebookCommand { get; }
         public ICommand ContinueCommand { get; }
@@ -413,7 +418,8 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             if (IsAccidentDriverSomeoneElse)
             {
                 IsAccidentDriverSomeoneElse = false;
-                SelectedRegularDriver = new VehicleAccidentClaimFlowPolicyPerson();
+                if (SelectedRegularDriver == _accidentSomeOneElseDriver)
+                    SelectedRegularDriver = new VehicleAccidentClaimFlowPolicyPerson();
             }
 
             RegularDriverDetails.Remove(_accidentSomeOneElseDriver);
