@@ -171,11 +171,12 @@ namespace CaltaZo.Mobile.Features.Client.ContactDetails
                 // from happening.
                 if (result.ReturnStatus == ServiceResponseStatus.Unsuccessful)
                 {
+                    await HideLoading();
                     await _navigationService.ShowErrorAsync("", "Update contact details", "We are unable to update your contact details at this time. Please try again later.", PageBehaviour.BackToRoot);
                     return;
                 }
 
-                // The loading overlay is hidden only on this success path, right before the
+                // On this success path the loading overlay is hidden right before the
                 // success view is pushed.
                 await HideLoading();
 
