@@ -78,6 +78,8 @@ await base.InitializeAsync(parameters);
 
 protected override async Task InitialiseData()
    {
+        try
+        {
         Information = await _riskInformationService.GetOTHInformation(PolicyNumber, RiskKey);
         // Information is dereferenced without a null check here, so a null result from the service
         // throws before the null-conditional checks below are reached.
@@ -94,8 +96,12 @@ protected override async Task InitialiseData()
        Excess = i.ItemExcess.ToFormattedCurrency(PolicyNumber),
        OUTsuredValue = i.OUTsuredValue.ToFormattedCurrency(PolicyNumber),
        }).ToList();
-       // Only reached on success; if the fetch throws, IsRefreshing keeps its previous value.
+        }
+        finally
+        {
+       // Cleared whether or not the fetch throws.
        IsRefreshing = false;
+        }
    }
 
 /// <summary>
