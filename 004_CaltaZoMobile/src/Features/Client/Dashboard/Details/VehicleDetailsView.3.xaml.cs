@@ -66,7 +66,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 Orientation = StackOrientation.Vertical
             };
-            Grid.SetColumn(excessLayout, 2);
+            Grid.SetColumn(excessLayout, 1);
 
             var typeLabel = new Label
             {
