@@ -112,7 +112,7 @@ namespace CaltaZo.Mobile.Features.Client.MessageCenter
                 await ShowLoading("Loading...");
 
                 // Only links using the app's own push-notification protocol are routed to an
-                // in-app screen; every other link goes through the forward-link path below.
+                // in-app screen; every other non-empty link goes through the forward-link path below.
                 if (!string.IsNullOrEmpty(DeeplinkUrl) &&
                     DeeplinkUrl.StartsWith(AppSettings.PushNotificationDeepLinkUriProtocol))
                 {
@@ -124,7 +124,7 @@ namespace CaltaZo.Mobile.Features.Client.MessageCenter
 
                     await _deepLinkingService.NavigateToDeeplink(feature, "MessageCentre", parameter);
                 }
-                else
+                else if (!string.IsNullOrEmpty(DeeplinkUrl))
                 {
                     // AppLinking is initialised here, right before ProcessForwardAppLink, because
                     // that call depends on the forward-URL service and settings passed in.
