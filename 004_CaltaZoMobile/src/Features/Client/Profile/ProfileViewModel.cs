@@ -188,11 +188,21 @@ namespace CaltaZo.Mobile.Features.Client.Profile
         {
             await ShowLoading("Requesting...");
 
-            var result = await _accountService.DeregisterProfile(_userService.Title,
+            DeregisterRequestResult result;
+            try
+            {
+                result = await _accountService.DeregisterProfile(_userService.Title,
                                                                  _userService.FirstName,
                                                                  _userService.Surname,
                                                                  _userService.MobilePrefix,
                                                                  _userService.MobileNumber);
+            }
+            catch (Exception ex)
+            {
+                await HideLoading();
+                await _navigationService.ShowErrorAsync(ex, "De-register");
+                return;
+            }
 
             await HideLoading();
 
