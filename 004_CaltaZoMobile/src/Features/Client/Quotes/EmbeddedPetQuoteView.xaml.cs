@@ -50,7 +50,7 @@ namespace CaltaZo.Mobile.Features.Client.Quotes
 
             var openExternal = vm.OpenInDeviceBrowser(e.Url);
 
-            if (openExternal)
+            if (openExternal || e.Url.StartsWith("tel:", StringComparison.OrdinalIgnoreCase))
             {
                 e.Cancel = true;
             }
