@@ -96,17 +96,24 @@ namespace CaltaZo.Mobile.Features.Client.RequestCallBack
         }
         /// <summary>
         /// Prism calls this once the page is created. It is async void, so a failure in the lookup
-        /// call is not awaited or caught here and the picker stays empty.
+        /// call is caught and logged here and the picker stays empty.
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
-            // The number and prefix below are set only after this call returns, so the mobile
-            // field stays blank until the message types arrive.
-            var response = await _claimMessageTypeLookupService.GetMessageTypes();
+            try
+            {
+                // The number and prefix below are set only after this call returns, so the mobile
+                // field stays blank until the message types arrive.
+                var response = await _claimMessageTypeLookupService.GetMessageTypes();
 
-            MessageTypes                    = new List<MessageType>(response.ClaimMessageType);
-            MobileNumber                    = _userService.MobileNumber;
-            MobileNumberPrefix              = _userService.MobilePrefix;
+                MessageTypes                    = new List<MessageType>(response.ClaimMessageType);
+                MobileNumber                    = _userService.MobileNumber;
+                MobileNumberPrefix              = _userService.MobilePrefix;
+            }
+            catch(Exception ex)
+            {
+                Log.Error(ex, "Failed to load call back message types");
+            }
         }
         private async Task OnBack()
         {
