@@ -47,7 +47,14 @@ namespace CaltaZo.Mobile.Features.Client.SmartDrive.WebView
             // Cancel must be set before the first await, because navigation proceeds once the
             // handler returns.
             e.Cancel = true;
-            await Launcher.OpenAsync(new Uri(e.Url));
+            try
+            {
+                await Launcher.OpenAsync(new Uri(e.Url));
+            }
+            catch (Exception)
+            {
+                // Links the device cannot open are ignored.
+            }
         }
 
         private static bool IsSameSite(string host, string baseHost)
