@@ -173,11 +173,18 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
         {
             if (SelectedAssessment.ShouldSave)
             {
-                // The saved assessment returned by the service replaces the current one.
-                // ShouldSave is cleared afterwards so that a later return without changes does not
-                // save again.
-                SelectedAssessment = await _digitalVehicleAssessmentService.SaveAssessment(SelectedAssessment);
-                SelectedAssessment.ShouldSave = false;
+                try
+                {
+                    // The saved assessment returned by the service replaces the current one.
+                    // ShouldSave is cleared afterwards so that a later return without changes does not
+                    // save again.
+                    SelectedAssessment = await _digitalVehicleAssessmentService.SaveAssessment(SelectedAssessment);
+                    SelectedAssessment.ShouldSave = false;
+                }
+                catch (Exception e)
+                {
+                    Log.Error(e, "Failed to save Assessment: {@Error}", e);
+                }
             }
 
             // Comma-separated titles of failed uploads, e.g. "Front,Rear". Sections without a
