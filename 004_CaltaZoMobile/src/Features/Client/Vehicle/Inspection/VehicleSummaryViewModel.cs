@@ -91,9 +91,9 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.Inspection
             Heading =
                 $"Please check that your details are correct.{Environment.NewLine}It is important that we have complete and honest information, to ensure that you won’t have any problems should you have to claim one day.";
             // The summary image is loaded without being awaited, so the screen opens before it is
-            // ready. StartNew returns the outer task, so the load is not awaited by anything; its
+            // ready. The load is started on the main thread and is not awaited by anything; its
             // failures are handled inside SetSummaryImageAsync.
-            Task.Factory.StartNew(() => SetSummaryImageAsync());
+            Device.BeginInvokeOnMainThread(async () => await SetSummaryImageAsync());
         }
 
         public string VehicleDescription
