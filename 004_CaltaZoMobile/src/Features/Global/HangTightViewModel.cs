@@ -93,14 +93,17 @@ namespace CaltaZo.Mobile.Features.Global
                 });
 
             };
-            ActionHandler += async (e, args) => await param.ToDoAction?.ExecuteAsync()
+            ActionHandler += async (e, args) => await (param.ToDoAction?.ExecuteAsync()
                 .ContinueWith(task =>
             {
                 // Success fires only when the task ran to completion. Faulted or cancelled tasks
                 // skip it.
                 if(task.Status == TaskStatus.RanToCompletion)
                     OnSuccessHandler.Invoke(this, EventArgs.Empty);
-            });
+                else if (task.IsFaulted)
+                    Device.BeginInvokeOnMainThread(() =>
+                        OnErrorHandler?.Invoke(task.Exception.GetBaseException(), EventArgs.Empty));
+            }) ?? Task.CompletedTask);
 
             OnErrorHandler += (e, args) =>
             {
