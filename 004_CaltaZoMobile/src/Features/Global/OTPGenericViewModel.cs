@@ -224,11 +224,17 @@ namespace CaltaZo.Mobile.Features.Global
                 _analyticsService.TrackEvent("login_otp_resend");
                 await ShowLoading("Re-sending pin...");
 
-                // Restart the receiver before requesting, so the new SMS can be detected.
-                _smsRetrieverService.StartSMSRetrieverReceiver();
-                var newPinId = await _onResend();
-
-                await HideLoading();
+                string newPinId;
+                try
+                {
+                    // Restart the receiver before requesting, so the new SMS can be detected.
+                    _smsRetrieverService.StartSMSRetrieverReceiver();
+                    newPinId = await _onResend();
+                }
+                finally
+                {
+                    await HideLoading();
+                }
                 // Later submits must send the new pin id.
                 _pinId = newPinId;
 
