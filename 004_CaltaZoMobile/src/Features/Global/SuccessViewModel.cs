@@ -263,6 +263,8 @@ namespace CaltaZo.Mobile.Features.Global
             WorkingHours = parameters.GetValue<List<WorkingHours>>("WorkingHours");
             // Both a null list and an empty list hide the working-hours section.
             ShowWorkingHours = WorkingHours != null && WorkingHours.Count > 0;
+            ContactUsTitle = parameters.GetValue<string>("ContactUsTitle");
+            ContactUsNumber = parameters.GetValue<string>("ContactUsNumber");
             ShowContactUs = !string.IsNullOrWhiteSpace(ContactUsTitle);
 
             IsClient = parameters.GetValue<bool>("IsClient");
