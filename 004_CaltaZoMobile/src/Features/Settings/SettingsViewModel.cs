@@ -235,9 +235,9 @@ namespace CaltaZo.Mobile.Features.Settings
                     // the error.
                     EnableToggled = !EnableToggled;
                     _localAppSettings.BiometricAuthenticationEnabled = true;
-                    // This clears only the on-screen DvP switch. It makes no telematics call and
-                    // does not change the DvPNotificationsEnabled setting.
-                    DvPEnableToggled = false;
+                    // This resyncs the on-screen DvP switch with the stored setting. It makes no
+                    // telematics call and does not change the DvPNotificationsEnabled setting.
+                    DvPEnableToggled = _localAppSettings.DvPNotificationsEnabled;
                     if (_localAppSettings.IsRegisteredForSmartDrive)
                     {
                         await _pageDialogService.DisplayAlertAsync(
