@@ -202,9 +202,9 @@ namespace CaltaZo.Mobile.Features.Signup
             }
 
             //Do not ask them for disable battery optimisation if they are using LGIU
-            if (_batteryInfo.CheckIsEnableBatteryOptimizations() && _localAppSettings.IsRegisteredForSmartDrive)
+            if (enable && _batteryInfo.CheckIsEnableBatteryOptimizations() && _localAppSettings.IsRegisteredForSmartDrive)
             {
-                // This check runs whether or not location permissions were enabled above.
+                // This check runs only when location permissions were enabled above.
                 await _navigationService.NavigateAsync<BatteryOptimizationsIntroView>();
             }
         }
