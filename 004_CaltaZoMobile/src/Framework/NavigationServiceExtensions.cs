@@ -322,7 +322,7 @@ namespace CaltaZo.Mobile.Framework
 
         /// <summary>
         /// Returns the text between the first startPosition and the last endPosition. If
-        /// endPosition is missing, LastIndexOf gives -1 and Substring throws.
+        /// endPosition is missing or comes before the start, the fallback text is returned.
         /// </summary>
         private static string GetSubstring(string startPosition, string endPosition, string message)
         {
@@ -332,7 +332,8 @@ namespace CaltaZo.Mobile.Framework
 
                 var end = message.LastIndexOf(endPosition);
 
-                return message.Substring(start, end - start);
+                if (end >= start)
+                    return message.Substring(start, end - start);
             }
             
             return "Something went wrong on our side. An agent will be in contact shortly.";
