@@ -22,6 +22,8 @@ namespace CaltaZo.Mobile.Framework.Services.Web.ProgressHttpMessageHandler
             _innerContent = innerContent;
             _progress = progress;
             _bufferSize = bufferSize;
+            Headers.ContentLength = _innerContent.Headers.ContentLength;
+            Headers.ContentType = _innerContent.Headers.ContentType;
         }
 
         protected override async Task SerializeToStreamAsync(Stream stream, TransportContext context)
@@ -68,7 +70,7 @@ namespace CaltaZo.Mobile.Framework.Services.Web.ProgressHttpMessageHandler
         {
             length = _innerContent.Headers.ContentLength ?? -1L;
             // Returning false makes HttpClient treat the length as unknown unless ContentLength
-            // was set, which happens in SerializeToStreamAsync.
+            // was set, which happens in the constructor.
             return false;
         }
     }
