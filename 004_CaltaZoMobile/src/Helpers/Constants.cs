@@ -43,10 +43,9 @@ namespace CaltaZo.Mobile.Helpers
         public const string NAMIBIAN_HOMELOANS_MONTHLY = "NHM";
         public const string NAMIBIAN_PERSONAL_ANNUAL = "NPA";
         /// <summary>
-        /// Both Namibian personal constants hold "NPA", so a code check cannot tell monthly from
-        /// annual with these values.
+        /// Monthly counterpart of NAMIBIAN_PERSONAL_ANNUAL ("NPA"), following the A/M suffix rule.
         /// </summary>
-        public const string NAMIBIAN_PERSONAL_MONTHLY = "NPA";
+        public const string NAMIBIAN_PERSONAL_MONTHLY = "NPM";
         public const string CALTAZO_BUSINESS_ANNUAL = "OBA";
         public const string CALTAZO_BUSINESS_MONTHLY = "OBM";
         public const string CREDIT_LIFE_ANNUAL = "OCA";
