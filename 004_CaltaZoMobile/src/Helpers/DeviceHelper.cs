@@ -44,10 +44,10 @@ namespace CaltaZo.Mobile.Helpers
         }
         
         /// <summary>
-        /// True on every platform other than Android, and on Android when the major version is 29
-        /// or lower.
+        /// True on every platform other than Android, and on Android when the release major version
+        /// is 10 (API level 29) or lower.
         /// </summary>
         public static bool RequiresAlwaysLocationPermission() =>
-            Device.RuntimePlatform != Device.Android || DeviceInfo.Version.Major <= 29;
+            Device.RuntimePlatform != Device.Android || DeviceInfo.Version.Major <= 10;
     }
 }
