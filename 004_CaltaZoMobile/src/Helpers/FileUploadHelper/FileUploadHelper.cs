@@ -237,7 +237,7 @@ namespace CaltaZo.Mobile.Helpers.FileUploadHelper
                 //Dictionary to set file types selectable to the user based on the Device platform.
                 var customFileTypes = new Dictionary<DevicePlatform, IEnumerable<string>>
                 {
-                    { DevicePlatform.iOS, new[] { "UTType.Image", "com.adobe.pdf", "com.microsoft.word.doc" } },
+                    { DevicePlatform.iOS, new[] { "public.image", "com.adobe.pdf", "com.microsoft.word.doc" } },
                     { DevicePlatform.Android, new[] { "image/*", "application/pdf", "application/msword", "application/vnd.openxmlformats-officedocument.wordprocessingml.document" } },
                 };
 
