@@ -27,7 +27,7 @@ namespace CaltaZo.Mobile.Helpers
                     {"cause_code", "ACC"},
                     {"type", claimType},
                     {"product", productCode},
-                    {"claimstatus",string.IsNullOrWhiteSpace(claimStatus) ? "INC" : ""},
+                    {"claimstatus",string.IsNullOrWhiteSpace(claimStatus) ? "INC" : claimStatus},
                     {
                         "vehicle_accident_claim_number", claimNumber
                     }
