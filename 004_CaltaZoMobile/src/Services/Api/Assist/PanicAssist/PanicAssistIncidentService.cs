@@ -311,8 +311,9 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
 
                     // Case-insensitive match; either final status ends the session, disposes the
                     // timer and stops location tracking.
-                    if (result.Callout.Status.ToUpper().Equals("Responder Completed".ToUpper()) ||
-                        result.Callout.Status.ToUpper().Equals("closed".ToUpper()))
+                    if (result != null &&
+                        (result.Callout.Status.ToUpper().Equals("Responder Completed".ToUpper()) ||
+                         result.Callout.Status.ToUpper().Equals("closed".ToUpper())))
                     {
                         _activeSession = false;
                         _updateTimer?.Dispose();
