@@ -115,9 +115,9 @@ namespace CaltaZo.Mobile.Services.Api.Leads
 
         public Task<GetChangeRequestTypesParameterMappedResult> GetChangeRequestTypes()
         {
-            // Adds to the service-wide default headers, so once set the version header stays on
-            // later requests from this instance.
-            var headers = this.DefaultRequestHeaders;
+            // Works on a copy of the service-wide default headers, so the version header is only
+            // sent on this request.
+            var headers = new Dictionary<string, string>(this.DefaultRequestHeaders);
 
             // The check avoids adding a duplicate header, which would throw on a second call.
             if (!headers.ContainsKey("api-version"))
