@@ -47,7 +47,7 @@ namespace CaltaZo.Mobile.Services.Api.MissedPayments
         {
             var appPaymentOptions = AppPaymentLinks?.Select(appPayment => new PaymentOption
             {
-                PaymentName = appPayment.PaymentMethodName?.Replace("_", " "),
+                PaymentName = appPayment.PaymentMethodName?.Replace("_", " ") ?? string.Empty,
                 PaymentType = "App Payment",
                 PaymentUrl = appPayment.PaymentUrl
             }).ToList();
@@ -59,14 +59,14 @@ namespace CaltaZo.Mobile.Services.Api.MissedPayments
             {
                 appPaymentOptions.AddRange(WebPaymentLinks.Select(wp => new PaymentOption
                 {
-                    PaymentName = wp.PaymentMethodName?.Replace("_", " "),
+                    PaymentName = wp.PaymentMethodName?.Replace("_", " ") ?? string.Empty,
                     PaymentType = "Web Payment",
                     PaymentUrl = wp.PaymentUrl
                 }));
             }
 
             // Checks run in order and the first match wins: "Snap Scan" gets SnapScan and never
-            // ScanAndPay. A null PaymentName throws here.
+            // ScanAndPay. A missing method name arrives here as an empty PaymentName.
             foreach (var paymentOption in appPaymentOptions)
             {
                 if (paymentOption.PaymentName.ToLower().Contains("snap"))
