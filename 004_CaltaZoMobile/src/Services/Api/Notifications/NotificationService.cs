@@ -89,8 +89,8 @@ namespace CaltaZo.Mobile.Services.Api.Notifications
                 return;
             }
             
-            // A notification with a null Key throws here.
-            var targetUserNotification = userNotifications.FirstOrDefault(x => x.Key.Equals("MissedPayments")); //Dirty but fast, as we NEED a stable key that supports clearing in code
+            // A notification with a null Key is skipped here.
+            var targetUserNotification = userNotifications.FirstOrDefault(x => x.Key == "MissedPayments"); //Dirty but fast, as we NEED a stable key that supports clearing in code
             var missedPaymentsJArray = targetUserNotification?.PrimaryAction.NavigationParameters?.GetValue <JArray>("MissedPayments");
             var missedPayments = missedPaymentsJArray?.ToObject<List<MissedPayment>>();
 
