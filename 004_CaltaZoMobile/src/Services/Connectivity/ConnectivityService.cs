@@ -9,11 +9,8 @@ namespace CaltaZo.Mobile.Services.Connectivity
         {
             // Platforms without connectivity support are assumed to be online.
             if (!CrossConnectivity.IsSupported) return true;
-            // Disposing Current releases the plugin instance after each check.
-            using (var connectivity = CrossConnectivity.Current)
-            {
-                return connectivity.IsConnected;
-            }
+            // Current is a shared plugin instance and stays alive between checks.
+            return CrossConnectivity.Current.IsConnected;
         }
 
         public void ShowConnectivityMessage()
