@@ -134,16 +134,20 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
 
         private object GetAttributeInstance(Type attributeType, List<object> constructorArguments, Dictionary<string, object> namedArguments)
         {
-            // Arguments are coerced in place against every constructor whose parameter count
-            // matches, so the last match decides the final types, e.g. a JSON long 5 becomes int 5
-            // for an int parameter.
+            // Arguments are coerced on a fresh copy against every constructor whose parameter
+            // count matches, so the last match decides the final types, e.g. a JSON long 5 becomes
+            // int 5 for an int parameter.
+            var adjustedArguments = constructorArguments;
             foreach (var constructorInfo in attributeType.GetTypeInfo().DeclaredConstructors)
             {
                 var parameters = constructorInfo.GetParameters();
-                AdjustConstructorParameterTypes(parameters, constructorArguments);
+                if (parameters.Length != constructorArguments.Count)
+                    continue;
+                adjustedArguments = new List<object>(constructorArguments);
+                AdjustConstructorParameterTypes(parameters, adjustedArguments);
             }
             //create the attribute
-            var attributeInstance = Activator.CreateInstance(attributeType, constructorArguments.ToArray());
+            var attributeInstance = Activator.CreateInstance(attributeType, adjustedArguments.ToArray());
 
             //set named arguments as properties
             foreach (var argument in namedArguments)
