@@ -28,9 +28,9 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
 
             var multipleButtonMetaData = JsonConvert.DeserializeObject<MultipleButtonMetadata>(_controlDefinition.Metadata.ToString());
 
-            // Options come from the data model only when the metadata list exists and is empty;
-            // when the list is null the condition is false, and the loop below then throws.
-            if (multipleButtonMetaData.Options?.Count < 1 &&
+            // Options come from the data model when the metadata list is missing or empty;
+            // the data model must then hold a value at the options model path.
+            if ((multipleButtonMetaData.Options == null || multipleButtonMetaData.Options.Count < 1) &&
                 _dataModel.ContainsKey(multipleButtonMetaData.OptionsModelPath))
             {
                 multipleButtonMetaData.Options = JsonConvert.DeserializeObject<List<ControlOption>>(_dataModel[multipleButtonMetaData.OptionsModelPath].ToString());
