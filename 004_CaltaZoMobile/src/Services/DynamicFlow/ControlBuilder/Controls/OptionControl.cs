@@ -47,6 +47,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
         private ServiceProvider _services;
 
         private List<ControlOption> _pickerOptions = new List<ControlOption>();
+        private List<ControlOption> _allOptions = new List<ControlOption>();
 
         private View _childView;
         private OptionControl _childBuilder;
@@ -125,16 +126,18 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 _formField.IconImageSource = "icon_chevron_right";
                 _formField.GestureRecognizers.Add(GetRichSelectorGestureRecogniser(services.NavigationService));
 
-                // The stored value is a leaf. When it has a parent, the parent group is selected
-                // here first, which builds the child, and then the leaf is selected in that child.
+                // The stored value is a leaf. When it has a parent, the top-level group above it is
+                // selected here first, which builds the child, and then each nested group and
+                // finally the leaf is selected down the chain of children.
                 if(selectedItem != null && !string.IsNullOrEmpty(selectedItem.Parent))
                 {
-                    _selectedItem = _pickerOptions.Find(x => x.Key.Equals(selectedItem.Parent));
+                    var path = GetSelectionPath(selectedItem);
+                    _selectedItem = path[0];
 
                     // The command is not executed while the view is being built, so restoring a
                     // saved value does not move the flow forward.
                     await HandleSelectedItemChanged(false, isGoingBack);
-                    await _childBuilder.SetSelectedItem(selectedItem, false);
+                    await RestoreNestedSelection(path);
                 }
                 else
                 {
@@ -154,10 +157,12 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
 
                 if(selectedItem != null && !string.IsNullOrEmpty(selectedItem.Parent))
                 {
+                    var path = GetSelectionPath(selectedItem);
+
                     // Setting SelectedIndex raises SelectedIndexChanged, and that handler builds
                     // _childBuilder. The next line depends on it having been set.
-                    _picker.SelectedIndex = GetOptionIndex(_pickerOptions.Find(x => x.Key.Equals(selectedItem.Parent)));
-                    await _childBuilder.SetSelectedItem(selectedItem, false);
+                    _picker.SelectedIndex = GetOptionIndex(path[0]);
+                    await RestoreNestedSelection(path);
                 }
                 else
                 {
@@ -167,7 +172,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 AddRichSelectorLink(_layout, services);
             }
 
-            _command = command;
+            SetCommand(command);
 
             return _layout;
         }
@@ -183,7 +188,9 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
             else if (_controlMetadata.Options != null && _controlMetadata.Options.Any())
                 _pickerOptions = _controlMetadata.Options;
             else
-                _pickerOptions = await ReturnControlOptions(_controlDefinition.DataSource);
+                _pickerOptions = await ReturnControlOptions(_controlDefinition.DataSource) ?? new List<ControlOption>();
+
+            _allOptions = _pickerOptions;
 
             // Only top-level options are kept when no group is selected. When a group is selected,
             // only that group's direct children are kept.
@@ -286,6 +293,35 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
             // This resets the shared metadata, so the next SetPickerOptions lists top-level
             // options again.
             _controlMetadata.SelectedParent = null;
+        }
+
+        private void SetCommand(ICommand command)
+        {
+            _command = command;
+            _childBuilder?.SetCommand(command);
+        }
+
+        private List<ControlOption> GetSelectionPath(ControlOption item)
+        {
+            // Runs from the top-level group down to the stored leaf.
+            var path = new List<ControlOption> { item };
+            var parent = _allOptions.Find(x => x.Key.Equals(item.Parent));
+            while (parent != null)
+            {
+                path.Insert(0, parent);
+                parent = string.IsNullOrEmpty(parent.Parent) ? null : _allOptions.Find(x => x.Key.Equals(parent.Parent));
+            }
+            return path;
+        }
+
+        private async Task RestoreNestedSelection(List<ControlOption> path)
+        {
+            var builder = _childBuilder;
+            for (var i = 1; i < path.Count && builder != null; i++)
+            {
+                await builder.SetSelectedItem(path[i], false);
+                builder = builder._childBuilder;
+            }
         }
 
         #endregion
@@ -461,8 +497,8 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 case DataSource.WindscreenDamageCauses:
                     return await WindscreenDamageCauseOptions();
                 default:
-                    // An unknown data source yields null here, and the Parent filter in
-                    // SetPickerOptions then receives that null.
+                    // An unknown data source yields null here, and SetPickerOptions then uses an
+                    // empty list instead.
                     return null;
             }
         }
