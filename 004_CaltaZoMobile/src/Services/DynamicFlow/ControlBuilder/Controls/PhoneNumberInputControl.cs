@@ -44,12 +44,12 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
             }
 
             // When the prefix is not prefilled from the profile, the control's own prefix is
-            // written to the model. This happens even if the model already holds a prefix.
+            // written to the model, unless the model already holds a prefix.
             if (_controlDefinition.PrePopulate && (_dataModel.ValueIsEmptyString(metadata.PrefixModelPath) && !string.IsNullOrEmpty(_userService.MobilePrefix)))
             {
                 _dataModel[metadata.PrefixModelPath] = _userService.MobilePrefix;
             }
-            else
+            else if (_dataModel.ValueIsEmptyString(metadata.PrefixModelPath))
             {
                 _dataModel[metadata.PrefixModelPath] = _phoneControl.MobilePrefix;
             }
