@@ -92,6 +92,10 @@ namespace CaltaZo.Mobile.Services.Location
             // A null timeout becomes TimeSpan.Zero and a null token becomes
             // CancellationToken.None.
             var location = await Xamarin.Essentials.Geolocation.GetLocationAsync(new GeolocationRequest(accuracy, timeout ?? TimeSpan.Zero), cancellationToken ?? CancellationToken.None);
+            if (location == null)
+            {
+                return null;
+            }
             // A missing accuracy becomes 0 in the returned Position.
             return new Position(location.Latitude, location.Longitude, location.Accuracy ?? 0);
         }
@@ -175,6 +179,10 @@ namespace CaltaZo.Mobile.Services.Location
             if (location == null)
             {
                 var requestLocation = await Xamarin.Essentials.Geolocation.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Default, TimeSpan.FromSeconds(10)));
+                if (requestLocation == null)
+                {
+                    return null;
+                }
                 location = new Xamarin.Essentials.Location
                 {
                     Latitude = requestLocation.Latitude,
