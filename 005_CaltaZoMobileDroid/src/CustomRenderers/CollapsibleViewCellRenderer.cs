@@ -19,6 +19,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
 
             if (collapsibleViewCell.IsVisible)
             {
+                resultView.Visibility = ViewStates.Visible;
                 return resultView;
             }
 
