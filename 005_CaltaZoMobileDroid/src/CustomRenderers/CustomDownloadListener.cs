@@ -22,8 +22,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
         {
             var request = new DownloadManager.Request(Uri.Parse(url));
             request.SetNotificationVisibility(DownloadVisibility.VisibleNotifyCompleted);
-            // Every download is saved under the same file name in the app's Downloads folder.
-            request.SetDestinationInExternalFilesDir(_context, Environment.DirectoryDownloads, "CaltaZo");
+            // Each download is saved under a name derived from its URL, disposition and type in the app's Downloads folder.
+            request.SetDestinationInExternalFilesDir(_context, Environment.DirectoryDownloads, URLUtil.GuessFileName(url, contentDisposition, mimetype));
             var dm = (DownloadManager)Application.Context.GetSystemService(Context.DownloadService);
             // Enqueue is skipped if the service is not available.
             dm?.Enqueue(request);
