@@ -64,6 +64,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
             Control.Hint = picker.Title;
             Control.SetSingleLine(true);
             Control.SetBackgroundColor(Color.Transparent);
+            Control.SetOnClickListener(PickerListener.Instance);
 
             DrawArrow(picker);
             // FontSize is handed straight to TextSize, whose default unit is sp.
