@@ -44,7 +44,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
             for (int i = 0; i < Element.Children.Count; i++)
             {
                 var menuItem = _bottomNavigationView.Menu.GetItem(i);
-                ChangeFont(i);
+                ChangeFont(0);
                 UpdateSelectedItemIcon(menuItem); 
             }
             
