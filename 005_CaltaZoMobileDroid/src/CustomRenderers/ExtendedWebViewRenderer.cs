@@ -44,7 +44,9 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
                 Control.Settings.DefaultTextEncodingName = "UTF-8";
                 Control.Settings.SetGeolocationDatabasePath(Control.Context?.FilesDir?.Path);
                 
+#if DEBUG
                 WebView.SetWebContentsDebuggingEnabled(true);
+#endif
             }
             Control.SetWebViewClient(new CustomWebViewClient(this));
             Control.SetWebChromeClient(new CustomChromeClient(Control.Context, Platform.CurrentActivity));
