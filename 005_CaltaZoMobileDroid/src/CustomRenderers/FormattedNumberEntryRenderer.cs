@@ -73,7 +73,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       // difference is -1, so the cursor moves to 6 and stays after the last digit.
       int charCountDifference = text.Length - formattedText.Length;
 
-      Control.SetSelection(cursorPosition - charCountDifference);
+      Control.SetSelection(Math.Max(0, cursorPosition - charCountDifference));
 
       element.ShouldReactToTextChanges = true;
     }
