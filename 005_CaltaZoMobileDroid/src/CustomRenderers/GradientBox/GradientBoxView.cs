@@ -33,6 +33,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.GradientBox
             set
             {
                 _paint.Color = value;
+                if (_gradient != null)
+                    RebuildGradient();
                 Invalidate();
             }
         }
@@ -48,11 +50,18 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.GradientBox
             get { return _gradientFadeToColor; }
             set
             {
-                // Only invalidates the view. The shader keeps its old colours until the next
-                // OnSizeChanged, so a change made after layout is not drawn until a resize.
+                // Rebuilds the shader once the view has been laid out, then invalidates the view.
                 _gradientFadeToColor = value;
+                if (_gradient != null)
+                    RebuildGradient();
                 Invalidate();
             }
+        }
+
+        private void RebuildGradient()
+        {
+            _gradient = new LinearGradient((float)(Width * 0.7), 0, 0, Height, TintColor, GradientFadeToColor, Shader.TileMode.Mirror);
+            _paint.SetShader(_gradient);
         }
 
         protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
