@@ -32,6 +32,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       set
       {
         _paint.Color = value;
+        UpdateGradient();
         Invalidate();
       }
     }
@@ -49,8 +50,19 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       set
       {
         _gradientFadeToColor = value;
+        UpdateGradient();
         Invalidate();
       }
+    }
+
+    void UpdateGradient()
+    {
+      if (_gradient == null)
+        return;
+      LinearGradient old = _gradient;
+      _gradient = new LinearGradient(1, 0, 0, Height, TintColor, GradientFadeToColor, Shader.TileMode.Mirror);
+      _paint.SetShader(_gradient);
+      old.Dispose();
     }
 
     /// <summary>
