@@ -37,8 +37,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
                 return;
             }
 
-            // Colour setters only store the value, so new colours show after the next
-            // OnSizeChanged rebuild or window visibility change.
+            // Colour setters rebuild the shapes once the view has a size, so new colours show
+            // straight away.
             _introCard.TopBaseColor = e.NewElement.TopBaseColor.ToAndroid();
             _introCard.BottomBaseColor = e.NewElement.BottomBaseColor.ToAndroid();
             _introCard.NudgeDepth = e.NewElement.NudgeDepth;
@@ -189,13 +189,21 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
         public Color TopBaseColor
         {
             get => _topBaseColor;
-            set => _topBaseColor = value;
+            set
+            {
+                _topBaseColor = value;
+                RebuildShapes();
+            }
         }
 
         public Color BottomBaseColor
         {
             get => _bottomBaseColor;
-            set => _bottomBaseColor = value;
+            set
+            {
+                _bottomBaseColor = value;
+                RebuildShapes();
+            }
         }
 
         /// <summary>
@@ -211,13 +219,21 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
         public Color TopGradientFadeToColor
         {
             get => _topGradientFadeToColor;
-            set => _topGradientFadeToColor = value;
+            set
+            {
+                _topGradientFadeToColor = value;
+                RebuildShapes();
+            }
         }
 
         public Color BottomGradientFadeToColor
         {
             get => _bottomGradientFadeToColor;
-            set => _bottomGradientFadeToColor = value;
+            set
+            {
+                _bottomGradientFadeToColor = value;
+                RebuildShapes();
+            }
         }
 
         public bool TopGradientEnabled
@@ -238,8 +254,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             set
             {
                 _shadowEnabled = value;
-                // RequestLayout rebuilds the paths only when the size actually changes, because
-                // they are recreated only in OnSizeChanged.
+                // RequestLayout rebuilds the paths only when the size actually changes.
                 RequestLayout();
             }
         }
@@ -251,6 +266,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             {
                 _nudgeDepth = value;
                 RequestLayout();
+                RebuildShapes();
             }
         }
 
@@ -261,6 +277,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             {
                 _topContentHeight = value;
                 RequestLayout();
+                RebuildShapes();
             }
         }
 
@@ -271,6 +288,16 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             {
                 _bottomContentHeight = value;
                 RequestLayout();
+            }
+        }
+
+        private void RebuildShapes()
+        {
+            if (Width > 0 && Height > 0)
+            {
+                CreateBaseShape(Width, Height);
+                CreateTopShape(Width, Height);
+                Invalidate();
             }
         }
 
@@ -323,8 +350,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
 
             _bottomPath = path;
 
-            // With the gradient off, the previously set shader stays on the paint, and the paint
-            // colour is never set from BottomBaseColor.
+            // With the gradient off, the shader is cleared and the paint uses BottomBaseColor.
             if (BottomGradientEnabled)
             {
                 // The gradient runs vertically over the full view height; Mirror tiling only
@@ -336,6 +362,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             else
             {
                 _bottomGradient = null;
+                _bottomPaint.SetShader(null);
+                _bottomPaint.Color = BottomBaseColor;
             }
         }
 
@@ -497,6 +525,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.IntroCardView
             else
             {
                 _topGradient = null;
+                _topPaint.SetShader(null);
+                _topPaint.Color = TopBaseColor;
             }
         }
 
