@@ -23,7 +23,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
         {
             base.OnElementChanged(e);
 
-            if (Control == null)
+            if (Control == null || e.NewElement == null)
             {
                 return;
             }
