@@ -35,7 +35,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       OUTGradientButton button = e.NewElement as OUTGradientButton;
 
       // The disabled text colour is applied only when the button is disabled; enabling it later
-      // does not bring back the old colour.
+      // brings back the normal colour.
       if (!button.IsEnabled)
       {
         SetDisabledTextColor();
@@ -85,6 +85,10 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       {
         SetDisabledTextColor();
       }
+      else if (e.PropertyName == VisualElement.IsEnabledProperty.PropertyName)
+      {
+        RestoreTextColor(button);
+      }
 
       // Padding is applied again on every property change, so it is kept after the background is
       // replaced.
@@ -129,10 +133,28 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
       this.SetBackground(gradient);
     }
 
+    Android.Content.Res.ColorStateList _enabledTextColors;
+
     void SetDisabledTextColor()
     {
+      if (_enabledTextColors == null)
+      {
+        _enabledTextColors = Control.TextColors;
+      }
 
       Control.SetTextColor(new AColor(250, 250, 250));
+    }
+
+    private void RestoreTextColor(OUTGradientButton button)
+    {
+      if (!button.TextColor.IsDefault)
+      {
+        Control.SetTextColor(button.TextColor.ToAndroid());
+      }
+      else if (_enabledTextColors != null)
+      {
+        Control.SetTextColor(_enabledTextColors);
+      }
     }
 
   }
