@@ -59,9 +59,9 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
         }
 
         control.Typeface = Xamarin.Forms.Platform.Android.FontExtensions.ToTypeface(font: font);
-        // fontSize is turned into pixels and then set with the Dip unit, so density is applied
-        // twice.
-        control.SetTextSize(ComplexUnitType.Dip, (int)CaltaZo.Mobile.Droid.Helpers.AndroidUtils.ConvertDpToPixels(this.Context, System.Convert.ToSingle(fontSize)));
+        // fontSize is turned into pixels and then set with the Px unit, so density is applied
+        // once.
+        control.SetTextSize(ComplexUnitType.Px, (int)CaltaZo.Mobile.Droid.Helpers.AndroidUtils.ConvertDpToPixels(this.Context, System.Convert.ToSingle(fontSize)));
       }
     }
   }
