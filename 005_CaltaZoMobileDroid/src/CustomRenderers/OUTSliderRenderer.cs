@@ -20,6 +20,11 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
     {
       base.OnElementChanged(e);
 
+      if (e.OldElement != null)
+      {
+        e.OldElement.PropertyChanged -= ElementOnPropertyChanged;
+      }
+
       if (Control != null && e.NewElement != null)
       {
         if (e.NewElement is OUTSlider formsUnSlider)
@@ -80,6 +85,10 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
     {
       if (disposing)
       {
+        if (Element != null)
+        {
+          Element.PropertyChanged -= ElementOnPropertyChanged;
+        }
         if (Control != null)
         {
           Control.ProgressChanged -= Control_ProgressChanged;
