@@ -9,11 +9,7 @@ namespace CaltaZo.Mobile.Droid.Helpers
         public static float ConvertDpToPixels(this Context context, float dp)
         {
             var resources = context.Resources;
-            float deviceWidth = resources.DisplayMetrics.WidthPixels;
-
-            float systemWidth = Resources.System.DisplayMetrics.WidthPixels;
-
-            float ratio = deviceWidth / systemWidth;
+            float ratio = resources.DisplayMetrics.Density;
 
             return (int)(dp * ratio + 0.5f);
         }
