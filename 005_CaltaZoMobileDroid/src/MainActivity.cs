@@ -133,14 +133,15 @@ namespace CaltaZo.Mobile.Droid
         {
             base.OnResume();
 
-            // Receivers are registered on every resume and are never unregistered in OnPause, so
-            // the same receiver instance can be registered again each time the screen returns.
+            // Receivers are registered on every resume and unregistered again in OnPause.
             RegisterReceiver(_smsBroadCastReceiver, new IntentFilter("com.google.android.gms.auth.api.phone.SMS_RETRIEVED"));
             RegisterTelematicsBroadcastReceiver();
         }
 
         protected override void OnPause()
         {
+            UnregisterReceiver(_smsBroadCastReceiver);
+            UnregisterReceiver(_telematicsBroadcastReceiver);
             base.OnPause();
         }
 
@@ -264,7 +265,7 @@ namespace CaltaZo.Mobile.Droid
             Android.Net.Uri[] results = null;
             if (resultCode == Result.Ok)
             {
-                if (data != null)
+                if (data?.Data != null)
                 {
                     results = new[] { data.Data };
                 }
