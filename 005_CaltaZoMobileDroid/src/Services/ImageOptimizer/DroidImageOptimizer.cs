@@ -14,7 +14,7 @@ namespace CaltaZo.Mobile.Droid.Services.ImageOptimizer
                 throw new ArgumentNullException(nameof(imageStream));
 
             // Raises the requested quality by 20; JPEG quality must stay within 0 to 100.
-            compressionQuality += 20;
+            compressionQuality = Math.Min(compressionQuality + 20, 100);
 
             imageStream.Position = 0;
             // Rewinds first because the caller may already have read the stream.
@@ -38,8 +38,10 @@ namespace CaltaZo.Mobile.Droid.Services.ImageOptimizer
             }
             
 
-            // Releases the scaled bitmap's native memory; sourceImage is not recycled here.
+            // Releases the native memory of the scaled and source bitmaps.
             resizedImage.Recycle();
+            if (!ReferenceEquals(sourceImage, resizedImage))
+                sourceImage.Recycle();
             memoryStream.Position = 0;
             return memoryStream;
         }
