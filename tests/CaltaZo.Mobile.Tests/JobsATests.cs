@@ -160,6 +160,30 @@ namespace CaltaZo.Mobile.Tests
             await host.WaitFor<LoginPage>();
         }
 
+        [Fact]
+        public async Task TheCallBackThanksPageGivesTheNumberToCallForImmediateHelp()
+        {
+            var host = MobileHost.StartOnNewPhone("0821234567");
+            var login = await LoginPageAsync(host);
+            login.IdentityNumber = "8503125123088";
+            host.RunOnMainThread(() => login.LoginWithCredentialsCommand.Execute(null));
+            var otp = await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
+            host.RunOnMainThread(() => otp.IncorrectDetailsCommand.Execute(null));
+            var callMe = await ShownAsync<CallMeBackView, CallMeBackViewModel>(host);
+            callMe.Title = "Ms";
+            callMe.Name = "Thandi";
+            callMe.Surname = "Mokoena";
+            callMe.Email = "thandi.new@example.com";
+            callMe.MobileNumber = "0829998888";
+            host.RunOnMainThread(() => callMe.SubmitCommand.Execute(null));
+
+            var page = await host.WaitFor<SuccessView>(20);
+            var thanks = (SuccessViewModel)page.BindingContext;
+            Assert.True(thanks.ShowContactUs);
+            Assert.Contains("For immediate assistance please contact us:", Screen.Texts(page));
+            Assert.Contains(thanks.ContactUsNumber, Screen.Texts(page));
+        }
+
         // A10: forgot password.
         [Fact]
         public async Task ForgotPasswordSetsTheNewPasswordAfterTheEmailedPin()

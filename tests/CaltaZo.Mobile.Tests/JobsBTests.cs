@@ -339,6 +339,18 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task ALinkWithCampaignDetailsIsCountedAsOneDeepLinkStart()
+        {
+            var (host, _, _) = await OpenDashboardAsync();
+            var firebase = (DeviceFirebaseAnalyticsService)App.AppContainer.Resolve(typeof(Services.Analytics.IFirebaseAnalyticsService));
+            host.RunOnMainThread(() => host.App.SendOnAppLinkRequestReceived(new Uri("https://go.insurer.example/MessageCenter?utm_source=sms&utm_campaign=winter")));
+
+            await host.WaitFor<MessageCenterView>();
+            Assert.Single(firebase.Sent, sent => sent == "event app_deeplink_startup");
+            Assert.Single(firebase.Sent, sent => sent == "campaign");
+        }
+
+        [Fact]
         public async Task AMessageWhoseShortLinkIsUnknownOpensTheWebsiteInTheBrowser()
         {
             var (host, message) = await OpenTheMessageAsync("Going away?");
