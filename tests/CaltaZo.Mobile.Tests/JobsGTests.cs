@@ -331,6 +331,23 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal("Discus Health Medical Scheme", (string)host.Network.FindClient(Johan)["PanicAssist"]["medicalAidScheme"]);
         }
 
+        // G10's rule: when the member's details cannot be loaded, the error shows and the form does not open, so no
+        // empty form can be saved over them.
+        [Fact]
+        public async Task EditDetailsThatCannotLoadShowsTheErrorInsteadOfTheForm()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            ((JObject)host.Network.FindClient(Johan)).Remove("PanicAssist");
+
+            host.RunOnMainThread(() => landing.EditDetailsCommand.Execute(null));
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Edit details panic assist", error.PageTitle);
+            host.RunOnMainThread(() => error.CancelCommand.Execute(null));
+
+            await Screen.Until(() => landing.EditDetailsCommand.CanExecute(null) && !(host.CurrentPage is ErrorView));
+            Assert.IsType<PanicAssistRegisteredLandingView>(host.CurrentPage);
+        }
+
         // G10's rule: a medical aid scheme of "OTHER" needs its name; nothing is saved without it.
         [Fact]
         public async Task OtherMedicalAidNeedsItsName()
@@ -383,6 +400,19 @@ namespace CaltaZo.Mobile.Tests
             {
                 Permissions.Statuses.Clear();
             }
+        }
+
+        // G11's rule: when the coverage areas cannot be loaded, the error page shows instead of the map.
+        [Fact]
+        public async Task CoverageMapThatCannotLoadShowsTheError()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            ((JObject)host.Network.Store["lookups"]).Remove("panicAssistCoverage");
+
+            host.RunOnMainThread(() => landing.CoverageAreasCommand.Execute(null));
+
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Something went wrong on our system.", error.Message);
         }
 
         // G12: the FAQs from the test page show the server's questions.
