@@ -45,7 +45,7 @@ namespace CaltaZo.Mobile.Features.Client.Funeral
 
 			var vm = (FuneralWebViewModel)Content.BindingContext;
 			vm.EvaluateUrlCommand.Execute(e.Url);
-			if (vm.OpenInDeviceBrowser(e.Url))
+			if (vm.OpenInDeviceBrowser(e.Url) || e.Url.StartsWith("tel:", StringComparison.OrdinalIgnoreCase))
 			{
 				e.Cancel = true;
 			}
