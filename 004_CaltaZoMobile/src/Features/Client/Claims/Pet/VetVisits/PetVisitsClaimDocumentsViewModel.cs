@@ -196,6 +196,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             // _selectedRisk must be set by this point. If parameters were null, this line throws
             // when it runs.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _selectedRisk.PolicyKey.IsNamibianPolicy()));
+            RaisePropertyChanged(nameof(CallCaltazo));
             _analyticsService.TrackEvent("pet_upload_document_view", _petClaimsCaptureService.AnalyticsParameters);
         }
 
