@@ -136,6 +136,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             // Built here rather than in the constructor because it needs the selected risk; if no
             // risk was passed, running this command throws on PolicyKey.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _selectedRisk.PolicyKey.IsNamibianPolicy()));
+            RaisePropertyChanged(nameof(CallCaltazo));
 
             _analyticsService.TrackEvent("vehicle_accident_claim_details_view", new Dictionary<string, object>
             {
