@@ -111,6 +111,24 @@ namespace CaltaZo.Mobile.Tests
             Assert.IsType<SelectQuoteView>(host.CurrentPage);
         }
 
+        [Fact]
+        public async Task APhoneNumberLinkInThePetQuoteOpensTheDialerOnceNotThePage()
+        {
+            var (host, menu) = await OpenMenuAsync();
+            Tap(host, menu, "Get a quote");
+            var select = (SelectQuoteViewModel)(await host.WaitFor<SelectQuoteView>()).BindingContext;
+            host.RunOnMainThread(() => select.Items.Single(item => item.Text == "Pet").TappedCommand.Execute(null));
+            host.RunOnMainThread(() => select.ContinueCommand.Execute(null));
+            var web = (await host.WaitFor<EmbeddedPetQuoteView>()).FindByName<WebView>("OUTView");
+            var opened = Xamarin.Essentials.Launcher.Opened.Count;
+
+            var tap = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = "tel:0800000002" }, "tel:0800000002");
+            host.RunOnMainThread(() => ((IWebViewController)web).SendNavigating(tap));
+
+            Assert.True(tap.Cancel);
+            Assert.Equal(new[] { "tel:0800000002" }, Xamarin.Essentials.Launcher.Opened.Skip(opened).Select(uri => uri.AbsoluteUri));
+        }
+
         // C3: the life cover calculator, opened by its link.
         [Fact]
         public async Task LifeQuoteLinkCalculatesAnIndicativePremiumAndSendsALead()

@@ -15,6 +15,7 @@ using CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Host;
 using CaltaZo.Mobile.Services.Api;
+using CaltaZo.Mobile.Services.Api.Lookup.Model;
 using CaltaZo.Mobile.Services.Vehicle.DigitalAssessment;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
@@ -327,6 +328,62 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => documents.Errors[nameof(documents.IsInvoiceSelected)] == "Please select an invoice option");
             Assert.IsType<PetVisitsClaimDocumentsView>(host.CurrentPage);
             Assert.Equal(claims, Claims(host).Count);
+        }
+
+        [Fact]
+        public async Task APetVetVisitClaimSendsThePracticeChosenAfterLeavingTheVetTypedIn()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null));
+            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
+            var progress = (VetVisitProgressViewModel)(await host.WaitFor<VetVisitProgressView>()).BindingContext;
+            host.RunOnMainThread(() => progress.ContinueCommand.Execute(null));
+            var details = (PetVisitsClaimBasicDetailsViewModel)(await host.WaitFor<PetVisitsClaimBasicDetailsView>()).BindingContext;
+            details.IncidentDate = DateTime.Today.AddDays(-2);
+            details.IncidentDescription = "Bella kept scratching her ear";
+            host.RunOnMainThread(() => details.ContinueCommand.Execute(null));
+            var address = (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext;
+
+            // The vet is first typed in, with its suburb, as for a practice not listed...
+            host.RunOnMainThread(() => address.SearchCommand.Execute(null));
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(new PetPracticeLookupItem { Value = "I can't find my Vet Practice, Pet Rehab, Kennel or Cattery" }));
+            await host.WaitFor<PetVisitsAddressView>();
+            address.VetName = "Dr Mokoena";
+            address.AddressContactNumber = "0821234567";
+            host.RunOnMainThread(() => address.SearchSuburbCommand.Execute(null));
+            search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkhurst"));
+            await Screen.Until(() => search.SearchResults?.Count == 1);
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
+            await host.WaitFor<PetVisitsAddressView>();
+
+            // ...then left for the listed practice.
+            host.RunOnMainThread(() => address.CancelManualCaptureCommand.Execute(null));
+            host.RunOnMainThread(() => address.SearchCommand.Execute(null));
+            search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkhurst"));
+            await Screen.Until(() => search.SearchResults?.Count == 1);
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
+            await Screen.Until(() => address.PetPracticeLookupItem != null);
+            host.RunOnMainThread(() => address.ContinueCommand.Execute(null));
+
+            var treatment = (PetVisitsTreatmentDetailsViewModel)(await host.WaitFor<PetVisitsTreatmentDetailsView>()).BindingContext;
+            host.RunOnMainThread(() => treatment.AddNewDiagnosisCommand.Execute(null));
+            var diagnosis = (PetVisitsAddDiagnosisViewModel)(await host.WaitFor<PetVisitsAddDiagnosisView>()).BindingContext;
+            await Screen.Until(() => diagnosis.FilteredItems.Any());
+            host.RunOnMainThread(() => diagnosis.FilteredListItemTappedCommand.Execute(diagnosis.FilteredItems.Single(item => item.Key == "EAR")));
+            host.RunOnMainThread(() => diagnosis.ContinueCommand.Execute(null));
+            await Screen.Until(() => treatment.DisplayedSelectedDiagnoses?.Any() == true);
+            host.RunOnMainThread(() => treatment.ToggleAdmittedCommandNo.Execute(null));
+            host.RunOnMainThread(() => treatment.ToggleSurgeryCommandNo.Execute(null));
+            TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
+            await Screen.Until(() => summary.ClaimAmount != null);
+
+            var metadata = Claims(host).Last()["Data"]["Risks"][0]["Metadata"];
+            Assert.Equal("VP01", (string)metadata["PracticeKey"]);
+            Assert.Equal("", (string)metadata["VetName"]);
         }
 
         // D5: cancel the pet claim from its summary.
