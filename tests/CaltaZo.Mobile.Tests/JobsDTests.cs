@@ -180,6 +180,60 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task ASubmittedVehicleAccidentClaimIsTrackedAsPending()
+        {
+            var (host, summary) = await CaptureVehicleAccidentAsync();
+            var draft = Claims(host).Last();
+
+            host.RunOnMainThread(() => summary.ContinueCommand.Execute(null));
+
+            await Screen.Until(() => host.CurrentViewModel is VehicleIncidentProgressTrackerViewModel tracker && tracker.ReferenceNumber != null);
+            var submitted = Microsoft.AppCenter.Analytics.Analytics.Events.Last(e => e.Name == "submit_flow_claim" && e.Properties["vehicle_accident_claim_number"] == (string)draft["ClaimNumber"]);
+            Assert.Equal("PND", submitted.Properties["claimstatus"]);
+        }
+
+        [Fact]
+        public async Task TappingAPartOfTheVehicleWithNoDamageOfThatNameChoosesNothing()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
+            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
+            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
+            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            date.IncidentDate = DateTime.Today.AddDays(-1);
+            date.IncidentTime = new TimeSpan(17, 30, 0);
+            date.StreetAddress = "3 Seventh Avenue";
+            host.RunOnMainThread(() => date.SearchSuburbCommand.Execute(null));
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkh"));
+            await Screen.Until(() => search.SearchResults?.Count == 1);
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
+            await Screen.Until(() => date.Suburb != null);
+            host.RunOnMainThread(() => date.ContinueCommand.Execute(null));
+            var usage = (VehicleIncidentUsageDetailViewModel)(await host.WaitFor<VehicleIncidentUsageDetailView>()).BindingContext;
+            host.RunOnMainThread(() => usage.WasParkedCommand.Execute(null));
+            usage.SelectedRegularDriver = usage.RegularDriverDetails.First(person => person.DisplayName.StartsWith("Myself"));
+            usage.IsPrivateVehicle = "true";
+            host.RunOnMainThread(() => usage.ContinueCommand.Execute(null));
+            var parties = (VehicleIncidentOtherPartiesViewModel)(await host.WaitFor<VehicleIncidentOtherPartiesView>()).BindingContext;
+            host.RunOnMainThread(() => parties.ToggleIsOtherPeopleInvolvedInAccidentNoCommand.Execute(null));
+            host.RunOnMainThread(() => parties.ToggleIsOtherAnimalInvolvedInAccidentNoCommand.Execute(null));
+            host.RunOnMainThread(() => parties.ContinueCommand.Execute(null));
+            var description = (VehicleIncidentDescriptionViewModel)(await host.WaitFor<VehicleIncidentDescriptionView>()).BindingContext;
+            description.SelectedScenario = description.Scenarios.First();
+            description.IncidentDescription = "I reversed into a pole at the shops";
+            host.RunOnMainThread(() => description.ContinueCommand.Execute(null));
+            var page = await host.WaitFor<VehicleIncidentDamagesCausedView>();
+            var damages = (VehicleIncidentDamagesCausedViewModel)page.BindingContext;
+            host.RunOnMainThread(() => damages.PartialDamageCommand.Execute(null));
+
+            await Click(host, page, "BONNET");
+
+            Assert.Null(damages.DamageCodes);
+            Assert.IsType<VehicleIncidentDamagesCausedView>(host.CurrentPage);
+        }
+
+        [Fact]
         public async Task AVehicleAccidentInTheFutureIsRefusedAndSavesNoDraft()
         {
             var (host, claim) = await OpenSelectClaimAsync();
