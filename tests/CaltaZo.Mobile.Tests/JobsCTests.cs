@@ -402,6 +402,21 @@ namespace CaltaZo.Mobile.Tests
             Assert.NotNull(host.Device.BiometricToken);
         }
 
+        [Fact]
+        public async Task SettingsTurningBiometricsOnKeepsThePassengerPromptOn()
+        {
+            var (host, menu) = await OpenMenuAsync();
+            Tap(host, menu, "Settings");
+            var settings = (SettingsViewModel)(await host.WaitFor<SettingsView>()).BindingContext;
+            host.RunOnMainThread(() => settings.EnableDvPToggledCommand.Execute(null));
+            await Screen.Until(() => settings.DvPEnableToggled);
+
+            host.RunOnMainThread(() => settings.FingerprintToggledCommand.Execute(null));
+            await Screen.Until(() => FormsPlatform.Dialogs.Any(dialog => dialog.Title == "Success"));
+
+            Assert.True(settings.DvPEnableToggled);
+        }
+
         // C9: read the app's terms and conditions.
         [Fact]
         public async Task TermsAndConditionsOpenTheTermsPage()
