@@ -384,5 +384,18 @@ namespace CaltaZo.Mobile.Tests
             await host.WaitFor<FeedbackView>();
             Assert.True(missed.PaymentComplete);
         }
+
+        [Fact]
+        public async Task AMissedPaymentNoticeShowsBesideAMarketingCardThatHasNoKey()
+        {
+            var host = MobileHost.StartOnNewPhone("0837654321");
+            App.AppContainer.Resolve<ContentCards>().Dashboard.Add(new Services.Api.Notifications.Models.UserNotification { NotificationStyle = Services.Api.Notifications.Enums.NotificationStyle.DynamicContent, Title = "Refer a friend" });
+            await host.LogInWithIdNumberAsync("9007250124084");
+            var home = await host.WaitFor<HomeView>();
+            var dashboard = (DashboardViewModel)home.Children.OfType<DashboardView>().Single().BindingContext;
+
+            await Screen.Until(() => dashboard.Notifications.Any(notice => notice.Title == "You missed a payment"));
+            Assert.Contains(dashboard.Notifications, notice => notice.Title == "Refer a friend");
+        }
     }
 }

@@ -483,6 +483,35 @@ namespace CaltaZo.Mobile.Tests
         }
 
         [Fact]
+        public async Task AGeyserPlaceChosenTwoGroupsDeepIsStillChosenAfterGoingBack()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            // The server lists the places in groups: in the roof, then above the bathroom, then the spot.
+            var places = (JArray)host.Network.Store["flows"]["geyser"]["Flows"][0]["Steps"][0]["Controls"][3]["Metadata"]["Options"];
+            places[0]["IsGroup"] = true;
+            places.Add(new JObject { ["Key"] = "BATH", ["DisplayValue"] = "Above the bathroom", ["Parent"] = "ROOF", ["IsGroup"] = true });
+            places.Add(new JObject { ["Key"] = "BATH_GEYSER", ["DisplayValue"] = "Beside the geyser", ["Parent"] = "BATH" });
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Burst geyser").TappedCommand.Execute(null));
+            var chat = await host.WaitFor<ChatView>();
+            await Click(host, chat, "GET STARTED");
+            await Screen.Until(() => All<Entry>(chat).Any() && All<Picker>(chat).Any());
+            host.RunOnMainThread(() => All<Entry>(chat).Last().Text = "The geyser burst and flooded the ceiling");
+            for (var depth = 1; depth <= 3; depth++)
+            {
+                await Screen.Until(() => All<Picker>(chat).Count() == depth);
+                host.RunOnMainThread(() => All<Picker>(chat).Last().SelectedIndex = 0);
+            }
+            await Click(host, chat, "CONTINUE");
+            await Screen.Until(() => All<Button>(chat).Any(button => button.Text == "SUBMIT"));
+
+            host.RunOnMainThread(() => chat.FindByName<XF.Material.Forms.UI.MaterialCard>("PreviousButton").ClickCommand.Execute(null));
+
+            await Screen.Until(() => All<Picker>(chat).Count() == 3);
+            Assert.Equal(new[] { "In the roof", "Above the bathroom", "Beside the geyser" }, All<Picker>(chat).Select(picker => (string)picker.SelectedItem));
+            Assert.IsType<ChatView>(host.CurrentPage);
+        }
+
+        [Fact]
         public async Task AGeyserClaimWithoutADescriptionSaysWhatIsMissingAndPostsNothing()
         {
             var (host, claim) = await OpenSelectClaimAsync();
