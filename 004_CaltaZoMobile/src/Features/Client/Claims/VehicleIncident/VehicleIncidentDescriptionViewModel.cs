@@ -87,6 +87,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             // Built here rather than in the constructor because it needs the claim's first risk
             // key, which only arrives with the navigation parameters.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _vehicleIncident.Risks.First().RiskKey!.IsNamibianPolicy()));
+            RaisePropertyChanged(nameof(CallCaltazo));
             var filterKey = GetGroupFilterKey(_vehicleIncident?.ClaimType, _vehicleIncident?.AccidentCausedBy);
             Scenarios = _vehicleIncidentService.LookupResults.AccidentScenario.Where(x => x.Group == filterKey).ToList();
             // Matches the scenario code already stored on the first risk's first metadata entry,
