@@ -194,8 +194,10 @@ namespace CaltaZo.Mobile.Services.Api.RegistrationHelpers
 
                 // Home opens first so the permission and battery screens stack on top of it.
                 await _navigationService.NavigateAsync(NavigationServiceExtensions.MASTER_DETAIL_ROOT_PAGE_NAVIGATION_URI);
-                await CheckLocationPermissions();
-                await CheckBatteryOptimizationStatus();
+                if (!await CheckLocationPermissions())
+                {
+                    await CheckBatteryOptimizationStatus();
+                }
             }
             // Runs whether or not login succeeded, so a failed login can still lead to these
             // screens.
@@ -216,9 +218,10 @@ namespace CaltaZo.Mobile.Services.Api.RegistrationHelpers
 
         /// <summary>
         /// Checks location and motion only for users already prompted once who have panic
-        /// assistance or SmartDrive; others are never asked here.
+        /// assistance or SmartDrive; others are never asked here. Returns whether the failure view
+        /// was shown.
         /// </summary>
-        private static async Task CheckLocationPermissions()
+        private static async Task<bool> CheckLocationPermissions()
         {
             // If user hasn't been asked to grant location permissions before, do so
             var hasAllLocationPermission = _localAppSettings.LocationPrompted;
@@ -271,12 +274,16 @@ namespace CaltaZo.Mobile.Services.Api.RegistrationHelpers
                         { "RequireAlwaysPermission", false },
                         { "OnCancel", onCancelNavigationFunc }
                     });
+                    return true;
                 }
             }
+
+            return false;
         }
 
         /// <summary>
-        /// Runs after the location check, so both screens can open in turn.
+        /// Runs after the location check when that showed no failure view; the failure view's cancel
+        /// leads to the battery screen itself.
         /// </summary>
         private static async Task CheckBatteryOptimizationStatus()
         {
