@@ -29,7 +29,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.GradientBox
             if (e.NewElement != null)
             {
                 // TintColor is applied before GradientFadeToColor. Neither takes effect in the
-                // gradient until the view's next OnSizeChanged creates a new shader.
+                // gradient until the view has been laid out.
                 _box.TintColor = e.NewElement.TintColor.ToAndroid();
 
                 // A Default background maps to transparent, so only the gradient path is visible.
@@ -59,8 +59,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.GradientBox
                     else
                         _box.SetBackgroundColor(Element.BackgroundColor.ToAndroid());
                 }
-                // This updates the stored colour; the shader is rebuilt only when the size
-                // changes.
+                // This updates the stored colour and, once the view has been laid out, the
+                // shader.
                 if (e.PropertyName == GBControl.GradientFadeToColorProperty.PropertyName)
                 {
                     _box.GradientFadeToColor = Element.GradientFadeToColor.ToAndroid();
