@@ -15,7 +15,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers
     {
       base.OnElementChanged(e);
 
-      if (Control == null)
+      if (Control == null || e.NewElement == null)
         return;
 
       OUTTableView formsTable = (OUTTableView) e.NewElement;
