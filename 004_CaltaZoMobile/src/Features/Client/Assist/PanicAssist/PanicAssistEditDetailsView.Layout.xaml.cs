@@ -8,7 +8,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PanicAssistEditDetailsView : ContentPage
     {
-        // The named fields the bindings and caching events of PanicAssistEditDetailsView.3 use,
+        // The named fields the bindings and caching events of PanicAssistEditDetailsView.BindingsAndCaching use,
         // assigned as the page is built below.
         private TransparentEntry txtName, txtSurname, txtVehicleMake, txtVehicleModel, txtVehicleRegistration,
             txtMedicalOtherSchemeName, txtMedicalAidNumber, txtMedicalConditions, txtMedications, txtAllergies,
