@@ -64,8 +64,8 @@ namespace CaltaZo.Mobile.Features.Client.OOTH
             _otNumber = parameters.GetValue<string>("OTNumber");
             // The field is nullable but is always given a value here, so it is never null after
             // Initialize.
-            _premium = (decimal)parameters.GetValue<decimal>("Premium");
-            _excess = (decimal)parameters.GetValue<decimal>("Excess");
+            _premium = parameters.GetValue<decimal>("Premium");
+            _excess = parameters.GetValue<decimal>("Excess");
             _underwritingMessages = parameters.GetValue<string[]>("UnderwritingMessages");
             _sumOUTsured = parameters.GetValue<decimal>("SumOUTsured");
             PaymentFrequency = parameters.GetValue<string>("PaymentFrequency");
