@@ -410,8 +410,7 @@ namespace CaltaZo.Mobile.Features.Feedback
             // from 1 to 5 has been chosen.
             if (ValidateProperties())
             {
-                var temp = _featureType;
-                _analyticsService.TrackEvent("Submit feedback for " + temp.ToString(), null);
+                _analyticsService.TrackEvent("Submit feedback for " + _featureType.ToString(), null);
                 // Toggled phrases are joined with no separator. For example, "Fast" and "Easy" are
                 // logged as "FastEasy".
                 var wordBuilder = new StringBuilder();

@@ -103,7 +103,7 @@ namespace CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment
                 // instead of seeing an error.
                 if ((navResult.Exception is AssessmentException ae) && ae.AssessmentCompleted)
                 {
-                    var navResult1 = await _navigationService.NavigateAsync<DigitalAssessmentSuccessView>(
+                    await _navigationService.NavigateAsync<DigitalAssessmentSuccessView>(
                                 new NavigationParameters()
                                 {
                                     { "ClaimNumber", _claimNumber },
