@@ -294,7 +294,7 @@ namespace CaltaZo.Mobile.Features.Client.Banking
 			
 			// Only ReturnStatus 2 is treated as a failure; every other value leads to the success
 			// page.
-			if (result.ReturnStatus == 2)
+			if (result.ReturnStatus == ReturnStatusType.Error)
 			{
 				await _navigationService.ShowErrorAsync("", "OTP", "We are unable to update your banking details at this time. Please try again later.", PageBehaviour.BackToRoot);
 			}

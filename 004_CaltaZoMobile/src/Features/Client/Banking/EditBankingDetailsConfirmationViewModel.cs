@@ -255,7 +255,7 @@ namespace CaltaZo.Mobile.Features.Client.Banking
             // A ReturnStatus of 2 is turned into an exception instead of a return value, so the
             // OTP view that invoked OnSubmit receives the failure and the success screen is never
             // shown.
-            if (result.ReturnStatus == 2)
+            if (result.ReturnStatus == ReturnStatusType.Error)
                 throw new BankingDetailsException("We are unable to update your banking details at this time. Please try again later.", result.ReturnMessage);
 
             await _navigationService.NavigateAsync<SuccessView>(new NavigationParameters
