@@ -43,16 +43,16 @@ namespace CaltaZo.Mobile.Features.Feedback
         Func<INavigationService, Task> _onContinue;
         ObservableCollection<CommentViewModel> _feedbackWords;
         ObservableCollection<CommentViewModel> _threeStarFeedbackWords;
-        string _feebackSubtitleText;
-        string _treeStarFeedbackSubtitleText;
+        string _feedbackSubtitleText;
+        string _threeStarFeedbackSubtitleText;
 
         public Func<INavigationService, Task> OnContinue { get => _onContinue; set => SetProperty(ref _onContinue, value); }
 
-        public string ThreeStarFeedbackSubtitleText { get => _treeStarFeedbackSubtitleText; set => SetProperty(ref _treeStarFeedbackSubtitleText, value); }
+        public string ThreeStarFeedbackSubtitleText { get => _threeStarFeedbackSubtitleText; set => SetProperty(ref _threeStarFeedbackSubtitleText, value); }
         public ObservableCollection<CommentViewModel> ThreeStarFeedbackWords { get => _threeStarFeedbackWords; set => SetProperty(ref _threeStarFeedbackWords, value); }
 
         public ObservableCollection<CommentViewModel> FeedbackWords { get => _feedbackWords; set => SetProperty(ref _feedbackWords, value); }
-        public string FeedbackSubtitleText { get => _feebackSubtitleText; set => SetProperty(ref _feebackSubtitleText, value); }
+        public string FeedbackSubtitleText { get => _feedbackSubtitleText; set => SetProperty(ref _feedbackSubtitleText, value); }
         public ICommand CancelCommand { get; }
         public ICommand SubmitCommand { get; }
 

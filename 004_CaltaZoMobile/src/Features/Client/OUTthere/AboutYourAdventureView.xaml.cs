@@ -58,13 +58,13 @@ namespace CaltaZo.Mobile.Features.Client.OUTthere
 
             // An unparsable or empty StartDate becomes null, so the calendar opens with no
             // preselected date instead of failing.
-            DateTime? selctedDate = DateTime.TryParse(viewModel.StartDate, out selectedDate) ? selectedDate : (DateTime?)null;
+            DateTime? preselectedDate = DateTime.TryParse(viewModel.StartDate, out selectedDate) ? selectedDate : (DateTime?)null;
 
             OUTthereDates validDates = viewModel.GetValidDates();
 
             // A new control is built on every tap and its handler subscribed, so the calendar
             // always reflects the current start date and valid dates.
-            _calendarControl = new OUTCalendarControl(selctedDate, viewModel.OutThereInformation.NoOfDays, DateTime.Today, validDates.SelectableDates, validDates.UsedDates, true, true);
+            _calendarControl = new OUTCalendarControl(preselectedDate, viewModel.OutThereInformation.NoOfDays, DateTime.Today, validDates.SelectableDates, validDates.UsedDates, true, true);
             _calendarControl.SelectedDateEvent += CalendarControl_SelectedDateEvent;
             _analyticsService.TrackEvent("OUTthere Open Start Date Calendar", null);
             await _popupNavigation.PushAsync(_calendarControl, true);

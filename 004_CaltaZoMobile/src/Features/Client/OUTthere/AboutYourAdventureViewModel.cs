@@ -82,16 +82,16 @@ namespace CaltaZo.Mobile.Features.Client.OUTthere
             // reloaded, so the customer's choices on this screen are kept.
             if (parameters.GetNavigationMode() != NavigationMode.Back)
             {
-                var relationsships = new List<PickerSource>();
+                var relationships = new List<PickerSource>();
 
                 _outThereInformation = parameters.GetValue<OUTthereInformation>("OUTthereInformation");
 
                 foreach(var item in _outThereInformation.RatesLookup.Relationships)
                 {
-                    relationsships.Add(new PickerSource { DisplayValue = item.Value, Key = item.Key });
+                    relationships.Add(new PickerSource { DisplayValue = item.Value, Key = item.Key });
                 }
 
-                Relationships = relationsships;
+                Relationships = relationships;
             }
         }
 

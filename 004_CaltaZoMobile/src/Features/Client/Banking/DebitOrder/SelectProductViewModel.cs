@@ -196,17 +196,17 @@ namespace CaltaZo.Mobile.Features.Client.Banking.DebitOrder
         {
             var policyNumbers = new List<string>();
             var references = new List<string>();
-            var debitOrderTyoes = new List<string>();
+            var debitOrderTypes = new List<string>();
 
             foreach (var item in PremiumCollectionItems)
             {
                 policyNumbers.Add(item.OTNumber);
                 references.Add(SelectedBankInfoItem.CustBankKey);
-                debitOrderTyoes.Add(item.IsAnnualPremium ? "ANNUAL" : "MONTHLY");
+                debitOrderTypes.Add(item.IsAnnualPremium ? "ANNUAL" : "MONTHLY");
             }
 
             AnalyticsEventData.Add("policy_number", string.Join(",", policyNumbers));
-            AnalyticsEventData.Add("debit_order_type", string.Join(",", debitOrderTyoes));
+            AnalyticsEventData.Add("debit_order_type", string.Join(",", debitOrderTypes));
             AnalyticsEventData.Add("reference", string.Join(",", references));
         }
         public void SetProductsForAnalytics()

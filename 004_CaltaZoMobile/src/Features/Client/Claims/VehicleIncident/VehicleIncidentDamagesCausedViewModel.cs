@@ -20,7 +20,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
     public class VehicleIncidentDamagesCausedViewModel : BaseViewModel, IInitialize
     {
         private readonly VehicleIncidentService _vehicleIncidentService;
-        private readonly INavigationService _navigationsService;
+        private readonly INavigationService _navigationService;
         private readonly IAnalyticsService _analyticsService;
         private VehicleAccidentClaimSubmitRequest _vehicleIncident;
         private string _hasMadeSelection;
@@ -86,10 +86,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         public ICommand AddRemoveDamageCommand { get; }
         public List<VehicleAccidentClaimFlowVehicleDamage> DamagesLookup { get; set; } = new List<VehicleAccidentClaimFlowVehicleDamage>();
 
-        public VehicleIncidentDamagesCausedViewModel(IPopupNavigation popupNavigation, VehicleIncidentService vehicleIncidentService, INavigationService navigationsService, IAnalyticsService analyticsService) : base(popupNavigation)
+        public VehicleIncidentDamagesCausedViewModel(IPopupNavigation popupNavigation, VehicleIncidentService vehicleIncidentService, INavigationService navigationService, IAnalyticsService analyticsService) : base(popupNavigation)
         {
             _vehicleIncidentService = vehicleIncidentService;
-            _navigationsService = navigationsService;
+            _navigationService = navigationService;
             _analyticsService = analyticsService;
             NoDamageCommand = new Command(OnNoDamage);
             PartialDamageCommand = new Command(OnPartialDamage);
@@ -205,7 +205,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                 {
                     { "VIModel", _vehicleIncident }
                 };
-                await _navigationsService.NavigateAsync<VehicleIncidentDrivableView>(parameters);
+                await _navigationService.NavigateAsync<VehicleIncidentDrivableView>(parameters);
             }
         }
 
@@ -232,7 +232,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 
         private async Task OnBack()
         {
-            await _navigationsService.GoBackAsync();
+            await _navigationService.GoBackAsync();
         }
 
         /// <summary>

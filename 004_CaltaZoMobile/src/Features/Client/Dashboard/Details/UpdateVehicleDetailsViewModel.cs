@@ -43,7 +43,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
         private string _scanString;
         private List<Risk> _vehicleRisks;
         private Risk _selectedVehicle;
-        private VehicleInformation _vehicleInfomation;
+        private VehicleInformation _vehicleInformation;
         private string _registrationNumber;
         private string _totalRiskPremium;
         private string _riskDescription;
@@ -64,8 +64,8 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
 
         public VehicleInformation VehicleInformation
         {
-            get => _vehicleInfomation;
-            set => SetProperty(ref _vehicleInfomation, value);
+            get => _vehicleInformation;
+            set => SetProperty(ref _vehicleInformation, value);
         }
 
         public bool ChooseVehicle
