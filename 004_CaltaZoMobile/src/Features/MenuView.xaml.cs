@@ -32,12 +32,12 @@ namespace CaltaZo.Mobile.Features
         {
             // Assumes the resolved service is a CombinedAnalyticsService; any other implementation
             // makes this cast throw.
-            var analyticsS = (Services.Analytics.CombinedAnalyticsService)_analyticsService;
+            var combinedAnalyticsService = (Services.Analytics.CombinedAnalyticsService)_analyticsService;
             // Rewrite the route only when it reads "profile_view", so the screen is tracked as
             // reached from the burger menu.
-            if(analyticsS.NavigationRoute == "profile_view")
+            if(combinedAnalyticsService.NavigationRoute == "profile_view")
             {
-                analyticsS.NavigationRoute = "burger_menu";
+                combinedAnalyticsService.NavigationRoute = "burger_menu";
             }
             _analyticsService.TrackScreen("Menu Screen", GetType());
         }

@@ -403,8 +403,8 @@ namespace CaltaZo.Mobile.Features.Signup
         {
             var navigationParameters = new NavigationParameters
             {
-                { "OnClose", new Func<INavigationService, Task>(eex)},
-                { "OnContinue", new Func<INavigationService, Task>(eex)}
+                { "OnClose", new Func<INavigationService, Task>(OnBatteryOptimizationsIntroDone)},
+                { "OnContinue", new Func<INavigationService, Task>(OnBatteryOptimizationsIntroDone)}
             };
             
             await navigationService.NavigateAsync<BatteryOptimizationsIntroView>(navigationParameters);
@@ -483,7 +483,7 @@ namespace CaltaZo.Mobile.Features.Signup
         /// <summary>
         /// Shared OnClose and OnContinue target for the battery-optimization intro.
         /// </summary>
-        private async Task eex(INavigationService navService)
+        private async Task OnBatteryOptimizationsIntroDone(INavigationService navService)
         {
             await OnSuccess(navService);
         }

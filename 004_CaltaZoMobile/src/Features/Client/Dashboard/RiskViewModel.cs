@@ -324,8 +324,8 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
         /// </summary>
         private async Task GoToDetailsAsync()
         {
-            var tempEvent = RiskInformation.RiskType;
-            if (tempEvent == null || CanDrillDown == false)
+            var riskType = RiskInformation.RiskType;
+            if (riskType == null || CanDrillDown == false)
             {
                 return;
             }
@@ -352,9 +352,9 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard
 
                 // Read again after the await-free tracking above; a risk type with no case here
                 // tracks the event but opens no screen.
-                tempEvent = RiskInformation.RiskType;
-                if (tempEvent != null)
-                    switch (tempEvent)
+                riskType = RiskInformation.RiskType;
+                if (riskType != null)
+                    switch (riskType)
                     {
                         case RiskTypeEnum.Vehicle:
                             await NavigateToDetailsAsync<VehicleDetailsView>("Vehicle error", parameters);

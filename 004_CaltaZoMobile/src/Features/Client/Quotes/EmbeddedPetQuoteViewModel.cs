@@ -160,8 +160,8 @@ namespace CaltaZo.Mobile.Features.Client.Quotes
             if (url.Substring(0, 4).ToUpperInvariant() == "TEL:")
             {
                 //The thought here is that if we do not add the tel scheme to call the number, it will present us with an invalid url error message.
-                var regNumber = url.Substring(4, url.Length - 4);
-                await Launcher.OpenAsync(new Uri($"tel:{regNumber}"));
+                var phoneNumber = url.Substring(4, url.Length - 4);
+                await Launcher.OpenAsync(new Uri($"tel:{phoneNumber}"));
             }
 
             if (OpenInDeviceBrowser(url))

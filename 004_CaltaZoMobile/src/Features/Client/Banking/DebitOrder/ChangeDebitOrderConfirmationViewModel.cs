@@ -119,19 +119,19 @@ namespace CaltaZo.Mobile.Features.Client.Banking.DebitOrder
                     // Only the selected bank item's products that match the premium's
                     // PolicyProductKey are sent, so other products on the same account keep their
                     // collection day.
-                    var pro = SelectedBankInfoItem.ProductInfo.Where(x => x.PolicyProductKey == PremiumItem.PolicyProductKey).ToList();
+                    var productList = SelectedBankInfoItem.ProductInfo.Where(x => x.PolicyProductKey == PremiumItem.PolicyProductKey).ToList();
 
-                    var result = new UpdateBankingDetailRequest
+                    var updateRequest = new UpdateBankingDetailRequest
                     {
                         Email = _localAppSettings.EmailAddress,
                         BankCode = SelectedBankInfoItem.BankCode,
-                        ProductList = pro,
+                        ProductList = productList,
                         CollectionDay = SelectedOptimalDate.OrdinalNumbersRemover(),
                         Name = name,
                         AllowedDocuments = schedule.Products
                     };
 
-                    var updateDebitOrderDateResult = await _debitOrderService.UpdateDebitOrderDate(result);
+                    var updateDebitOrderDateResult = await _debitOrderService.UpdateDebitOrderDate(updateRequest);
 
                     // A null result skips analytics and navigation without any error message, so
                     // the user stays on this page.

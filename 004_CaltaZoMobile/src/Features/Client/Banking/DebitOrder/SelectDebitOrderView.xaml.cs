@@ -19,19 +19,19 @@ namespace CaltaZo.Mobile.Features.Client.Banking.DebitOrder
             InitializeComponent();
             // The calendar is built only once, from the first bound value of the current badge's
             // Number, because the handler unsubscribes itself after building it.
-            CurrentDebitOrderDate.PropertyChanged += Student_PropertyChanged;
+            CurrentDebitOrderDate.PropertyChanged += CurrentDebitOrderDate_PropertyChanged;
         }
 
         /// <summary>
         /// Reacts only to changes of the badge's Number. Other property changes on the badge are
         /// ignored, so the calendar is not built before a date arrives.
         /// </summary>
-        private void Student_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void CurrentDebitOrderDate_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName != "Number") return;
             _currentDebitOrder = CurrentDebitOrderDate.Number;
             CreateCalender();
-            CurrentDebitOrderDate.PropertyChanged -= Student_PropertyChanged;
+            CurrentDebitOrderDate.PropertyChanged -= CurrentDebitOrderDate_PropertyChanged;
         }
 
         private void CreateCalender()

@@ -320,14 +320,14 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             if (_vehicleIncident != null && _vehicleIncident.VehicleLocation != null &&
                 _vehicleIncident.VehicleLocation.Count >= 1)
             {
-                var spersonLocation = _vehicleIncident.VehicleLocation[0];
+                var vehicleLocation = _vehicleIncident.VehicleLocation[0];
 
                 // The location is not delivered but has free text. The tow questions are hidden
                 // and the selection is pre-answered, so the user goes straight to the suburb
                 // choice, badged as step 1.
-                if (!spersonLocation.DeliveredFlag && !string.IsNullOrWhiteSpace(spersonLocation.SpLocationText))
+                if (!vehicleLocation.DeliveredFlag && !string.IsNullOrWhiteSpace(vehicleLocation.SpLocationText))
                 {
-                    VehicleLocation = spersonLocation;
+                    VehicleLocation = vehicleLocation;
                     ShowVehicleLocation = false;
                     IsChangeLocationButtonVisible = false;
 
@@ -342,9 +342,9 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 
                 // The vehicle is already delivered. Its location is shown read-only, with no
                 // change button and no tow question.
-                if (spersonLocation.DeliveredFlag)
+                if (vehicleLocation.DeliveredFlag)
                 {
-                    VehicleLocation = spersonLocation;
+                    VehicleLocation = vehicleLocation;
                     ShowVehicleLocation = true;
                     ShowDoesVehicleNeedToBeTowed = false;
                     IsChangeLocationButtonVisible = false;
@@ -357,10 +357,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 
                 // The location is known but neither delivered nor described. It is shown with a
                 // change button, and the suburb section keeps its current visibility.
-                if (!spersonLocation.DeliveredFlag)
+                if (!vehicleLocation.DeliveredFlag)
                 {
                     ShowDoesVehicleNeedToBeTowed = false;
-                    VehicleLocation = spersonLocation;
+                    VehicleLocation = vehicleLocation;
                     ShowVehicleLocation = true;
                     IsChangeLocationButtonVisible = true;
                     ShowAsAResultTextLocation = false;

@@ -189,36 +189,36 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
         {
             await ShowLoading();
 
-            var p = await _petClaimsCaptureService.GetClaimRequest();
+            var claimRequest = await _petClaimsCaptureService.GetClaimRequest();
             // Only the first risk in the request is summarised. "F" formats the amount with two
             // decimals, and this string is later parsed back for the balance check.
-            ClaimAmount = p.Risks.First()?.Metadata.ClaimAmount.ToString("F");
+            ClaimAmount = claimRequest.Risks.First()?.Metadata.ClaimAmount.ToString("F");
 
-            var x = p.Risks.First().Metadata.OvernightAdmission;
-            var y = p.Risks.First()?.Metadata.DiagnosisDetails.Select(item => item.Key);
+            var isAdmitted = claimRequest.Risks.First().Metadata.OvernightAdmission;
+            var diagnosisCodes = claimRequest.Risks.First()?.Metadata.DiagnosisDetails.Select(item => item.Key);
 
             // The flow code and admission flag tell the summary service which vet-visit rules to
             // apply to these diagnosis codes.
             var request = new ClaimSummaryRequest
             {
-                RiskKey = p.Risks.First().RiskKey,
-                ClaimNumber = p.ClaimNumber,
-                DiagnosisCodes = y.ToList(),
+                RiskKey = claimRequest.Risks.First().RiskKey,
+                ClaimNumber = claimRequest.ClaimNumber,
+                DiagnosisCodes = diagnosisCodes.ToList(),
                 FlowCode = "VET_CLAIM_FLOW",
-                IsAdmittedFlag = x
+                IsAdmittedFlag = isAdmitted
             };
 
-            var r = await _petClaimsCaptureService.GetSummaryScreenInformation(request);
+            var summary = await _petClaimsCaptureService.GetSummaryScreenInformation(request);
 
             // The bonus section is shown only when an amount is present. The date and type below
             // are assigned either way.
-            if (!string.IsNullOrEmpty(r.OutbonusAmount))
+            if (!string.IsNullOrEmpty(summary.OutbonusAmount))
             {
                 HaveOutBonus = true;
             }
 
             // Any benefit type other than these three leaves all three flags false.
-            switch (r.BenefitType)
+            switch (summary.BenefitType)
             {
                 case "VETAL":
                     IsBenefitTypeVetal = true;
@@ -234,18 +234,18 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
                     break;
             }
 
-            OutBonusDate = r.OutbonusDate;
-            ProjectedOutBonus = r.OutbonusAmount;
-            OutBonusType = r.OutbonusType;
+            OutBonusDate = summary.OutbonusDate;
+            ProjectedOutBonus = summary.OutbonusAmount;
+            OutBonusType = summary.OutbonusType;
 
             // The API sends amounts in cents, so a numeric string is divided by 100 and prefixed
             // with "R", e.g. "12345" becomes "R 123.45". A value that does not parse as a number,
             // such as a text label, is shown unchanged.
-            ExcessPayable = double.TryParse(r.ExcessPayable, out var excessPayable) ? $"R {excessPayable / 100:#.00}" : r.ExcessPayable;
+            ExcessPayable = double.TryParse(summary.ExcessPayable, out var excessPayable) ? $"R {excessPayable / 100:#.00}" : summary.ExcessPayable;
 
             // Same cents-to-rands conversion without the currency prefix, e.g. "500000" becomes
             // "5000.00". If parsing fails, balanceAmount stays 0 and the raw text is shown.
-            ClaimBalance = double.TryParse(r.BenefitBalance, out var balanceAmount) ? $"{balanceAmount / 100:#.00}" : r.BenefitBalance;
+            ClaimBalance = double.TryParse(summary.BenefitBalance, out var balanceAmount) ? $"{balanceAmount / 100:#.00}" : summary.BenefitBalance;
 
             // Compares the parsed balance, converted to rands, with the displayed claim
             // amount. The flag is only ever set to true here, never reset.
@@ -256,16 +256,16 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
 
             // "N/A" is the server's marker for having no claim count, and it hides the count row.
             // NumberClaims is still set, so the raw value stays bound.
-            if (r.BenefitCount != "N/A")
+            if (summary.BenefitCount != "N/A")
             {
                 IsNumberClaimsVisible = true;
             }
 
-            NumberClaims = r.BenefitCount;
+            NumberClaims = summary.BenefitCount;
             // A new collection is assigned instead of clearing the old one, so the bound list
             // receives one property change before its items are added.
             FooterNotes = new ObservableCollection<string>();
-            foreach (var footerNote in r.FooterNotes)
+            foreach (var footerNote in summary.FooterNotes)
             {
                 FooterNotes.Add(footerNote);
             }
