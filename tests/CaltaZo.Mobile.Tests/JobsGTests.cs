@@ -337,7 +337,7 @@ namespace CaltaZo.Mobile.Tests
         public async Task EditDetailsThatCannotLoadShowsTheErrorInsteadOfTheForm()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            ((JObject)host.Network.FindClient(Johan)).Remove("PanicAssist");
+            host.Network.FindClient(Johan).Remove("PanicAssist");
 
             host.RunOnMainThread(() => landing.EditDetailsCommand.Execute(null));
             var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;

@@ -58,7 +58,7 @@ namespace SysaTo.Droid.Telematics
         /// </summary>
         public DateTimeOffset? LastUploaded => IsAuthorised && _device.Journeys.Any()
             ? _device.Journeys.Select(ToJourney).Max(journey => journey.EndTime)
-            : (DateTimeOffset?)null;
+            : null;
 
         public event EventHandler MonitoringStarted;
 
