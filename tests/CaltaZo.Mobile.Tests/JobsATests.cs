@@ -353,7 +353,7 @@ namespace CaltaZo.Mobile.Tests
             var host = MobileHost.StartOnNewPhone("0837654321");
             var login = await LoginPageAsync(host);
             // The app asked for location on an earlier day; since then it was taken away.
-            ((ILocalAppSettings)App.AppContainer.Resolve(typeof(ILocalAppSettings))).LocationPrompted = true;
+            App.AppContainer.Resolve<ILocalAppSettings>().LocationPrompted = true;
             Permissions.Statuses[typeof(Permissions.LocationWhenInUse)] = PermissionStatus.Denied;
             Permissions.Statuses[typeof(Permissions.LocationAlways)] = PermissionStatus.Denied;
             host.Device.BiometricAvailability = BiometricAvailabilityStatus.NotEnrolled;

@@ -241,7 +241,7 @@ namespace CaltaZo.Mobile.Tests
             var car = host.Network.FindClient("8503125123088")["PolicyInformation"]["Policies"][0]["Products"][0]["Risks"][0];
             car["IsUpcomingRisk"] = true;
             car["RiskStart"] = DateTime.Today.AddDays(10).ToString("s");
-            await ((PolicyService)App.AppContainer.Resolve(typeof(PolicyService))).RefreshPolicyInformation();
+            await App.AppContainer.Resolve<PolicyService>().RefreshPolicyInformation();
             await Screen.Until(() => Risk(dashboard, "2019 Toyota Corolla 1.6").ShowRiskStartDate);
             var (_, vehicle) = await OpenTheCarAsync(host, dashboard);
             Assert.True(vehicle.ShowRiskStartDate);
@@ -299,7 +299,7 @@ namespace CaltaZo.Mobile.Tests
             ((JArray)host.Network.FindClient("8503125123088")["PolicyInformation"]["Policies"][0]["Products"]).Add(JObject.Parse(
                 "{'ProductKey':'LIF','Description':'CaltaZo Life','Premium':350.0,'PaymentFrequency':0,'InsuranceType':1,'ProductStatus':'Active'," +
                 "'Risks':[{'RiskKey':'5','RiskCode':'F2F','Description':'Life cover','RiskType':12,'RiskPremium':350.0}]}"));
-            await ((PolicyService)App.AppContainer.Resolve(typeof(PolicyService))).RefreshPolicyInformation();
+            await App.AppContainer.Resolve<PolicyService>().RefreshPolicyInformation();
             await Screen.Until(() => dashboard.Cards.OfType<ProductCardViewModel>().Any(card => card.InsuranceType == InsuranceType.Life));
 
             var life = dashboard.Cards.OfType<ProductCardViewModel>().Single(card => card.InsuranceType == InsuranceType.Life);

@@ -468,7 +468,7 @@ namespace CaltaZo.Mobile.Tests
             await host.WaitFor<LoginPage>();
             Assert.IsType<NavigationPage>(host.App.MainPage);
             Assert.Empty(FormsPlatform.ShownChain().OfType<HomeView>());
-            Assert.Empty(((ILocalAppSettings)App.AppContainer.Resolve(typeof(ILocalAppSettings))).UserId);
+            Assert.Empty(App.AppContainer.Resolve<ILocalAppSettings>().UserId);
         }
 
         [Fact]
