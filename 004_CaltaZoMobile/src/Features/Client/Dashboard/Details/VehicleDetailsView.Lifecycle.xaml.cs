@@ -13,7 +13,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
         {
             InitializeComponent();
             ModificationsList.ItemTemplate = CreateItemCellTemplate();
-            BindableLayout.SetItemTemplate(OtherCoverStack, new DataTemplate(() => new akw().LoadDataTemplate()));
+            BindableLayout.SetItemTemplate(OtherCoverStack, new DataTemplate(() => new OtherCoverTemplate().LoadDataTemplate()));
             BindableLayout.SetItemTemplate(DifferentExcessStack, CreateDifferentExcessTemplate());
             _analyticsService = analyticsService;
         }

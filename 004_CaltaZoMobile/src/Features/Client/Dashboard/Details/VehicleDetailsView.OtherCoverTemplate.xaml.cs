@@ -3,7 +3,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details {
     using Xamarin.Forms;
 
     public partial class VehicleDetailsView : ContentPage {
-        private sealed partial class akw {
+        private sealed partial class OtherCoverTemplate {
 
             /// <summary>
             /// Builds one row per bound item. All bindings resolve against the row's BindingContext
