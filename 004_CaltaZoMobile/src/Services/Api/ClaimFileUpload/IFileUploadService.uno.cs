@@ -34,7 +34,7 @@ namespace CaltaZo.Mobile.Services.Api.ClaimFileUpload
 			object[] arguments = new object[] { url,referenceNumber,documents };
 			// Refit finds the interface method by this name and these parameter types; the
 			// arguments array must list values in the same order.
-			return (Task<bool>)((Refit.IRequestBuilder)requestBuilder).BuildRestResultFuncForMethod("UploadFile", new Type[]{ typeof(string),typeof(string),typeof(IEnumerable<StreamPart>) })(Client, arguments);
+			return (Task<bool>)requestBuilder.BuildRestResultFuncForMethod("UploadFile", new Type[]{ typeof(string),typeof(string),typeof(IEnumerable<StreamPart>) })(Client, arguments);
 		}
 	}
 }

@@ -117,8 +117,8 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 var type = _validatorTypes.FirstOrDefault(x => x.FullName == validationInstruction.ValidatorType);
                 if (type != null)
                 {
-                    var instance = GetAttributeInstance(type, ((List<object>)validationInstruction.ConstructorArguments),
-                      (Dictionary<string, object>)validationInstruction.NamedArguments);
+                    var instance = GetAttributeInstance(type, validationInstruction.ConstructorArguments,
+                      validationInstruction.NamedArguments);
                     // If several display-format instructions are present, the last one wins.
                     if (instance is ValidationAttribute validationAttribute)
                     {
