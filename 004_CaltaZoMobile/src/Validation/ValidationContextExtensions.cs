@@ -18,8 +18,7 @@ namespace CaltaZo.Mobile.Validation
 
             if (propType != typeof(T)) return default(T);
 
-            var propValue = (T)prop.GetValue(context.ObjectInstance);
-            return propValue;
+            return (T)prop.GetValue(context.ObjectInstance);
         }
     }
 }

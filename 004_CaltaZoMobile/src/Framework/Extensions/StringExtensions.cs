@@ -218,8 +218,7 @@ namespace CaltaZo.Mobile.Framework.Extensions
             const string pattern =
                 @"^(?!\.)(""([^""\r\\]|\\[""\r\\])*""|" +
                 @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)*)(?<!\.)@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
-            var result = Regex.IsMatch(email, pattern, RegexOptions.IgnoreCase);
-            return result;
+            return Regex.IsMatch(email, pattern, RegexOptions.IgnoreCase);
         }
 
         /// <summary>

@@ -8,8 +8,7 @@ namespace CaltaZo.Mobile.Services.Permissions
     {
         public async Task<PermissionStatus> CheckPermissionStatus<T>() where T : BasePermission, new()
         {
-            var permission = await CheckStatusAsync<T>();
-            return permission;
+            return await CheckStatusAsync<T>();
         }
 
         /// <summary>
@@ -18,8 +17,7 @@ namespace CaltaZo.Mobile.Services.Permissions
         /// </summary>
         public async Task<PermissionStatus> RequestPermission<T>() where T : BasePermission, new()
         {
-            var permission = await RequestAsync<T>();
-            return permission;
+            return await RequestAsync<T>();
         }
     }
 }

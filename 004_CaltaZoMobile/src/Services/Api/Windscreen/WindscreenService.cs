@@ -17,7 +17,6 @@ public class WindscreenService : AuthenticatedHttpService, IWindscreenService
         // Returns the cached lookups when set; otherwise fetches once and stores the result. A
         // failed call throws before the assignment, so the next call tries again; two calls made
         // before the first completes will both fetch.
-        WindscreenLookupsResult windscreenLookupsResult = WindscreenLookups ?? (WindscreenLookups = await GetAsync<WindscreenLookupsResult>("claims/windscreen/lookups/generic"));
-        return windscreenLookupsResult;
+        return WindscreenLookups ?? (WindscreenLookups = await GetAsync<WindscreenLookupsResult>("claims/windscreen/lookups/generic"));
     }
 }
