@@ -94,7 +94,7 @@ namespace CaltaZo.Mobile.Services.Api
                 {
                     handleErrorStatusCode?.Invoke(response.StatusCode, content);
 
-                    if ((int)response.StatusCode == 426)
+                    if (response.StatusCode == HttpStatusCode.UpgradeRequired)
                     {
                         throw new UpgradeRequiredException(content);
                     }

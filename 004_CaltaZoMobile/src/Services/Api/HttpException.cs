@@ -23,7 +23,7 @@ namespace CaltaZo.Mobile.Services.Api
     public class UpgradeRequiredException : HttpException
     {
         public UpgradeRequiredException(string message)
-            : base((HttpStatusCode)426, message)
+            : base(HttpStatusCode.UpgradeRequired, message)
         {
         }
     }

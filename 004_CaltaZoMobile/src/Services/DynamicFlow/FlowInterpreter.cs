@@ -27,6 +27,7 @@ using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -674,7 +675,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow
             {
                 // A 400 response is not shown here; it is assumed to be reported through the
                 // non-success handler passed to the service.
-                if ((int)e.StatusCode != 400)
+                if (e.StatusCode != HttpStatusCode.BadRequest)
                 {
                     await _navigationService.ShowErrorAsync(e);
                     _analyticsService.TrackEvent($"Flow Http Exception on {_currentStep?.Name}");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.Helpers;
@@ -45,7 +46,7 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
             {
                 // Only a 401 reply triggers the single retry; other failures pass straight
                 // through.
-                return Polly.Policy.HandleResult<HttpResponseMessage>(r => (int)r.StatusCode == 401)
+                return Polly.Policy.HandleResult<HttpResponseMessage>(r => r.StatusCode == HttpStatusCode.Unauthorized)
                     .RetryAsync(retryCount: 1, onRetryAsync: PrepareForUnAuthorizedCallouts);
             }
         }
