@@ -12,10 +12,10 @@ namespace SysaTo.Core.Helpers
         /// </summary>
         public static T AttemptToLoadType<T>(string fullTypeName)
         {
-            Type reg = Type.GetType(fullTypeName);
+            Type type = Type.GetType(fullTypeName);
             // The type needs a public parameterless constructor, and the cast throws if it does
             // not implement T.
-            return reg == null ? default(T) : (T)Activator.CreateInstance(reg);
+            return type == null ? default(T) : (T)Activator.CreateInstance(type);
         }
     }
 }

@@ -30,21 +30,21 @@ namespace CaltaZo.Mobile.Controls.Banking
 
             foreach (var item in e.NewItems)
             {
-                var thing = item as PremiumItemViewModel;
+                var premiumItem = item as PremiumItemViewModel;
 
                 // Items with the same Day are merged: the later item's Premium is added to the row
                 // already shown, e.g. two items on day 5 of 100 and 50 give one row of 150.
-                var previous = DisplayItems.FirstOrDefault(x => x.Day.Equals(thing?.Day));
+                var previous = DisplayItems.FirstOrDefault(x => x.Day.Equals(premiumItem?.Day));
 
                 if (previous != null)
                 {
-                    previous.Premium += thing.Premium;
+                    previous.Premium += premiumItem.Premium;
                 }
                 else
                 {
                     // The first item for a day is added as the row itself, so later merges change
                     // that item's Premium.
-                    DisplayItems.Add(thing);
+                    DisplayItems.Add(premiumItem);
                 }
             }
         }

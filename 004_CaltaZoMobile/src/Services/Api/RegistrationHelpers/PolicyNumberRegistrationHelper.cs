@@ -121,14 +121,14 @@ namespace CaltaZo.Mobile.Services.Api.RegistrationHelpers
 
                 // Joins every destination, e.g. an email and a mobile give "a@b and 082..." in the
                 // caption.
-                var result2 = string.Join(" and ", result.Contacts.Select(x => x.Contact));
+                var contact = string.Join(" and ", result.Contacts.Select(x => x.Contact));
 
                 await _navigationService.NavigateAsync<OTPGenericView>(new NavigationParameters
                 {
                     { "PinId", result.PinId.ToString() },
                     { "HeaderCaption", "Log in/ Join"},
                     { "OtpTitle", "Check your email or SMS!" },
-                    { "OtpCaption", $"We have sent a One Time PIN to {result2}." },
+                    { "OtpCaption", $"We have sent a One Time PIN to {contact}." },
                     { "OnSubmit", new Func<string, string, Task>(async (pinId, pin) => await SubmitOtp(pinId, pin, isOutId)) },
                     { "OnResend", new Func<Task<string>>(ResendOtp) },
                     { "StrictOtp", true }

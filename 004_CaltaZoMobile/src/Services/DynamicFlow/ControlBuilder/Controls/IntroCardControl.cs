@@ -50,7 +50,7 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 }
             };
 
-            var heading1 = new Label()
+            var headingLabel = new Label()
             {
                 Style = (Style)styles[ControlStyles.IntroBlockHeadingStyle],
                 Text = heading,
@@ -59,21 +59,21 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 Margin = new Thickness(30, 30)
             };
 
-            var stackLayout1 = new StackLayout
+            var headingStack = new StackLayout
             {
-                Children = { heading1 }
+                Children = { headingLabel }
             };
 
             Style primaryButtonStyle = (Style)styles[ControlStyles.SecondaryButton];
             Style primaryButtonOutline = (Style)styles[ControlStyles.SecondaryButtonOutline];
             
-            var stackLayout2 = new StackLayout();
+            var buttonStack = new StackLayout();
 
             // Only the first flow type gets the filled style and a top margin; the rest are
             // outlined. An empty list yields a card with no buttons.
             for (int i = 0; i < flowTypes.Count; i++)
             {
-                var button1 = new Button
+                var button = new Button
                 {
                     Text = flowTypes[i].DisplayText,
                     Style = i == 0 ? primaryButtonStyle : primaryButtonOutline,
@@ -84,11 +84,11 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                     Margin = i == 0 ? new Thickness(30, 15, 30, 10) : new Thickness(30, 0, 30, 15)
                 };
 
-                stackLayout2.Children.Add(button1);
+                buttonStack.Children.Add(button);
             }
 
-            introCardInnerGrid.Children.Add(stackLayout1, 0, 0);
-            introCardInnerGrid.Children.Add(stackLayout2, 0, 1);
+            introCardInnerGrid.Children.Add(headingStack, 0, 0);
+            introCardInnerGrid.Children.Add(buttonStack, 0, 1);
 
             var card = new FlowIntroCard
             {
@@ -109,13 +109,13 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
             // The card draws its top and bottom gradients from measured content heights, so both
             // are updated whenever a stack is laid out again; heights are truncated to whole
             // units.
-            stackLayout1.SizeChanged += (sender, e) =>
+            headingStack.SizeChanged += (sender, e) =>
             {
                 var stackLayout = (StackLayout)sender;
                 card.TopContentHeight = (int)stackLayout.Height;
             };
 
-            stackLayout2.SizeChanged += (sender, e) =>
+            buttonStack.SizeChanged += (sender, e) =>
             {
                 var stackLayout = (StackLayout)sender;
                 card.BottomContentHeight = (int)stackLayout.Height;
