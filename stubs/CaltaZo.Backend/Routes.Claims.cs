@@ -1,6 +1,6 @@
 // Stand-in for the insurer's API: claims (captured natively or through server-driven flows), their documents and
 // lookups, the search lookups (suburbs, vet practices, the panic details' medical aid schemes), the flow definitions
-// themselves (006 models) and their step posts, and vehicle inspections and assessments.
+// themselves (ScreenDriver.Xamarin.Models) and their step posts, and vehicle inspections and assessments.
 using System;
 using System.Collections.Generic;
 using System.Linq;

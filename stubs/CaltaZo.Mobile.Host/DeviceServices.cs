@@ -1,4 +1,4 @@
-// Stand-ins for the Android services that 005_CaltaZoMobileDroid's PlatformInitializer registers (keystore,
+// Stand-ins for the Android services that CaltaZo.Mobile.Droid's PlatformInitializer registers (keystore,
 // settings screens, toasts, package manager, Braze, Firebase, SMS retriever, battery, permissions, image
 // optimizer, background tasks, Torrelio). Each is a plain device: it does the device's part and records what it
 // was asked, so that a caller (the host's Main, a test) can read it or set the device's answers.

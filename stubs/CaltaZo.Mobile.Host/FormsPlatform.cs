@@ -1,4 +1,4 @@
-// Stand-in for the Xamarin.Forms Android platform (the renderers of 005_CaltaZoMobileDroid and Forms.Init):
+// Stand-in for the Xamarin.Forms Android platform (the renderers of CaltaZo.Mobile.Droid and Forms.Init):
 // there is no screen here, so this plays the platform's part for the shared app. The app has one main thread, as on
 // a phone: it runs posted work one piece at a time, its SynchronizationContext brings the app's awaits back to it,
 // work from another thread is posted to it, and work that throws there ends the process.
@@ -148,7 +148,7 @@ namespace CaltaZo.Mobile.Host
                     tabs.CurrentPageChanged += (s, e) => Refresh();
                     break;
                 case CaltaZo.Mobile.Controls.MessageCenterListView messages:
-                    // As 005's MessageCenterListViewRenderer: the list shows the device's message-centre cards.
+                    // As CaltaZo.Mobile.Droid's MessageCenterListViewRenderer: the list shows the device's message-centre cards.
                     messages.MessageCenterCards = CaltaZo.Mobile.App.AppContainer.Resolve<CaltaZo.Mobile.Services.Braze.IBrazeContentCardService>().SetupNewsFeedCards();
                     break;
             }

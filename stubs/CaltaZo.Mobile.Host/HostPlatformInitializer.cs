@@ -1,4 +1,4 @@
-// Stand-in for 005_CaltaZoMobileDroid's PlatformInitializer: registers this machine's device stand-ins, the
+// Stand-in for CaltaZo.Mobile.Droid's PlatformInitializer: registers this machine's device stand-ins, the
 // stand-in insurer's API as the device's network, and the feature flags that the Azure App Configuration store
 // would hold (featureflags.json).
 using System.IO;

@@ -1,6 +1,6 @@
-// The start on this machine, standing in for 005_CaltaZoMobileDroid's MainActivity.OnCreate: logging, the
+// The start on this machine, standing in for CaltaZo.Mobile.Droid's MainActivity.OnCreate: logging, the
 // Xamarin.Forms platform, then LoadApplication(new App(new PlatformInitializer(...))). Tests start the app the
-// same way and drive it through the page shown. ReceivePushInBackground stands in for 005's AppboyBroadcastReceiver.
+// same way and drive it through the page shown. ReceivePushInBackground stands in for CaltaZo.Mobile.Droid's AppboyBroadcastReceiver.
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -126,7 +126,7 @@ namespace CaltaZo.Mobile.Host
 
         /// <summary>
         /// A push with a link (<paramref name="uri"/>) tapped while the app is in the background: the app goes to sleep,
-        /// the link is stored as 005's AppboyBroadcastReceiver stores it when the app is not in the foreground, then
+        /// the link is stored as CaltaZo.Mobile.Droid's AppboyBroadcastReceiver stores it when the app is not in the foreground, then
         /// the app is resumed. Sleep and resume reach the app on its main thread, as on a phone.
         /// </summary>
         public void ReceivePushInBackground(string uri)

@@ -1,4 +1,4 @@
-// Stand-in for the Android platform's geocoding service behind Xamarin.Forms.Maps.Geocoder, which 005's
+// Stand-in for the Android platform's geocoding service behind Xamarin.Forms.Maps.Geocoder, which CaltaZo.Mobile.Droid's
 // MainActivity registers through Xamarin.FormsMaps.Init: a position's address is that of the nearest place in
 // places.json (a short list of South African cities and suburbs), its lines joined by new lines as Android's
 // address lines are; a position further than 25 km from every place has no address.

@@ -1,4 +1,4 @@
-// Stand-in for Android's SMS Retriever and 005's SMSBroadCastReceiver: once the app has started the retriever,
+// Stand-in for Android's SMS Retriever and CaltaZo.Mobile.Droid's SMSBroadCastReceiver: once the app has started the retriever,
 // an SMS the insurer's API (the stand-in backend) sends to this phone's number reaches the app a moment later,
 // as a broadcast does, through MessagingCenter "ReceivedOTP".
 using System;
