@@ -430,12 +430,12 @@ namespace CaltaZo.Mobile.Controls.Calendar
             var previousCurrentNextMonthDateLists = new List<object>();
 
             //if the selectable dates are set, store them locally but set them null later to prevent applying the restriction to the rest of the dates
-            if ((object)SelectableDates != null && SelectableDates.Count > 0)
+            if (SelectableDates != null && SelectableDates.Count > 0)
             {
                 _selectableDates = SelectableDates;
                 SelectableDates = null;
             }
-            if ((object)UsedDates != null && UsedDates.Count > 0)
+            if (UsedDates != null && UsedDates.Count > 0)
             {
                 _usedDates = UsedDates;
                 UsedDates = null;
@@ -494,11 +494,11 @@ namespace CaltaZo.Mobile.Controls.Calendar
         {
             // With neither list ever set, every date is selectable. Once only used dates are set,
             // no date is selectable because _selectableDates stays null.
-            if ((object)_selectableDates == null && (object)_usedDates == null)
+            if (_selectableDates == null && _usedDates == null)
             {
                 return true;
             }
-            else if ((object)_selectableDates != null && _selectableDates.Count > 0)
+            else if (_selectableDates != null && _selectableDates.Count > 0)
             {
                 foreach (var selectableDate in _selectableDates)
                 {
@@ -521,7 +521,7 @@ namespace CaltaZo.Mobile.Controls.Calendar
 
             // Used status is checked before selectability, so a used day is always Used even when
             // it is also in the selectable list.
-            if ((object)_usedDates != null && _usedDates.Count > 0)
+            if (_usedDates != null && _usedDates.Count > 0)
             {
                 foreach (var usedDate in _usedDates)
                 {
