@@ -45,6 +45,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
 
         private RiskItem _selectedRisk;
         private string _claimType;
+        private ICommand _callCaltazo;
 
         public VehicleIncidentDateViewModel(INavigationService navigationService, IPopupNavigation popupNavigation, VehicleIncidentService vehicleIncidentService, IAnalyticsService analyticsService) : base(popupNavigation)
         {
@@ -72,7 +73,11 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         public ICommand ContinueCommand { get; set; }
         public ICommand SearchSuburbCommand { get; set; }
         public ICommand CancelManualCaptureCommand { get; set; }
-        public ICommand CallCaltazo { get; set; }
+        public ICommand CallCaltazo
+        {
+            get => _callCaltazo;
+            set => SetProperty(ref _callCaltazo, value);
+        }
 
         public AddressManualCapture AddressManualCaptureModel
         {
@@ -136,7 +141,6 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             // Built here rather than in the constructor because it needs the selected risk; if no
             // risk was passed, running this command throws on PolicyKey.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _selectedRisk.PolicyKey.IsNamibianPolicy()));
-            RaisePropertyChanged(nameof(CallCaltazo));
 
             _analyticsService.TrackEvent("vehicle_accident_claim_details_view", new Dictionary<string, object>
             {

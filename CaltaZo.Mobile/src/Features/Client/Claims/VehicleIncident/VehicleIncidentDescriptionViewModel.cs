@@ -29,6 +29,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
         private List<VehicleAccidentClaimFlowCode> _scenarios;
         private VehicleAccidentClaimFlowCode _selectedScenario;
         private VehicleAccidentClaimSubmitRequest _vehicleIncident;
+        private ICommand _callCaltazo;
 
 
         public VehicleIncidentDescriptionViewModel(IPopupNavigation popupNavigation, INavigationService navigationService, VehicleIncidentService vehicleIncidentService, IAnalyticsService analyticsService) : base(popupNavigation)
@@ -41,7 +42,11 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             ContinueCommand = new AsyncCommand(Continue);
         }
 
-        public ICommand CallCaltazo { get; set; }
+        public ICommand CallCaltazo
+        {
+            get => _callCaltazo;
+            set => SetProperty(ref _callCaltazo, value);
+        }
 
         public ICommand BackCommand { get; set; }
         public ICommand ContinueCommand { get; set; }
@@ -87,7 +92,6 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             // Built here rather than in the constructor because it needs the claim's first risk
             // key, which only arrives with the navigation parameters.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _vehicleIncident.Risks.First().RiskKey!.IsNamibianPolicy()));
-            RaisePropertyChanged(nameof(CallCaltazo));
             var filterKey = GetGroupFilterKey(_vehicleIncident?.ClaimType, _vehicleIncident?.AccidentCausedBy);
             Scenarios = _vehicleIncidentService.LookupResults.AccidentScenario.Where(x => x.Group == filterKey).ToList();
             // Matches the scenario code already stored on the first risk's first metadata entry,

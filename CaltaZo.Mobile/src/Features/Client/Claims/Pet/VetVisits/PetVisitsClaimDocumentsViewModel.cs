@@ -54,10 +54,15 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
         private bool? _isClaimsFormSelected;
         private string _errorTextClaimsForm;
         private string _errorTextInvoice;
+        private ICommand _callCaltazo;
 
         public ICommand ContinueCommand { get; }
         public ICommand BackCommand { get; }
-        public ICommand CallCaltazo { get; set; }
+        public ICommand CallCaltazo
+        {
+            get => _callCaltazo;
+            set => SetProperty(ref _callCaltazo, value);
+        }
         public ICommand ToggleInvoiceNoCommand { get; }
         public ICommand ToggleInvoiceYesCommand { get; }
         public ICommand ToggleClaimsFormYesCommand { get; }
@@ -196,7 +201,6 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             // _selectedRisk must be set by this point. If parameters were null, this line throws
             // when it runs.
             CallCaltazo = new AsyncCommand(() => CallOUTHelper.CallCaltaZo(true, _selectedRisk.PolicyKey.IsNamibianPolicy()));
-            RaisePropertyChanged(nameof(CallCaltazo));
             _analyticsService.TrackEvent("pet_upload_document_view", _petClaimsCaptureService.AnalyticsParameters);
         }
 
