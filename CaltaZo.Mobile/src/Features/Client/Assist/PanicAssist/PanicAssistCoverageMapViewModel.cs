@@ -146,9 +146,6 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         public void Initialize(INavigationParameters parameters)
         {
             _analyticsService.TrackScreen("Panic Coverage Map Screen", GetType());
-            // Read here, before OnNavigatedTo runs, and again in OnNavigatedTo because Initialize
-            // is not called when returning to this screen, so returning skips the alert and analytics.
-            _isBackNavigation = parameters.GetNavigationMode() == NavigationMode.Back;
             IsTorrelio = _torrelioService.IsTorrelioAvailable();
         }
 
@@ -343,6 +340,8 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
         /// </summary>
         public async void OnNavigatedTo(INavigationParameters parameters)
         {
+            // Read on every arrival, because Initialize is not called when returning to this
+            // screen; returning skips the alert and analytics.
             _isBackNavigation = parameters.GetNavigationMode() == NavigationMode.Back;
             await GetLocationAndCoverageAreas();
         }
