@@ -107,8 +107,8 @@ namespace CaltaZo.Mobile.Tests
             Assert.IsType<SelectClaimView>(host.CurrentPage);
         }
 
-        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the claim summary.</summary>
-        private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
+        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the damages page.</summary>
+        private static async Task<(MobileHost Host, VehicleIncidentDamagesCausedView Damages)> OpenVehicleAccidentDamagesAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
             var (host, claim) = await OpenSelectClaimAsync(idNumber, phoneNumber);
             host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
@@ -143,7 +143,14 @@ namespace CaltaZo.Mobile.Tests
             description.IncidentDescription = "I reversed into a pole at the shops";
             host.RunOnMainThread(() => description.ContinueCommand.Execute(null));
 
-            var damages = (VehicleIncidentDamagesCausedViewModel)(await host.WaitFor<VehicleIncidentDamagesCausedView>()).BindingContext;
+            return (host, await host.WaitFor<VehicleIncidentDamagesCausedView>());
+        }
+
+        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the claim summary.</summary>
+        private static async Task<(MobileHost Host, VehicleIncidentSubmitClaimViewModel Summary)> CaptureVehicleAccidentAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
+        {
+            var (host, page) = await OpenVehicleAccidentDamagesAsync(idNumber, phoneNumber);
+            var damages = (VehicleIncidentDamagesCausedViewModel)page.BindingContext;
             host.RunOnMainThread(() => damages.NoDamageCommand.Execute(null));
             host.RunOnMainThread(() => damages.ContinueCommand.Execute(null));
 
@@ -195,35 +202,7 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task TappingAPartOfTheVehicleWithNoDamageOfThatNameChoosesNothing()
         {
-            var (host, claim) = await OpenSelectClaimAsync();
-            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
-            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
-            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
-            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
-            date.IncidentDate = DateTime.Today.AddDays(-1);
-            date.IncidentTime = new TimeSpan(17, 30, 0);
-            date.StreetAddress = "3 Seventh Avenue";
-            host.RunOnMainThread(() => date.SearchSuburbCommand.Execute(null));
-            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
-            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkh"));
-            await Screen.Until(() => search.SearchResults?.Count == 1);
-            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
-            await Screen.Until(() => date.Suburb != null);
-            host.RunOnMainThread(() => date.ContinueCommand.Execute(null));
-            var usage = (VehicleIncidentUsageDetailViewModel)(await host.WaitFor<VehicleIncidentUsageDetailView>()).BindingContext;
-            host.RunOnMainThread(() => usage.WasParkedCommand.Execute(null));
-            usage.SelectedRegularDriver = usage.RegularDriverDetails.First(person => person.DisplayName.StartsWith("Myself"));
-            usage.IsPrivateVehicle = "true";
-            host.RunOnMainThread(() => usage.ContinueCommand.Execute(null));
-            var parties = (VehicleIncidentOtherPartiesViewModel)(await host.WaitFor<VehicleIncidentOtherPartiesView>()).BindingContext;
-            host.RunOnMainThread(() => parties.ToggleIsOtherPeopleInvolvedInAccidentNoCommand.Execute(null));
-            host.RunOnMainThread(() => parties.ToggleIsOtherAnimalInvolvedInAccidentNoCommand.Execute(null));
-            host.RunOnMainThread(() => parties.ContinueCommand.Execute(null));
-            var description = (VehicleIncidentDescriptionViewModel)(await host.WaitFor<VehicleIncidentDescriptionView>()).BindingContext;
-            description.SelectedScenario = description.Scenarios.First();
-            description.IncidentDescription = "I reversed into a pole at the shops";
-            host.RunOnMainThread(() => description.ContinueCommand.Execute(null));
-            var page = await host.WaitFor<VehicleIncidentDamagesCausedView>();
+            var (host, page) = await OpenVehicleAccidentDamagesAsync();
             var damages = (VehicleIncidentDamagesCausedViewModel)page.BindingContext;
             host.RunOnMainThread(() => damages.PartialDamageCommand.Execute(null));
 
@@ -285,6 +264,13 @@ namespace CaltaZo.Mobile.Tests
         /// <summary>Claims for the pet's vet visit: the visit, the practice, the diagnosis and amount, up to the treatment page's Continue.</summary>
         private static async Task<(MobileHost Host, PetVisitsTreatmentDetailsViewModel Treatment)> CapturePetVetVisitAsync()
         {
+            var (host, address) = await OpenPetVetVisitAddressAsync();
+            return (host, await ChoosePracticeAndDiagnosisAsync(host, address));
+        }
+
+        /// <summary>Starts the pet's vet visit claim and tells of the visit, up to the practice's address page.</summary>
+        private static async Task<(MobileHost Host, PetVisitsAddressViewModel Address)> OpenPetVetVisitAddressAsync()
+        {
             var (host, claim) = await OpenSelectClaimAsync();
             host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null));
             host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
@@ -296,7 +282,12 @@ namespace CaltaZo.Mobile.Tests
             details.IncidentDescription = "Bella kept scratching her ear";
             host.RunOnMainThread(() => details.ContinueCommand.Execute(null));
 
-            var address = (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext;
+            return (host, (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext);
+        }
+
+        /// <summary>From the address page on: the listed Parkhurst practice, then the ear diagnosis with no admission or surgery.</summary>
+        private static async Task<PetVisitsTreatmentDetailsViewModel> ChoosePracticeAndDiagnosisAsync(MobileHost host, PetVisitsAddressViewModel address)
+        {
             host.RunOnMainThread(() => address.SearchCommand.Execute(null));
             var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
             host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkhurst"));
@@ -314,7 +305,7 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => treatment.DisplayedSelectedDiagnoses?.Any() == true);
             host.RunOnMainThread(() => treatment.ToggleAdmittedCommandNo.Execute(null));
             host.RunOnMainThread(() => treatment.ToggleSurgeryCommandNo.Execute(null));
-            return (host, treatment);
+            return treatment;
         }
 
         /// <summary>Types the digits one by one into the page's amount field, as a person does (the field reads them as cents).</summary>
@@ -387,16 +378,7 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task APetVetVisitClaimSendsThePracticeChosenAfterLeavingTheVetTypedIn()
         {
-            var (host, claim) = await OpenSelectClaimAsync();
-            host.RunOnMainThread(() => claim.RiskItems.Single(item => item.RiskCode == "PET").TappedCommand.Execute(null));
-            host.RunOnMainThread(() => claim.ContinueCommand.Execute(false));
-            var progress = (VetVisitProgressViewModel)(await host.WaitFor<VetVisitProgressView>()).BindingContext;
-            host.RunOnMainThread(() => progress.ContinueCommand.Execute(null));
-            var details = (PetVisitsClaimBasicDetailsViewModel)(await host.WaitFor<PetVisitsClaimBasicDetailsView>()).BindingContext;
-            details.IncidentDate = DateTime.Today.AddDays(-2);
-            details.IncidentDescription = "Bella kept scratching her ear";
-            host.RunOnMainThread(() => details.ContinueCommand.Execute(null));
-            var address = (PetVisitsAddressViewModel)(await host.WaitFor<PetVisitsAddressView>()).BindingContext;
+            var (host, address) = await OpenPetVetVisitAddressAsync();
 
             // The vet is first typed in, with its suburb, as for a practice not listed...
             host.RunOnMainThread(() => address.SearchCommand.Execute(null));
@@ -414,23 +396,7 @@ namespace CaltaZo.Mobile.Tests
 
             // ...then left for the listed practice.
             host.RunOnMainThread(() => address.CancelManualCaptureCommand.Execute(null));
-            host.RunOnMainThread(() => address.SearchCommand.Execute(null));
-            search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
-            host.RunOnMainThread(() => search.SearchTextChangedCommand.Execute("Parkhurst"));
-            await Screen.Until(() => search.SearchResults?.Count == 1);
-            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(search.SearchResults[0]));
-            await Screen.Until(() => address.PetPracticeLookupItem != null);
-            host.RunOnMainThread(() => address.ContinueCommand.Execute(null));
-
-            var treatment = (PetVisitsTreatmentDetailsViewModel)(await host.WaitFor<PetVisitsTreatmentDetailsView>()).BindingContext;
-            host.RunOnMainThread(() => treatment.AddNewDiagnosisCommand.Execute(null));
-            var diagnosis = (PetVisitsAddDiagnosisViewModel)(await host.WaitFor<PetVisitsAddDiagnosisView>()).BindingContext;
-            await Screen.Until(() => diagnosis.FilteredItems.Any());
-            host.RunOnMainThread(() => diagnosis.FilteredListItemTappedCommand.Execute(diagnosis.FilteredItems.Single(item => item.Key == "EAR")));
-            host.RunOnMainThread(() => diagnosis.ContinueCommand.Execute(null));
-            await Screen.Until(() => treatment.DisplayedSelectedDiagnoses?.Any() == true);
-            host.RunOnMainThread(() => treatment.ToggleAdmittedCommandNo.Execute(null));
-            host.RunOnMainThread(() => treatment.ToggleSurgeryCommandNo.Execute(null));
+            var treatment = await ChoosePracticeAndDiagnosisAsync(host, address);
             TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
             var summary = await ContinueToPetClaimSummaryAsync(host, treatment);
             await Screen.Until(() => summary.ClaimAmount != null);
