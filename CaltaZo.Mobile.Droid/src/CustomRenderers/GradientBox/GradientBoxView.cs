@@ -84,8 +84,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.GradientBox
             // The gradient runs from (0.7w, 0) to (0, h). For w=100 and h=200 that is from (70,0)
             // to (0,200). Mirror tiling reflects the colours beyond both ends instead of clamping
             // them.
-            _gradient = new LinearGradient((float)(w * 0.7), 0, 0, h, TintColor, GradientFadeToColor, Shader.TileMode.Mirror);
-            _paint.SetShader(_gradient);
+            RebuildGradient();
         }
 
         protected override void OnDraw(Canvas canvas)
