@@ -356,6 +356,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.PanicAssist
         public void OnMapReady(GoogleMap googleMap)
         {
             _nativeMap = googleMap;
+            _nativeMap.SetOnCameraMoveListener(this);
 
             _nativeMap.UiSettings.ZoomControlsEnabled = _map.HasZoomEnabled;
             _nativeMap.UiSettings.ZoomGesturesEnabled = _map.HasZoomEnabled;
