@@ -95,8 +95,8 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.PanicAssist
                     mapView.OnResume();
                     SetNativeControl(mapView);
 
-                    // OnMapReady runs later, so pins added before it fires are skipped by AddPins,
-                    // which returns while _nativeMap is null.
+                    // OnMapReady runs later; AddPins returns while _nativeMap is null, so
+                    // OnMapReady adds the pins already in the collection.
                     mapView.GetMapAsync(this);
                     
                     newMapView.MoveToRegionEvent += MapOnMoveToRegionEvent;
@@ -353,7 +353,7 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.PanicAssist
             UpdateVisibleRegion(_nativeMap.CameraPosition.Target);
         }
 
-        public void OnMapReady(GoogleMap googleMap)
+        public async void OnMapReady(GoogleMap googleMap)
         {
             _nativeMap = googleMap;
             _nativeMap.SetOnCameraMoveListener(this);
@@ -362,6 +362,9 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.PanicAssist
             _nativeMap.UiSettings.ZoomGesturesEnabled = _map.HasZoomEnabled;
             _nativeMap.UiSettings.ScrollGesturesEnabled = _map.HasScrollEnabled;
             _nativeMap.MyLocationEnabled = _map.IsShowingUser;
+
+            // A copy, as pins may be added to the collection while AddPins awaits an image.
+            await AddPins(_map.PanicAssistMapPins.ToList());
         }
 
         protected override void Dispose(bool disposing)
