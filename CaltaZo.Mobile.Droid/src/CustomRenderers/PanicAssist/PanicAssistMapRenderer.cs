@@ -290,7 +290,17 @@ namespace CaltaZo.Mobile.Droid.CustomRenderers.PanicAssist
             // always look it up through MarkerId.
             foreach (PanicAssistMapPin pin in pins.Cast<PanicAssistMapPin>())
             {
-                MarkerOptions options = await CreateMarker(pin);
+                MarkerOptions options;
+                try
+                {
+                    options = await CreateMarker(pin);
+                }
+                catch (NotImplementedException)
+                {
+                    // A pin whose image source type has no handler gets no marker.
+                    continue;
+                }
+
                 Marker marker = _nativeMap.AddMarker(options);
 
                 pin.PropertyChanged += PinOnPropertyChanged;
