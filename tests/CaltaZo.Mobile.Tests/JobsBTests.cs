@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CaltaZo.Mobile.Features;
 using CaltaZo.Mobile.Features.BarcodeScanner;
 using CaltaZo.Mobile.Features.Client;
 using CaltaZo.Mobile.Features.Client.Assist.Sales;
@@ -13,6 +14,7 @@ using CaltaZo.Mobile.Features.Client.Dashboard.Widgets;
 using CaltaZo.Mobile.Features.Client.Documents;
 using CaltaZo.Mobile.Features.Client.FaceToFace;
 using CaltaZo.Mobile.Features.Client.MessageCenter;
+using CaltaZo.Mobile.Features.Client.RequestAChange;
 using CaltaZo.Mobile.Features.Feedback;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Host;
@@ -176,6 +178,25 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => update.Errors[nameof(update.LicenseNumber)] == "A registration number is required.");
             Assert.DoesNotContain(host.Network.Requests, request => request.StartsWith("POST policy/vehicles/update"));
             Assert.Equal("CA 123-456", (string)host.Network.FindClient("8503125123088")["Risks"]["OT10000017/1"]["RegistrationNumber"]);
+        }
+
+        [Fact]
+        public async Task AVehicleThatCannotBeLoadedOnTheUpdatePageShowsTheErrorPage()
+        {
+            var (host, _, _) = await OpenDashboardAsync();
+            var home = await host.WaitFor<HomeView>();
+            var menu = home.Children.OfType<MenuView>().Single();
+            host.RunOnMainThread(() => home.CurrentPage = menu);
+            var items = (MenuViewModel)menu.BindingContext;
+            await Screen.Until(() => items.Items?.Any(item => item.Text == "Make a change") == true);
+            host.RunOnMainThread(() => items.Items.Single(item => item.Text == "Make a change").Command.Execute(null));
+            var hub = (MakeAChangeDashboardViewModel)(await host.WaitFor<MakeAChangeDashboardView>()).BindingContext;
+            ((JObject)host.Network.FindClient("8503125123088")["Risks"]).Remove("OT10000017/1");
+
+            host.RunOnMainThread(() => ((System.Windows.Input.ICommand)hub.ChangeVehicleDetailsCommand).Execute(null));
+
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Something went wrong on our system.", error.Message);
         }
 
         // B4: update a pet's microchip number.

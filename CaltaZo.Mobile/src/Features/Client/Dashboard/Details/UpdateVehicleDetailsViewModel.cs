@@ -89,7 +89,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
                 if (value == null)
                     return;
                 // The load runs fire-and-forget from a property setter, so the setter returns
-                // before the fields are filled. Any failure is swallowed inside
+                // before the fields are filled. Any failure is shown as an error page by
                 // UpdateVehicleFromPicker, never surfaced here.
                 UpdateVehicleFromPicker(value).ConfigureAwait(false);
             }
@@ -171,8 +171,8 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
             try
             {
                 // RiskKey is expected as "policy/risk", for example "P123/4" gives policy "P123"
-                // and risk "4". A key without a '/' throws on index 1 and is swallowed by the
-                // catch below, leaving the fields unchanged.
+                // and risk "4". A key without a '/' throws on index 1 and the catch below shows
+                // the error, leaving the fields unchanged.
                 if (!string.IsNullOrWhiteSpace(value.RiskKey)) {
                     var policyNumber = value.RiskKey.Split('/')[0];
                     var riskKey = value.RiskKey.Split('/')[1];
@@ -196,7 +196,7 @@ namespace CaltaZo.Mobile.Features.Client.Dashboard.Details
             }
             catch (Exception e)
             {
-                
+                await _navigationService.ShowErrorAsync(e, "Error", null, null, PageBehaviour.Pop);
             }
            
 
