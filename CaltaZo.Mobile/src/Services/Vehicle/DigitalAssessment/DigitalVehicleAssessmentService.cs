@@ -25,7 +25,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
     {
         private readonly IDigitalVehicleAssessment _digitalVehicleAssessment;
         private readonly DigitalAssessmentRepository _digitalAssessmentRepository;
-        private static readonly Mutex s_mutex = new Mutex();
+        private static readonly SemaphoreSlim s_mutex = new SemaphoreSlim(1, 1);
         private static readonly ConcurrentQueue<Section> s_queue = new ConcurrentQueue<Section>();
         private Thread _uploadThread;
 
@@ -42,7 +42,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
             Assessment assessment = null;
             // The mutex is released only after the catch, so a failing read still lets other
             // callers take it.
-            s_mutex.WaitOne();
+            await s_mutex.WaitAsync();
             try
             {
                 assessment = GetAssessmentByClaimNumber(claimNumber);
@@ -52,7 +52,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                 Log.Error(e, "Reading from database failed {@Error}", e);
             }
 
-            s_mutex.ReleaseMutex();
+            s_mutex.Release();
             // The local copy always wins, and the claims service is called only when nothing is
             // stored under this claim number.
             if (assessment != null) return assessment;
@@ -119,7 +119,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
 
         public async Task<Assessment> SaveAssessment(Assessment assessment)
         {
-            s_mutex.WaitOne();
+            await s_mutex.WaitAsync();
             assessment = SerializeQuestions(assessment);
             try
             {
@@ -167,7 +167,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
             }
             finally
             {
-                s_mutex.ReleaseMutex();
+                s_mutex.Release();
             }
         }
 
@@ -183,7 +183,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                 });
                 // The local status is set only after the service accepts the submission. If the
                 // submission throws, the assessment stays as it was.
-                s_mutex.WaitOne();
+                await s_mutex.WaitAsync();
                 try
                 {
                     _digitalAssessmentRepository.GetAssessmentByClaimNumber(claimNumber).Status = Assessment.AssessmentStatus.Completed;
@@ -191,7 +191,7 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                 }
                 finally
                 {
-                    s_mutex.ReleaseMutex();
+                    s_mutex.Release();
                 }
             }
             catch (Exception e)
@@ -277,15 +277,15 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                 catch (Exception e)
                 {
                     Log.Error(e, "Failed uploading photos with {@Error}", e.Message);
-                    s_mutex.WaitOne();
+                    await s_mutex.WaitAsync();
                     await HandleFailedUpload(section, databaseService);
-                    s_mutex.ReleaseMutex();
+                    s_mutex.Release();
                     continue;
                 }
 
                 if (response.IsSuccessStatusCode)
                 {
-                    s_mutex.WaitOne();
+                    await s_mutex.WaitAsync();
                     section.Status = SectionStatus.UploadSuccessful;
                     databaseService.UpdateSection(section);
                     await databaseService.SaveChangesAsync();
@@ -304,13 +304,13 @@ namespace CaltaZo.Mobile.Services.Vehicle.DigitalAssessment
                             Log.Error(e, "Failed to delete file for DVA");
                         }
                     }
-                    s_mutex.ReleaseMutex();
+                    s_mutex.Release();
                 }
                 else
                 {
-                    s_mutex.WaitOne();
+                    await s_mutex.WaitAsync();
                     await HandleFailedUpload(section, databaseService);
-                    s_mutex.ReleaseMutex();
+                    s_mutex.Release();
                 }
             }
         }
