@@ -94,43 +94,43 @@ namespace CaltaZo.Mobile.Services.DynamicFlow.ControlBuilder.Controls
                 }
                 await services.PopupNavigation.ShowLoading("Uploading documents");
 
-                var data = new List<StreamPart>();
-
-                foreach (var fileItem in _fileItems)
+                try
                 {
-                    // Each item keeps a memory copy of its stream so a retry can resend data after
-                    // the first stream has been consumed.
-                    if (fileItem.MStream == null)
-                        fileItem.MStream = new MemoryStream();
-                    // On a retry the buffered copy is wrapped in a fresh part; on the first
-                    // attempt the original stream is copied into the buffer.
-                    if (fileItem.MStream.CanRead && fileItem.MStream.Length > 0)
+                    var data = new List<StreamPart>();
+
+                    foreach (var fileItem in _fileItems)
                     {
-                        fileItem.File = new StreamPart(fileItem.MStream, fileItem.FileName);
-                        fileItem.File.Value.Position = 0;
+                        // Each item keeps a memory copy of its stream so a retry can resend data after
+                        // the first stream has been consumed.
+                        if (fileItem.MStream == null)
+                            fileItem.MStream = new MemoryStream();
+                        // On a retry the buffered copy is wrapped in a fresh part; on the first
+                        // attempt the original stream is copied into the buffer.
+                        if (fileItem.MStream.CanRead && fileItem.MStream.Length > 0)
+                        {
+                            fileItem.File = new StreamPart(fileItem.MStream, fileItem.FileName);
+                            fileItem.File.Value.Position = 0;
+                        }
+                        else
+                        {
+                            await fileItem.File.Value.CopyToAsync(fileItem.MStream);
+                            // Rewound so the upload reads from the start after the copy.
+                            fileItem.File.Value.Position = 0;
+                        }
+                        data.Add(fileItem.File);
+                    }
+
+                    string uploadPath = "";
+                    // A path held in the model overrides the fixed upload path from metadata.
+                    if (_metadata.UploadModelPath != null && _dataModel.KeyExistsWithValue(_metadata.UploadModelPath))
+                    {
+                        uploadPath = (_dataModel[_metadata.UploadModelPath]).ToString()!;
                     }
                     else
                     {
-                        await fileItem.File.Value.CopyToAsync(fileItem.MStream);
-                        // Rewound so the upload reads from the start after the copy.
-                        fileItem.File.Value.Position = 0;
+                        uploadPath = _metadata.UploadPath.ToString()!;
                     }
-                    data.Add(fileItem.File);
-                }
 
-                string uploadPath = "";
-                // A path held in the model overrides the fixed upload path from metadata.
-                if (_metadata.UploadModelPath != null && _dataModel.KeyExistsWithValue(_metadata.UploadModelPath))
-                {
-                    uploadPath = (_dataModel[_metadata.UploadModelPath]).ToString()!;
-                }
-                else
-                {
-                    uploadPath = _metadata.UploadPath.ToString()!;
-                }
-
-                try
-                {
                     // The reference value must already be in the model; a missing key throws
                     // inside this try and is reported as a failed upload.
                     await _fileUploadService.UploadFile(uploadPath, _dataModel[_metadata.ReferenceModelPath].ToString()!, data);
