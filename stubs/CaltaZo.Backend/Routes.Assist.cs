@@ -52,7 +52,8 @@ namespace CaltaZo.Backend
                     ["AuraCustomerInformation"] = AuraCustomer(c.Client, panic),
                 });
             });
-            Post("panic-assist-user/get-customer-info", c => PanicOf(c) is JObject panic
+            // A subscription whose member the provider holds no customer for (no CustomerId yet) is not found there.
+            Post("panic-assist-user/get-customer-info", c => PanicOf(c) is JObject panic && panic["CustomerId"] != null
                 ? Ok(new JObject { ["CustomerId"] = panic["CustomerId"], ["HasMedicalAidDetails"] = !string.IsNullOrEmpty((string)panic["medicalAidNumber"]) })
                 : Status(404));
             Post("panic-api/v2/oauth/calloutToken", c =>

@@ -6,6 +6,7 @@ using CaltaZo.Mobile.Features.Client.Dashboard;
 using CaltaZo.Mobile.Features.Global;
 using CaltaZo.Mobile.Features.Login;
 using CaltaZo.Mobile.Host;
+using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using Xunit;
 
@@ -51,6 +52,17 @@ namespace CaltaZo.Mobile.Tests
             var home = await host.WaitFor<HomeView>(20);
             var dashboard = Assert.IsType<DashboardView>(home.Children.First());
             await Screen.Until(() => Screen.Texts(dashboard).Any(text => text.Contains("OT10000017")));
+        }
+
+        // A1's rule: a Panic Assistance member whom the provider holds no customer for still logs in.
+        [Fact]
+        public async Task APanicMemberTheProviderDoesNotKnowStillLogsIn()
+        {
+            var host = MobileHost.StartOnNewPhone("0837654321");
+            ((JObject)host.Network.FindClient("9007250124084")["PanicAssist"]).Remove("CustomerId");
+
+            await host.LogInWithIdNumberAsync("9007250124084");
+            Assert.Contains("POST panic-assist-user/get-customer-info", host.Network.Requests);
         }
 
         [Fact]

@@ -41,8 +41,13 @@ namespace CaltaZo.Mobile.Services.Api.Assist.PanicAssist
                 return;
             }
 
-            // A null result, when the customer is not found, is not checked before use.
+            // A null result, when the customer is not found, leaves nothing stored.
             var auraUserDetails = await AuthAuraUser();
+
+            if (auraUserDetails == null)
+            {
+                return;
+            }
 
             await _secureStorageService.SetValue("AuraCustomerId", auraUserDetails.CustomerId.ToString());
             await _secureStorageService.SetValue("AuraUserToken", auraUserDetails.AccessToken);
