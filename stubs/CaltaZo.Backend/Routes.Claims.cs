@@ -70,7 +70,7 @@ namespace CaltaZo.Backend
                 return Ok(lookups);
             };
             Post("claims/vehicle-accident/lookups", accidentLookups);
-            Get("claims/vehicleIncident/accidentClaimModelLookups", accidentLookups);
+            Post("claims/vehicleIncident/accidentClaimModelLookups", accidentLookups);
             Post("claims/vehicle-accident/submit", c => SubmitClaim(c, "VehicleAccident", "VEHACC"));
             Post("claims/vehicleIncident/submitAccidentClaim", c => SubmitClaim(c, "VehicleAccident", "VEHACC"));
 

@@ -17,10 +17,10 @@ namespace CaltaZo.Mobile.Services.Api.VehicleIncident
         Task<ClaimResultSubmitResponse> SubmitVehicleAccidentClaim(VehicleAccidentClaimSubmitRequest request);
 
         /// <summary>
-        /// A GET carrying a request object; Refit does not send it as a body, so how the request
-        /// reaches the server depends on Refit's parameter handling.
+        /// A POST, so the request with its list of vehicle risks is sent as the body; a query
+        /// string cannot carry the list.
         /// </summary>
-        [Get("/claims/vehicleIncident/accidentClaimModelLookups")]
+        [Post("/claims/vehicleIncident/accidentClaimModelLookups")]
         Task<VehicleAccidentLookUpResponse> GetVehicleAccidentClaimLookups(VehicleAccidentClaimLookupsRequest request);
     }
 }
