@@ -16,13 +16,14 @@ namespace CaltaZo.Mobile.Framework.Extensions
     /// </summary>
     public static class HttpClientExtensions
     {
-        public static Task<HttpResponseMessage> SendAsyncEx(this HttpClient httpClient, string requestUri, HttpMethod method, CancellationToken? token = null)
+        public static Task<HttpResponseMessage> SendAsyncEx(this HttpClient httpClient, string requestUri, HttpMethod method, CancellationToken? token = null,
+            IDictionary<string, string> requestHeaders = null)
         {
-            return httpClient.SendAsync(new HttpRequestMessage(method, requestUri), token ?? CancellationToken.None);
+            return httpClient.SendAsync(WithHeaders(new HttpRequestMessage(method, requestUri), requestHeaders), token ?? CancellationToken.None);
         }
 
         public static Task<HttpResponseMessage> SendAsyncEx<TInput>(this HttpClient httpClient, string requestUri, HttpMethod method, TInput inputObject,
-            HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null)
+            HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null, IDictionary<string, string> requestHeaders = null)
             where TInput : class
         {
             var request = new HttpRequestMessage(method, requestUri)
@@ -30,21 +31,35 @@ namespace CaltaZo.Mobile.Framework.Extensions
                 Content = CreateContent(inputObject, contentType, serializerFormat)
             };
 
-            return httpClient.SendAsync(request, token ?? CancellationToken.None);
+            return httpClient.SendAsync(WithHeaders(request, requestHeaders), token ?? CancellationToken.None);
         }
 
-        public static async Task<TResult> SendAsyncEx<TResult>(this HttpClient httpClient, string requestUri, HttpMethod method, SerializerFormatType outputFormat, CancellationToken? token = null)
+        public static async Task<TResult> SendAsyncEx<TResult>(this HttpClient httpClient, string requestUri, HttpMethod method, SerializerFormatType outputFormat, CancellationToken? token = null,
+            IDictionary<string, string> requestHeaders = null)
             where TResult : class
         {
-            return await (await httpClient.SendAsyncEx(requestUri, method, token)).ProcessResponse<TResult>(outputFormat);
+            return await (await httpClient.SendAsyncEx(requestUri, method, token, requestHeaders)).ProcessResponse<TResult>(outputFormat);
         }
 
         public static async Task<TResult> SendAsyncEx<TInput, TResult>(this HttpClient httpClient, string requestUri, HttpMethod method, TInput inputObject,
-            HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null)
+            HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null, IDictionary<string, string> requestHeaders = null)
             where TInput : class
             where TResult : class
         {
-            return await (await httpClient.SendAsyncEx(requestUri, method, inputObject, contentType, serializerFormat, token)).ProcessResponse<TResult>(serializerFormat);
+            return await (await httpClient.SendAsyncEx(requestUri, method, inputObject, contentType, serializerFormat, token, requestHeaders)).ProcessResponse<TResult>(serializerFormat);
+        }
+
+        /// <summary>
+        /// The headers go on this request alone, not on the shared client's defaults.
+        /// </summary>
+        private static HttpRequestMessage WithHeaders(HttpRequestMessage request, IDictionary<string, string> requestHeaders)
+        {
+            foreach (var item in requestHeaders ?? new Dictionary<string, string>())
+            {
+                request.Headers.Add(item.Key, item.Value);
+            }
+
+            return request;
         }
 
         private static HttpContent CreateContent<TInput>(TInput inputObject, HttpContentType contentType, SerializerFormatType serializerFormat)

@@ -138,10 +138,9 @@ namespace CaltaZo.Mobile.Framework.Services.Web
         public async Task<TResult> SendAsync<TResult>(string requestUri, HttpMethod method, SerializerFormatType outputFormat, IDictionary<string, string> requestHeaders, CancellationToken? token = null)
             where TResult : class
         {
-            // Overloads that take requestHeaders set them as defaults on the shared client before
-            // sending; see SetHeader.
-            SetHeader(requestHeaders);
-            return await _httpClient.SendAsyncEx<TResult>(requestUri, method, outputFormat, token);
+            // Overloads that take requestHeaders put them on their own request, not on the shared
+            // client's defaults.
+            return await _httpClient.SendAsyncEx<TResult>(requestUri, method, outputFormat, token, requestHeaders);
         }
 
         public async Task<TResult> SendAsync<TInput, TResult>(string requestUri, HttpMethod method, TInput inputObject, HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null)
@@ -155,8 +154,7 @@ namespace CaltaZo.Mobile.Framework.Services.Web
                 where TInput : class 
                 where TResult : class
         {
-            SetHeader(requestHeaders);
-            return await _httpClient.SendAsyncEx<TInput, TResult>(requestUri, method, inputObject, contentType, serializerFormat, token);
+            return await _httpClient.SendAsyncEx<TInput, TResult>(requestUri, method, inputObject, contentType, serializerFormat, token, requestHeaders);
         }
         #endregion
 
@@ -168,8 +166,7 @@ namespace CaltaZo.Mobile.Framework.Services.Web
 
         public async Task<HttpResponseMessage> SendAsync(string requestUri, HttpMethod method, IDictionary<string, string> requestHeaders, CancellationToken? token = null)
         {
-            SetHeader(requestHeaders);
-            return await _httpClient.SendAsyncEx(requestUri, method, token);
+            return await _httpClient.SendAsyncEx(requestUri, method, token, requestHeaders);
         }
 
         public async Task<HttpResponseMessage> SendAsync<TInput>(string requestUri, HttpMethod method, TInput inputObject, HttpContentType contentType, SerializerFormatType serializerFormat, CancellationToken? token = null)
@@ -181,8 +178,7 @@ namespace CaltaZo.Mobile.Framework.Services.Web
         public async Task<HttpResponseMessage> SendAsync<TInput>(string requestUri, HttpMethod method, TInput inputObject, HttpContentType contentType, SerializerFormatType serializerFormat, IDictionary<string, string> requestHeaders, CancellationToken? token = null)
             where TInput : class 
         {
-            SetHeader(requestHeaders);
-            return await _httpClient.SendAsyncEx<TInput>(requestUri, method, inputObject, contentType, serializerFormat, token);
+            return await _httpClient.SendAsyncEx<TInput>(requestUri, method, inputObject, contentType, serializerFormat, token, requestHeaders);
         }
         #endregion
     }
