@@ -222,6 +222,44 @@ namespace CaltaZo.Mobile.Tests
             Assert.StartsWith("Your account was not found.", forgot.Errors[nameof(forgot.Username)]);
             Assert.Empty(host.Network.Outbox);
         }
+
+        /// <summary>Job A4, a log-out with the fingerprint not read, then a password reset asked for the given e-mail.</summary>
+        static async Task<MobileHost> AskAResetWithBiometricsOnAsync(string email)
+        {
+            var host = await LogInAndTurnOnBiometricsAsync();
+            var menu = (MenuViewModel)(await host.WaitFor<HomeView>()).Children.OfType<MenuView>().Single().BindingContext;
+            host.Device.BiometricScanSucceeds = false;
+            host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
+            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
+            forgot.Username = email;
+            forgot.Password = "Newpass2025";
+            forgot.ConfirmPassword = "Newpass2025";
+            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
+            return host;
+        }
+
+        [Fact]
+        public async Task ForgotPasswordForAnotherAccountKeepsTheFingerprintLogIn()
+        {
+            var host = await AskAResetWithBiometricsOnAsync("johan.vanwyk@example.com");
+
+            await EnterCodeSentToAsync(host, "johan.vanwyk@example.com");
+
+            await ShownAsync<SuccessView, SuccessViewModel>(host);
+            Assert.NotNull(host.Device.BiometricToken);
+        }
+
+        [Fact]
+        public async Task ForgotPasswordLeftAtThePinKeepsTheFingerprintLogIn()
+        {
+            var host = await AskAResetWithBiometricsOnAsync(ThandiEmail);
+
+            await ShownAsync<OTPGenericView, OTPGenericViewModel>(host);
+
+            Assert.NotNull(host.Device.BiometricToken);
+        }
             // A5: create an OUT ID: link an RSA ID number to a new e-mail and password.
         [Fact]
         public async Task CreateOutIdWithAnIdNumberMakesTheLoginAndLogsIn()

@@ -207,9 +207,6 @@ namespace CaltaZo.Mobile.Features.Security
             // The new password is sent with the PIN request. The PIN submitted later only confirms
             // it.
             var result = await _accountService.ResetPassword(Username, Password, true);
-            // Reached only if ResetPassword returns. A failed request throws first and leaves
-            // fingerprint sign-in as it was.
-            DisableFingerprintIfAccountsMatch();
 
             _analyticsService.TrackEvent("Forgotten Password Request");
 
@@ -221,6 +218,9 @@ namespace CaltaZo.Mobile.Features.Security
             // Failures are not caught here and reach whoever invoked OnSubmit. The success screen
             // is shown only after confirmation returns.
             await _accountService.ConfirmResetPassword(pinId, Username, verificationCode);
+            // Reached only if the reset is confirmed. A failed confirmation throws first and leaves
+            // fingerprint sign-in as it was.
+            DisableFingerprintIfAccountsMatch();
             _analyticsService.TrackEvent("Submit Reset Password OTP");
 
             await _navigationService.NavigateAsync<SuccessView>(new NavigationParameters
@@ -235,11 +235,16 @@ namespace CaltaZo.Mobile.Features.Security
         }
 
         /// <summary>
-        /// Clears the stored biometric account and the setting on every successful request. No
-        /// account comparison happens here.
+        /// Clears the stored biometric account and the setting when the reset account is the one
+        /// last signed in on this device, the account the biometric is linked to.
         /// </summary>
         private void DisableFingerprintIfAccountsMatch()
         {
+            if (!string.Equals(Username, _localAppSettings.Username, StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
+
             _biometricAccountStore.Delete();
             _localAppSettings.BiometricAuthenticationEnabled = false;
         }
@@ -251,7 +256,6 @@ namespace CaltaZo.Mobile.Features.Security
                 // A resend repeats the full reset request and yields a new PinId, which replaces
                 // the previous one.
                 var result = await _accountService.ResetPassword(Username, Password, true);
-                DisableFingerprintIfAccountsMatch();
 
                 _analyticsService.TrackEvent("Resubmit Reset Password OTP");
                 return result.PinId;
