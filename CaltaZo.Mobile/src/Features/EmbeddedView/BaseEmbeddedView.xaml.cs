@@ -103,11 +103,11 @@ namespace CaltaZo.Mobile.Features.EmbeddedView
                         // treating it as a portal load or an error.
                         _isTelOrMailNavigation = true;
                     }
-                    // Send to device and cancel
-                    await Launcher.OpenAsync(new Uri(e.Url));
-                    // The web view is cancelled only after the device has been asked to open the
-                    // link, so a host outside the supported list never loads inside the app.
+                    // Send to device and cancel. Cancel is set before the await, because the web view
+                    // goes on with the navigation once this handler returns to it, so a host outside
+                    // the supported list never loads inside the app.
                     e.Cancel = true;
+                    await Launcher.OpenAsync(new Uri(e.Url));
                     return;
                 }
 
