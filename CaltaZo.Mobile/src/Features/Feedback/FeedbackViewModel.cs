@@ -238,7 +238,6 @@ namespace CaltaZo.Mobile.Features.Feedback
                 case FeedbackFeatureType.VehicleInspection:
                 case FeedbackFeatureType.LicenseDiscRenewal:
                 case FeedbackFeatureType.ClaimWithdrawn:
-                case FeedbackFeatureType.VehicleAccidentClaim:
 
                     if (StarRating == 3)
                     {
@@ -326,8 +325,9 @@ namespace CaltaZo.Mobile.Features.Feedback
                         tempBadList.AddRange(FeedbackLookups.MissedPaymentsBad);
                     }
                     break;
+                case FeedbackFeatureType.VehicleAccidentClaim:
                 case FeedbackFeatureType.DigitalVehicleAssessment:
-                    // This feature type reuses the vehicle accident claim phrase sets.
+                    // The digital vehicle assessment reuses the vehicle accident claim phrase sets.
                     if (StarRating == 3)
                     {
                         tempGoodList.AddRange(FeedbackLookups.VehicleAccidentClaimNeutralGood);
