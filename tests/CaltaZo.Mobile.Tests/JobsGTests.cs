@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Threading.Tasks;
 using CaltaZo.Mobile.Controls;
+using CaltaZo.Mobile.Controls.Aura.Map.PanicAssistMap;
 using CaltaZo.Mobile.Features.Client;
 using CaltaZo.Mobile.Features.Client.Assist;
 using CaltaZo.Mobile.Features.Client.Assist.HomeAssistance;
@@ -242,6 +243,24 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal(1, (int)callout["CalloutClassificationId"]);
             // While the call-out is open the button cannot raise a second one.
             Assert.False(button.RequestAssistanceCommand.CanExecute(null));
+        }
+
+        // G7's map: the responder's pin joins the panic map's own pins, the ones its Android map draws.
+        [Fact]
+        public async Task TheRespondersPinShowsOnThePanicMap()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
+            var map = Elements(await host.WaitFor<PanicAssistMapView>()).OfType<PanicAssistMap>().Single();
+            Stored(host, Johan, "Callouts").Single()["DispatchInformation"] = new JObject
+            {
+                ["Responder"] = new JObject { ["ResponderLocation"] = new JObject { ["Latitude"] = "-26.1", ["Longitude"] = "28.05" } }
+            };
+
+            await Screen.Until(() => map.PanicAssistMapPins.Any(pin => pin.Label == "Responder"), 15);
         }
 
         // G8: chat with the control room during a call-out: their message shows, the person's reply reaches the call-out.

@@ -43,7 +43,7 @@ namespace CaltaZo.Mobile.Features.Client.Assist.PanicAssist
             if (_responderPin == null)
             {
                 _responderPin = new PanicAssistMapPin { Label = "Responder", Image = "icon_pa_armed" };
-                Map.Pins.Add(_responderPin);
+                Map.PanicAssistMapPins.Add(_responderPin);
             }
 
             _responderPin.Position = new Position(latitude, longitude);
