@@ -13,6 +13,7 @@ using CaltaZo.Mobile.Features.Client.Claims.VehicleIncident;
 using CaltaZo.Mobile.Features.Client.ClaimsTracker;
 using CaltaZo.Mobile.Features.Client.Vehicle.DigitalAssessment;
 using CaltaZo.Mobile.Features.Global;
+using CaltaZo.Mobile.Framework.Controls.Dialogs;
 using CaltaZo.Mobile.Host;
 using CaltaZo.Mobile.Services.Api;
 using CaltaZo.Mobile.Services.Api.Lookup.Model;
@@ -373,6 +374,35 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => documents.Errors[nameof(documents.IsInvoiceSelected)] == "Please select an invoice option");
             Assert.IsType<PetVisitsClaimDocumentsView>(host.CurrentPage);
             Assert.Equal(claims, Claims(host).Count);
+        }
+
+        [Fact]
+        public async Task APetVetVisitClaimThatCannotBeSavedForItsInvoiceShowsTheUploadError()
+        {
+            var (host, treatment) = await CapturePetVetVisitAsync();
+            TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
+            host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
+            var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
+            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
+            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
+            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+            var invoice = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "invoice-" + Guid.NewGuid().ToString("N") + ".pdf");
+            System.IO.File.WriteAllText(invoice, "%PDF-1.4\n%%EOF\n");
+            Xamarin.Essentials.FilePicker.Queued.Enqueue(new Xamarin.Essentials.FileResult(invoice));
+            host.RunOnMainThread(() => documents.ToggleInvoiceYesCommand.Execute(null));
+            host.RunOnMainThread(() => documents.ToggleClaimsFormNoCommand.Execute(null));
+            host.RunOnMainThread(() => documents.InvoiceUploadCommand.Execute(null));
+            await Screen.Until(() => host.CurrentPage is ContentPage page && page.Content?.BindingContext is FileUploadTypeDialogViewModel);
+            host.RunOnMainThread(() => ((FileUploadTypeDialogViewModel)((ContentPage)host.CurrentPage).Content.BindingContext).FileCommand.Execute(null));
+            await Screen.Until(() => documents.InvoiceItems.Count == 1);
+
+            // The pet is no longer on the policy when the claim is first saved, so the server refuses it.
+            host.Network.FindClient("8503125123088")["PolicyInformation"]["Policies"][0]["Products"].SelectMany(product => product["Risks"]).Single(risk => (string)risk["RiskCode"] == "PET").Remove();
+            host.RunOnMainThread(() => documents.ContinueCommand.Execute(null));
+
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Upload Document Failed", error.Heading);
+            Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, popup => popup is LoadingDialog);
         }
 
         [Fact]

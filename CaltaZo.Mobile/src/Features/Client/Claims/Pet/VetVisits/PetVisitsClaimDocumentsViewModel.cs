@@ -360,37 +360,38 @@ namespace CaltaZo.Mobile.Features.Client.Claims.Pet.VetVisits
             await ShowLoading("Uploading documents");
             var data = new List<StreamPart>();
 
-            foreach (var fileItem in fileItems)
-            {
-                if (fileItem.MStream == null)
-                {
-                    fileItem.MStream = new MemoryStream();
-                }
-
-                // A buffered copy with content means the file was copied on an earlier attempt, so
-                // a fresh StreamPart is made over it and rewound to the start before it is sent.
-                if (fileItem.MStream.CanRead && fileItem.MStream.Length > 0)
-                {
-                    fileItem.File = new StreamPart(fileItem.MStream, fileItem.FileName, null);
-                    fileItem.File.Value.Position = 0;
-                }
-                else
-                {
-                    // First attempt: the original stream is copied into the buffer. The original
-                    // stream is then rewound, because the copy leaves it at its end and the upload
-                    // would otherwise send nothing.
-                    await fileItem.File.Value.CopyToAsync(fileItem.MStream);
-                    fileItem.File.Value.Position = 0;
-                }
-
-                data.Add(fileItem.File);
-            }
-
-            var url = _fileUploadHelper.GetUrl(_selectedRisk.PolicyKey);
-            var claimRequest = await _petClaimsCaptureService.GetClaimRequest();
-
             try
             {
+                foreach (var fileItem in fileItems)
+                {
+                    if (fileItem.MStream == null)
+                    {
+                        fileItem.MStream = new MemoryStream();
+                    }
+
+                    // A buffered copy with content means the file was copied on an earlier attempt,
+                    // so a fresh StreamPart is made over it and rewound to the start before it is
+                    // sent.
+                    if (fileItem.MStream.CanRead && fileItem.MStream.Length > 0)
+                    {
+                        fileItem.File = new StreamPart(fileItem.MStream, fileItem.FileName, null);
+                        fileItem.File.Value.Position = 0;
+                    }
+                    else
+                    {
+                        // First attempt: the original stream is copied into the buffer. The
+                        // original stream is then rewound, because the copy leaves it at its end
+                        // and the upload would otherwise send nothing.
+                        await fileItem.File.Value.CopyToAsync(fileItem.MStream);
+                        fileItem.File.Value.Position = 0;
+                    }
+
+                    data.Add(fileItem.File);
+                }
+
+                var url = _fileUploadHelper.GetUrl(_selectedRisk.PolicyKey);
+                var claimRequest = await _petClaimsCaptureService.GetClaimRequest();
+
                 await _fileUploadService.UploadFile(url, claimRequest.ClaimNumber, data);
                 _uploadSucceeded = true;
             }
