@@ -233,6 +233,32 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal(claims, Claims(host).Count);
         }
 
+        [Fact]
+        public async Task AVehicleAccidentAtAnAddressTypedInIsSavedWithThatAddress()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
+            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
+            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
+            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            date.IncidentDate = DateTime.Today.AddDays(-1);
+            date.IncidentTime = new TimeSpan(17, 30, 0);
+
+            host.RunOnMainThread(() => date.SearchSuburbCommand.Execute(null));
+            var search = (SearchViewModel)(await host.WaitFor<SearchView>()).BindingContext;
+            host.RunOnMainThread(() => search.ResultSelectedCommand.Execute(new ScreenDriver.Xamarin.Models.ModuleDefinition.Models.Suburb { Name = "Can't find your suburb?" }));
+            await Screen.Until(() => date.AddressManualCapture);
+            date.AddressManualCaptureModel.StreetAddress = "14 Kloof Road";
+            date.AddressManualCaptureModel.Suburb = "Bakoven";
+            date.AddressManualCaptureModel.City = "Cape Town";
+            date.AddressManualCaptureModel.Province = "Western Cape";
+            date.AddressManualCaptureModel.PostalCode = "8005";
+            host.RunOnMainThread(() => date.ContinueCommand.Execute(null));
+
+            await host.WaitFor<VehicleIncidentUsageDetailView>();
+            Assert.Equal("14 Kloof Road, Bakoven, Cape Town, Western Cape, 8005", (string)Claims(host).Last()["Data"]["IncidentLocation"]);
+        }
+
         // D3: withdraw the vehicle accident claim from its summary.
         [Fact]
         public async Task AVehicleAccidentClaimWithdrawnWithAReasonIsMarkedWithdrawn()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -18,6 +19,7 @@ using CaltaZo.Mobile.Services.Analytics;
 using CaltaZo.Mobile.Services.Api.ClaimCapture.Models.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident;
 using CaltaZo.Mobile.Services.Api.VehicleIncident.Lookup.Model;
+using CaltaZo.Mobile.Validation;
 using ScreenDriver.Xamarin.Models.ModuleDefinition.Models;
 
 namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
@@ -118,14 +120,14 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
             set => SetProperty(ref _incidentTime, value);
         }
 
-        [Required(ErrorMessage = "Please enter a street address")]
+        [RequiredIf(nameof(AddressManualCapture), false, "Please enter a street address")]
         public string StreetAddress
         {
             get => _streetAddress;
             set => SetProperty(ref _streetAddress, value);
         }
 
-        [Required(ErrorMessage = "Please select a suburb")]
+        [RequiredIf(nameof(AddressManualCapture), false, "Please select a suburb")]
         public Suburb Suburb
         {
             get => _suburb;
@@ -219,7 +221,11 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                         UpdateStatus = "INC",
                         IncidentDate = IncidentDate,
                         IncidentTime = IncidentTime.ToString("c"),
-                        IncidentLocation = StreetAddress,
+                        // An address typed by hand goes as one line, its empty parts left out.
+                        IncidentLocation = AddressManualCapture
+                            ? string.Join(", ", new[] { AddressManualCaptureModel.Building, AddressManualCaptureModel.StreetAddress, AddressManualCaptureModel.Suburb,
+                                AddressManualCaptureModel.City, AddressManualCaptureModel.Province, AddressManualCaptureModel.PostalCode }.Where(part => !string.IsNullOrWhiteSpace(part)))
+                            : StreetAddress,
                         IncidentSuburb = Suburb?.Code,
 
                         Risks = new List<VehicleAccidentRisk>()
