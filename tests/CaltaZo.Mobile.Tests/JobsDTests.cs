@@ -259,6 +259,20 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal("14 Kloof Road, Bakoven, Cape Town, Western Cape, 8005", (string)Claims(host).Last()["Data"]["IncidentLocation"]);
         }
 
+        [Fact]
+        public async Task VehicleAccidentLookupsThatCannotBeLoadedShowTheErrorPage()
+        {
+            var (host, claim) = await OpenSelectClaimAsync();
+            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
+            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
+            ((JObject)host.Network.Store["lookups"]).Remove("vehicleAccident");
+
+            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
+
+            var error = (ErrorViewModel)(await host.WaitFor<ErrorView>()).BindingContext;
+            Assert.Equal("Claim", error.PageTitle);
+        }
+
         // D3: withdraw the vehicle accident claim from its summary.
         [Fact]
         public async Task AVehicleAccidentClaimWithdrawnWithAReasonIsMarkedWithdrawn()

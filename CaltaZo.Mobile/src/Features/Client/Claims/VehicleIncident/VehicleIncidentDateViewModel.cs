@@ -169,8 +169,17 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                 }
             };
             // Initialize is async void, so the page can show and Continue can run before the
-            // lookups arrive; LookupResults may still be null at submit time.
-            await _vehicleIncidentService.SetLookups(vehicleAccidentClaimLookupsRequest);
+            // lookups arrive; LookupResults may still be null at submit time. A failed load shows
+            // the error page, as nothing awaits Initialize to catch it.
+            try
+            {
+                await _vehicleIncidentService.SetLookups(vehicleAccidentClaimLookupsRequest);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Failed to load vehicle accident claim lookups");
+                await _navigationService.ShowErrorAsync(ex, "Claim");
+            }
         }
 
         private void CancelManualCapture()
