@@ -149,10 +149,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims
                     };
                     await _navigationService.NavigateAsync<SuccessView>(successNavigationParameters);
                 }
-                catch (Refit.ApiException e)
+                catch (Exception e)
                 {
-                    // Only Refit API errors are handled here. Any other exception propagates after
-                    // the finally block hides loading.
+                    // A refused request and a lost connection alike show the error; the finally
+                    // block hides loading.
                     Log.Error(e, "Something went wrong trying to submit vehicle incident claim");
                     await _navigationService.ShowErrorAsync(e, "Claim");
                 }

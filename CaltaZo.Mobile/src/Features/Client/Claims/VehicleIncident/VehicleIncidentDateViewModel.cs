@@ -287,7 +287,7 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                     // The next step receives the whole submit model under the key "VIModel".
                     await _navigationService.NavigateAsync<VehicleIncidentUsageDetailView>(navigationParameters);
                 }
-                catch (Refit.ApiException ex)
+                catch (Exception ex)
                 {
                     Log.Error(ex, "Failed to submit vehicle accident claim");
                     await _navigationService.ShowErrorAsync(ex, "Claim");

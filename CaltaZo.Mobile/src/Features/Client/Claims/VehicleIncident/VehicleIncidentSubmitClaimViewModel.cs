@@ -166,10 +166,10 @@ namespace CaltaZo.Mobile.Features.Client.Claims.VehicleIncident
                 });
             }
 
-            catch (ApiException e)
+            catch (Exception e)
             {
-                // Only Refit ApiException is caught here. Other exceptions still pass through
-                // finally, so the loader is hidden, but then they propagate out of the command.
+                // A refused request and a lost connection alike show the error; finally hides the
+                // loader.
                 Serilog.Log.Error(e, "Something went wrong trying to submit vehicle incident claim");
                 await _navigationService.ShowErrorAsync(e, "Claim", null, null, PageBehaviour.Pop);
             }
