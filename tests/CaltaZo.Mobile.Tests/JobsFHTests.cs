@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CaltaZo.Mobile.Controls.TabPage;
 using CaltaZo.Mobile.Features.Biometric;
 using CaltaZo.Mobile.Features.Client;
 using CaltaZo.Mobile.Features.Client.Assist;
@@ -86,6 +87,21 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => join.Errors[nameof(join.HasAcceptedTsCs)] == "You have to agree to the terms and conditions.");
             Assert.IsType<JoinSmartDriveView>(host.CurrentPage);
             Assert.DoesNotContain(host.Network.Requests, r => r.Contains("smartdrive/enroll"));
+        }
+
+        // F1's rule: opening the SmartDrive tab from another tab gives the tab bar the tab's selected icon.
+        [Fact]
+        public async Task F1_OpeningTheSmartDriveTabGivesTheTabBarItsSelectedIcon()
+        {
+            var host = await Phone.LogInAsync();
+            var home = await host.WaitFor<HomeView>();
+            var tab = (IIconChange)home.Children.OfType<SmartDriveView>().First().BindingContext;
+            var icons = new List<string>();
+            home.UpdateIcons += (s, e) => icons.Add(tab.CurrentIcon);
+
+            await OpenSmartDriveTab(host);
+
+            Assert.Equal(new[] { MenuIcons.SmartDrive }, icons);
         }
 
         // F2: a SmartDrive client sees the scores the telematics cloud worked out.

@@ -82,17 +82,19 @@ namespace CaltaZo.Mobile.Features.Client
                 NavigationPage.SetHasNavigationBar(this, true);
             }
 
-            // IsSelected is set before the icon strings, and only IsSelected raises CurrentIcon.
+            // The view model is also the SmartDrive tab's IIconChange: the base page flips its
+            // IsSelected, the only setter that raises CurrentIcon, and the tab bar reads CurrentIcon
+            // before these lines run. Neither icon string is blanked, so it always reads an image.
             if (CurrentPage is SmartDriveView)
             {
                 viewModel.IsSelected = true;
-                viewModel.UnselectedIcon = string.Empty;
+                viewModel.UnselectedIcon = MenuIcons.SmartDriveOutlined;
                 viewModel.SelectedIcon = MenuIcons.SmartDrive;
             }
             else
             {
                 viewModel.IsSelected = false;
-                viewModel.SelectedIcon = string.Empty;
+                viewModel.SelectedIcon = MenuIcons.SmartDrive;
                 viewModel.UnselectedIcon = MenuIcons.SmartDriveOutlined;
             }
 
