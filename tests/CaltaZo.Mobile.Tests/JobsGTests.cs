@@ -62,6 +62,20 @@ namespace CaltaZo.Mobile.Tests
             return (host, landing);
         }
 
+        /// <summary>Raises a medical call-out from the registered landing page and opens its chat with the control room.</summary>
+        static async Task<(MobileHost Host, PanicAssistChatViewModel Chat)> OpenPanicChatAsync(System.Action<MobileHost> beforeTheChat = null)
+        {
+            var (host, _) = await OpenPanicAssistanceAsync();
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            host.RunOnMainThread(() => emergency.MedicalResponseCommand.Execute(null));
+            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
+            beforeTheChat?.Invoke(host);
+            host.RunOnMainThread(() => map.ChatCommand.Execute(null));
+            return (host, (PanicAssistChatViewModel)(await host.WaitFor<Features.Client.PanicAssistChatView.PanicAssistChatView>()).BindingContext);
+        }
+
         static AssistTypes Tile(AssistViewModel assist, string title) => assist.AssistTypesList.SelectMany(group => group).Single(tile => tile.Title == title);
 
         static JArray Stored(MobileHost host, string idNumber, string list) => host.Network.FindClient(idNumber)[list] as JArray ?? new JArray();
@@ -282,6 +296,20 @@ namespace CaltaZo.Mobile.Tests
             host.RunOnMainThread(() => chat.OnSendCommand.Execute("I am fine, thank you"));
 
             await Screen.Until(() => callout["Events"].Any(e => (string)e["Event"]["Body"] == "I am fine, thank you" && (string)e["Event"]["Role"] == "customer"));
+        }
+
+        // G8's rule: a control-room message that arrives while the chat is open is added to its list on the main thread.
+        [Fact]
+        public async Task PanicChatAddsANewControlRoomMessageOnTheMainThread()
+        {
+            var (host, chat) = await OpenPanicChatAsync();
+            var addedOffTheMainThread = new System.Collections.Generic.List<bool>();
+            chat.Messages.CollectionChanged += (s, e) => addedOffTheMainThread.Add(Device.IsInvokeRequired);
+
+            ((JArray)Stored(host, Johan, "Callouts").Single()["Events"]).Add(new JObject { ["Id"] = 1, ["Event"] = new JObject { ["Body"] = "Are you hurt?", ["Role"] = "controller" } });
+
+            await Screen.Until(() => addedOffTheMainThread.Any(), 15);
+            Assert.Equal(new[] { false }, addedOffTheMainThread);
         }
 
         // G9: a main member invites a person picked from the phone book.

@@ -90,22 +90,27 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
         async void CheckForNewMessages(object state)
         {
             var calloutEvents = await _panicAssistHttpService.GetCalloutEvents(_calloutId);
-            foreach (var calloutEvent in calloutEvents)
+            // Messages feeds the list's ItemsSource, so it is read and changed on the main thread,
+            // where sent messages are added too.
+            Device.BeginInvokeOnMainThread(() =>
             {
-                var user = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver;
-                // A message counts as already shown when text and role both match, so a repeated
-                // identical message from the same role is shown only once. This check also stops
-                // the customer's own sent text from being added a second time.
-                if (!Messages.Any(x => x.Text.Equals(calloutEvent.Event.Body) && x.User.Equals(user)))
+                foreach (var calloutEvent in calloutEvents)
                 {
-                    var message = new Message
+                    var user = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver;
+                    // A message counts as already shown when text and role both match, so a repeated
+                    // identical message from the same role is shown only once. This check also stops
+                    // the customer's own sent text from being added a second time.
+                    if (!Messages.Any(x => x.Text.Equals(calloutEvent.Event.Body) && x.User.Equals(user)))
                     {
-                        Text = calloutEvent.Event.Body,
-                        User = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver
-                    };
-                    Messages.Add(message);
+                        var message = new Message
+                        {
+                            Text = calloutEvent.Event.Body,
+                            User = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver
+                        };
+                        Messages.Add(message);
+                    }
                 }
-            }
+            });
         }
 
         private void OnMessageAppearing(Message message)
