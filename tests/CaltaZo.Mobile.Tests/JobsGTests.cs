@@ -312,6 +312,20 @@ namespace CaltaZo.Mobile.Tests
             Assert.Equal(new[] { false }, addedOffTheMainThread);
         }
 
+        // G8's rule: a poll the server fails leaves the chat open, and the reply reaches the call-out once the server finds it again.
+        [Fact]
+        public async Task PanicChatCarriesOnAfterAFailedPoll()
+        {
+            JObject callout = null;
+            var (host, chat) = await OpenPanicChatAsync(h => Stored(h, Johan, "Callouts").Remove(callout = (JObject)Stored(h, Johan, "Callouts").Single()));
+            await Screen.Until(() => host.Network.Requests.Contains($"GET panic-api/v2/callouts/{callout["Id"]}/events"));
+
+            Stored(host, Johan, "Callouts").Add(callout);
+            host.RunOnMainThread(() => chat.OnSendCommand.Execute("I am fine, thank you"));
+
+            await Screen.Until(() => callout["Events"].Any(e => (string)e["Event"]["Body"] == "I am fine, thank you"));
+        }
+
         // G9: a main member invites a person picked from the phone book.
         [Fact]
         public async Task MainMemberInvitesAContact()

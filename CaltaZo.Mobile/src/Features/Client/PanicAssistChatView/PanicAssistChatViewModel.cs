@@ -7,6 +7,7 @@ using CaltaZo.Mobile.Services.Api.Policy;
 using CaltaZo.Mobile.Services.Settings;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;
+using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -84,12 +85,22 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
         }
 
         /// <summary>
-        /// async void: an exception from the HTTP call is not observed by the timer. Polls can
-        /// overlap if a call takes longer than ten seconds.
+        /// async void, so a failed poll is caught and logged here and the next tick polls again.
+        /// Polls can overlap if a call takes longer than ten seconds.
         /// </summary>
         async void CheckForNewMessages(object state)
         {
-            var calloutEvents = await _panicAssistHttpService.GetCalloutEvents(_calloutId);
+            ICollection<CalloutEvent> calloutEvents;
+            try
+            {
+                calloutEvents = await _panicAssistHttpService.GetCalloutEvents(_calloutId);
+            }
+            catch (Exception exception)
+            {
+                Log.Error(exception, "Panic assist chat - Network connection error");
+                return;
+            }
+
             // Messages feeds the list's ItemsSource, so it is read and changed on the main thread,
             // where sent messages are added too.
             Device.BeginInvokeOnMainThread(() =>
