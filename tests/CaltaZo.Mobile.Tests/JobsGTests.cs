@@ -326,6 +326,22 @@ namespace CaltaZo.Mobile.Tests
             await Screen.Until(() => callout["Events"].Any(e => (string)e["Event"]["Body"] == "I am fine, thank you"));
         }
 
+        // G8's rule: a reply the server fails to take leaves the chat open, with the reply shown.
+        [Fact]
+        public async Task PanicChatStaysOpenWhenAReplyCannotBeSent()
+        {
+            var (host, chat) = await OpenPanicChatAsync();
+            var callout = (JObject)Stored(host, Johan, "Callouts").Single();
+            Stored(host, Johan, "Callouts").Remove(callout);
+            var send = (Framework.Base.AsyncCommand<string>)chat.OnSendCommand;
+
+            host.RunOnMainThread(() => chat.OnSendCommand.Execute("I am fine, thank you"));
+            await Screen.Until(() => host.Network.Requests.Contains($"POST panic-api/v2/callouts/{callout["Id"]}/events") && !send.IsRunning);
+
+            Assert.Contains(chat.Messages, message => message.Text == "I am fine, thank you");
+            Assert.IsType<Features.Client.PanicAssistChatView.PanicAssistChatView>(host.CurrentPage);
+        }
+
         // G9: a main member invites a person picked from the phone book.
         [Fact]
         public async Task MainMemberInvitesAContact()

@@ -163,11 +163,19 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
                 return;
             }
 
-            // The message is shown before the server call, so it appears even if that call fails.
+            // The message is shown before the server call, so it appears even if that call fails;
+            // a failed call is logged and the chat stays open.
             Messages.Add(new Message { Text = text, User = User.Sender });
             ShowScrollTap = false;
             LastMessageVisible = true;
-            await _panicAssistHttpService.AddUserEventToCallout(_calloutId, new Comments { Event = text, Source = "customer" });
+            try
+            {
+                await _panicAssistHttpService.AddUserEventToCallout(_calloutId, new Comments { Event = text, Source = "customer" });
+            }
+            catch (Exception exception)
+            {
+                Log.Error(exception, "Panic assist chat - Network connection error");
+            }
         }
 
         public void OnNavigatedFrom(INavigationParameters parameters)
