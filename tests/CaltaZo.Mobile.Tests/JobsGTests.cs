@@ -259,6 +259,24 @@ namespace CaltaZo.Mobile.Tests
             Assert.False(button.RequestAssistanceCommand.CanExecute(null));
         }
 
+        // G7's button: while the call-out is polled, its label follows on the main thread.
+        [Fact]
+        public async Task ThePanicButtonFollowsTheCalloutOnTheMainThread()
+        {
+            var (host, landing) = await OpenPanicAssistanceAsync();
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            var button = (AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext;
+            var changedOffTheMainThread = new System.Collections.Generic.List<bool>();
+            button.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(button.ButtonText)) changedOffTheMainThread.Add(Device.IsInvokeRequired); };
+
+            host.RunOnMainThread(() => button.RequestAssistanceCommand.Execute(null));
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
+
+            await Screen.Until(() => changedOffTheMainThread.Any());
+            Assert.DoesNotContain(true, changedOffTheMainThread);
+        }
+
         // G7's map: the responder's pin joins the panic map's own pins, the ones its Android map draws.
         [Fact]
         public async Task TheRespondersPinShowsOnThePanicMap()

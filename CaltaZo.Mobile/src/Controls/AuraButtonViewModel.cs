@@ -68,7 +68,7 @@ namespace CaltaZo.Mobile.Controls
         // Disabled while a session is open, so a second request cannot start over an active one;
         // the check reads live state each time CanExecute is queried.
         RequestAssistanceCommand = new AsyncCommand(RequestAssistance, obj => !_panicAssistIncidentService.GetActiveSession());
-        eventAggregator.GetEvent<PanicAssistUpdateEvent>().Subscribe(PanicAssistEventUpdate);
+        eventAggregator.GetEvent<PanicAssistUpdateEvent>().Subscribe(PanicAssistEventUpdate, ThreadOption.UIThread);
         eventAggregator.GetEvent<AuraRegistrationStatusChanged>().Subscribe(x => HasPanicAssistance = x);
     }
 
