@@ -184,18 +184,25 @@ namespace CaltaZo.Mobile.Tests
             Assert.Contains(thanks.ContactUsNumber, Screen.Texts(page));
         }
 
+        /// <summary>From the log-in page: forgot password, asked for the given e-mail with a new password.</summary>
+        static async Task<ForgotPasswordViewModel> AskAResetAsync(MobileHost host, string email)
+        {
+            var login = await LoginPageAsync(host);
+            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
+            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
+            forgot.Username = email;
+            forgot.Password = "Newpass2025";
+            forgot.ConfirmPassword = "Newpass2025";
+            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
+            return forgot;
+        }
+
         // A10: forgot password.
         [Fact]
         public async Task ForgotPasswordSetsTheNewPasswordAfterTheEmailedPin()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            var login = await LoginPageAsync(host);
-            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
-            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
-            forgot.Username = ThandiEmail;
-            forgot.Password = "Newpass2025";
-            forgot.ConfirmPassword = "Newpass2025";
-            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
+            await AskAResetAsync(host, ThandiEmail);
 
             await EnterCodeSentToAsync(host, ThandiEmail);
 
@@ -210,13 +217,7 @@ namespace CaltaZo.Mobile.Tests
         public async Task ForgotPasswordForAnUnknownEmailSaysTheAccountWasNotFound()
         {
             var host = MobileHost.StartOnNewPhone("0821234567");
-            var login = await LoginPageAsync(host);
-            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
-            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
-            forgot.Username = "nobody@example.com";
-            forgot.Password = "Newpass2025";
-            forgot.ConfirmPassword = "Newpass2025";
-            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
+            var forgot = await AskAResetAsync(host, "nobody@example.com");
 
             await Screen.Until(() => forgot.Errors[nameof(forgot.Username)] != null);
             Assert.StartsWith("Your account was not found.", forgot.Errors[nameof(forgot.Username)]);
@@ -230,13 +231,7 @@ namespace CaltaZo.Mobile.Tests
             var menu = (MenuViewModel)(await host.WaitFor<HomeView>()).Children.OfType<MenuView>().Single().BindingContext;
             host.Device.BiometricScanSucceeds = false;
             host.RunOnMainThread(() => menu.LogoutPromptCommand.Execute(null));
-            var login = await LoginPageAsync(host);
-            host.RunOnMainThread(() => login.ForgotPasswordCommand.Execute(null));
-            var forgot = await ShownAsync<ForgotPasswordView, ForgotPasswordViewModel>(host);
-            forgot.Username = email;
-            forgot.Password = "Newpass2025";
-            forgot.ConfirmPassword = "Newpass2025";
-            host.RunOnMainThread(() => forgot.SubmitUpdateRequestCommand.Execute(null));
+            await AskAResetAsync(host, email);
             return host;
         }
 

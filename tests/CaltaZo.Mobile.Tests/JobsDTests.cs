@@ -108,15 +108,20 @@ namespace CaltaZo.Mobile.Tests
             Assert.IsType<SelectClaimView>(host.CurrentPage);
         }
 
-        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the damages page.</summary>
-        private static async Task<(MobileHost Host, VehicleIncidentDamagesCausedView Damages)> OpenVehicleAccidentDamagesAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
+        /// <summary>Starts a vehicle accident claim from the quick list, up to its date and place page.</summary>
+        private static async Task<(MobileHost Host, VehicleIncidentDateViewModel Date)> OpenVehicleAccidentDateAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
         {
             var (host, claim) = await OpenSelectClaimAsync(idNumber, phoneNumber);
             host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
             var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
             host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
+            return (host, (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext);
+        }
 
-            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+        /// <summary>Starts a vehicle accident claim from the quick list and answers its questions, up to the damages page.</summary>
+        private static async Task<(MobileHost Host, VehicleIncidentDamagesCausedView Damages)> OpenVehicleAccidentDamagesAsync(string idNumber = "8503125123088", string phoneNumber = "0821234567")
+        {
+            var (host, date) = await OpenVehicleAccidentDateAsync(idNumber, phoneNumber);
             date.IncidentDate = DateTime.Today.AddDays(-1);
             date.IncidentTime = new TimeSpan(17, 30, 0);
             date.StreetAddress = "3 Seventh Avenue";
@@ -216,11 +221,7 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task AVehicleAccidentInTheFutureIsRefusedAndSavesNoDraft()
         {
-            var (host, claim) = await OpenSelectClaimAsync();
-            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
-            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
-            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
-            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            var (host, date) = await OpenVehicleAccidentDateAsync();
             var claims = Claims(host).Count;
 
             date.IncidentDate = DateTime.Today.AddDays(1);
@@ -236,11 +237,7 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task AVehicleAccidentAtAnAddressTypedInIsSavedWithThatAddress()
         {
-            var (host, claim) = await OpenSelectClaimAsync();
-            host.RunOnMainThread(() => claim.QuickListItems.Single(item => item.Text == "Vehicle accident").TappedCommand.Execute(null));
-            var tracker = (VehicleIncidentProgressTrackerViewModel)(await host.WaitFor<VehicleIncidentProgressTrackerView>()).BindingContext;
-            host.RunOnMainThread(() => tracker.ContinueCommand.Execute(null));
-            var date = (VehicleIncidentDateViewModel)(await host.WaitFor<VehicleIncidentDateView>()).BindingContext;
+            var (host, date) = await OpenVehicleAccidentDateAsync();
             date.IncidentDate = DateTime.Today.AddDays(-1);
             date.IncidentTime = new TimeSpan(17, 30, 0);
 
@@ -359,15 +356,20 @@ namespace CaltaZo.Mobile.Tests
             }
         }
 
-        /// <summary>From the treatment page on: the contact person and no documents yet, up to the claim's summary.</summary>
-        private static async Task<PetVetVisitSummaryViewModel> ContinueToPetClaimSummaryAsync(MobileHost host, PetVisitsTreatmentDetailsViewModel treatment)
+        /// <summary>From the treatment page on: the person who claims is the policyholder, up to the documents page.</summary>
+        private static async Task<PetVisitsClaimDocumentsViewModel> OpenPetClaimDocumentsAsync(MobileHost host, PetVisitsTreatmentDetailsViewModel treatment)
         {
             host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
             var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
             host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
             host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
+            return (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+        }
 
-            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+        /// <summary>From the treatment page on: the contact person and no documents yet, up to the claim's summary.</summary>
+        private static async Task<PetVetVisitSummaryViewModel> ContinueToPetClaimSummaryAsync(MobileHost host, PetVisitsTreatmentDetailsViewModel treatment)
+        {
+            var documents = await OpenPetClaimDocumentsAsync(host, treatment);
             host.RunOnMainThread(() => documents.ToggleInvoiceNoCommand.Execute(null));
             host.RunOnMainThread(() => documents.ToggleClaimsFormNoCommand.Execute(null));
             host.RunOnMainThread(() => documents.ContinueCommand.Execute(null));
@@ -401,11 +403,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, treatment) = await CapturePetVetVisitAsync();
             TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
-            host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
-            var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
-            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
-            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
-            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+            var documents = await OpenPetClaimDocumentsAsync(host, treatment);
             var claims = Claims(host).Count;
 
             host.RunOnMainThread(() => documents.ToggleClaimsFormNoCommand.Execute(null));
@@ -421,11 +419,7 @@ namespace CaltaZo.Mobile.Tests
         {
             var (host, treatment) = await CapturePetVetVisitAsync();
             TypeAmount(host, await host.WaitFor<PetVisitsTreatmentDetailsView>(), "80000");
-            host.RunOnMainThread(() => treatment.ContinueCommand.Execute(null));
-            var contact = (PetVisitsContactPersonViewModel)(await host.WaitFor<PetVisitsContactPerson>()).BindingContext;
-            host.RunOnMainThread(() => contact.MyselfCommand.Execute(null));
-            host.RunOnMainThread(() => contact.ContinueCommand.Execute(null));
-            var documents = (PetVisitsClaimDocumentsViewModel)(await host.WaitFor<PetVisitsClaimDocumentsView>()).BindingContext;
+            var documents = await OpenPetClaimDocumentsAsync(host, treatment);
             var invoice = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "invoice-" + Guid.NewGuid().ToString("N") + ".pdf");
             System.IO.File.WriteAllText(invoice, "%PDF-1.4\n%%EOF\n");
             Xamarin.Essentials.FilePicker.Queued.Enqueue(new Xamarin.Essentials.FileResult(invoice));

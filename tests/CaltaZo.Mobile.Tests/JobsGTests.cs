@@ -62,15 +62,21 @@ namespace CaltaZo.Mobile.Tests
             return (host, landing);
         }
 
+        /// <summary>From the registered landing page: the panic button, then the chosen kind of help, up to the call-out's map.</summary>
+        static async Task<PanicAssistMapView> RaiseCalloutAsync(MobileHost host, System.Func<EmergencyTypeViewModel, System.Windows.Input.ICommand> help)
+        {
+            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
+            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
+            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
+            host.RunOnMainThread(() => help(emergency).Execute(null));
+            return await host.WaitFor<PanicAssistMapView>();
+        }
+
         /// <summary>Raises a medical call-out from the registered landing page and opens its chat with the control room.</summary>
         static async Task<(MobileHost Host, PanicAssistChatViewModel Chat)> OpenPanicChatAsync(System.Action<MobileHost> beforeTheChat = null)
         {
             var (host, _) = await OpenPanicAssistanceAsync();
-            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
-            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
-            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            host.RunOnMainThread(() => emergency.MedicalResponseCommand.Execute(null));
-            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
+            var map = (PanicAssistMapViewModel)(await RaiseCalloutAsync(host, emergency => emergency.MedicalResponseCommand)).BindingContext;
             beforeTheChat?.Invoke(host);
             host.RunOnMainThread(() => map.ChatCommand.Execute(null));
             return (host, (PanicAssistChatViewModel)(await host.WaitFor<Features.Client.PanicAssistChatView.PanicAssistChatView>()).BindingContext);
@@ -246,11 +252,7 @@ namespace CaltaZo.Mobile.Tests
             var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
             var button = (AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext;
 
-            host.RunOnMainThread(() => button.RequestAssistanceCommand.Execute(null));
-            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
-
-            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
+            var map = (PanicAssistMapViewModel)(await RaiseCalloutAsync(host, emergency => emergency.ArmedResponseCommand)).BindingContext;
             Assert.Equal("Help is on the way. Please answer when we call.", map.Message);
             var callout = Stored(host, Johan, "Callouts").Single();
             Assert.Equal(1, (int)callout["ResponseTypeId"]);
@@ -269,9 +271,7 @@ namespace CaltaZo.Mobile.Tests
             var changedOffTheMainThread = new System.Collections.Generic.List<bool>();
             button.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(button.ButtonText)) changedOffTheMainThread.Add(Device.IsInvokeRequired); };
 
-            host.RunOnMainThread(() => button.RequestAssistanceCommand.Execute(null));
-            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
+            await RaiseCalloutAsync(host, emergency => emergency.ArmedResponseCommand);
 
             await Screen.Until(() => changedOffTheMainThread.Any());
             Assert.DoesNotContain(true, changedOffTheMainThread);
@@ -282,11 +282,7 @@ namespace CaltaZo.Mobile.Tests
         public async Task TheRespondersPinShowsOnThePanicMap()
         {
             var (host, landing) = await OpenPanicAssistanceAsync();
-            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
-            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
-            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            host.RunOnMainThread(() => emergency.ArmedResponseCommand.Execute(null));
-            var map = Elements(await host.WaitFor<PanicAssistMapView>()).OfType<PanicAssistMap>().Single();
+            var map = Elements(await RaiseCalloutAsync(host, emergency => emergency.ArmedResponseCommand)).OfType<PanicAssistMap>().Single();
             Stored(host, Johan, "Callouts").Single()["DispatchInformation"] = new JObject
             {
                 ["Responder"] = new JObject { ["ResponderLocation"] = new JObject { ["Latitude"] = "-26.1", ["Longitude"] = "28.05" } }
@@ -299,17 +295,12 @@ namespace CaltaZo.Mobile.Tests
         [Fact]
         public async Task PanicChatShowsTheControlRoomAndSendsTheReply()
         {
-            var (host, landing) = await OpenPanicAssistanceAsync();
-            var page = await host.WaitFor<PanicAssistRegisteredLandingView>();
-            host.RunOnMainThread(() => ((AuraButtonViewModel)Elements(page).OfType<AuraButton>().Single().BindingContext).RequestAssistanceCommand.Execute(null));
-            var emergency = (EmergencyTypeViewModel)(await host.WaitFor<EmergencyTypeView>()).BindingContext;
-            host.RunOnMainThread(() => emergency.MedicalResponseCommand.Execute(null));
-            var map = (PanicAssistMapViewModel)(await host.WaitFor<PanicAssistMapView>()).BindingContext;
-            var callout = Stored(host, Johan, "Callouts").Single();
-            ((JArray)callout["Events"]).Add(new JObject { ["Id"] = 1, ["Event"] = new JObject { ["Body"] = "Are you hurt?", ["Role"] = "controller" } });
-
-            host.RunOnMainThread(() => map.ChatCommand.Execute(null));
-            var chat = (PanicAssistChatViewModel)(await host.WaitFor<Features.Client.PanicAssistChatView.PanicAssistChatView>()).BindingContext;
+            JToken callout = null;
+            var (host, chat) = await OpenPanicChatAsync(h =>
+            {
+                callout = Stored(h, Johan, "Callouts").Single();
+                ((JArray)callout["Events"]).Add(new JObject { ["Id"] = 1, ["Event"] = new JObject { ["Body"] = "Are you hurt?", ["Role"] = "controller" } });
+            });
             await Screen.Until(() => chat.Messages.Any(message => message.Text == "Are you hurt?"));
             host.RunOnMainThread(() => chat.OnSendCommand.Execute("I am fine, thank you"));
 
