@@ -85,18 +85,9 @@ namespace CaltaZo.Mobile.Features.Client
             // The view model is also the SmartDrive tab's IIconChange: the base page flips its
             // IsSelected, the only setter that raises CurrentIcon, and the tab bar reads CurrentIcon
             // before these lines run. Neither icon string is blanked, so it always reads an image.
-            if (CurrentPage is SmartDriveView)
-            {
-                viewModel.IsSelected = true;
-                viewModel.UnselectedIcon = MenuIcons.SmartDriveOutlined;
-                viewModel.SelectedIcon = MenuIcons.SmartDrive;
-            }
-            else
-            {
-                viewModel.IsSelected = false;
-                viewModel.SelectedIcon = MenuIcons.SmartDrive;
-                viewModel.UnselectedIcon = MenuIcons.SmartDriveOutlined;
-            }
+            viewModel.IsSelected = CurrentPage is SmartDriveView;
+            viewModel.SelectedIcon = MenuIcons.SmartDrive;
+            viewModel.UnselectedIcon = MenuIcons.SmartDriveOutlined;
 
             AdjustHomeViewHeaderPadding();
         }
