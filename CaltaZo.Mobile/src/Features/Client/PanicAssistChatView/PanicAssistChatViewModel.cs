@@ -116,7 +116,7 @@ namespace CaltaZo.Mobile.Features.Client.PanicAssistChatView
                         var message = new Message
                         {
                             Text = calloutEvent.Event.Body,
-                            User = calloutEvent.Event.Role.Equals("customer") ? User.Sender : User.Receiver
+                            User = user
                         };
                         Messages.Add(message);
                     }
